@@ -278,15 +278,15 @@ namespace ZalleDor
             SetToolTips(); // Sets the tool tips for the confusing fields in the data entry area
             SetToolTipsStatic();
 
-            SubscribeRigInterface(RFI);
+            SubscribeRigInterface(rigInterface);
 
             // The port is opened only when a rig is chosen; if opening fails it is closed again so
             // no half-open port is left.
             if (RigInterface.RigName != "None")
             {
-                if (RFI.OpenPort() == false)
+                if (rigInterface.OpenPort() == false)
                 {
-                    RFI.ClosePort();
+                    rigInterface.ClosePort();
                 }
             }
 
@@ -302,7 +302,7 @@ namespace ZalleDor
             formNetworkDisplay.Opacity = 100;
             formNetworkDisplay.ShowInTaskbar = true;
 
-            SubscribeNetworkBandAndChat(NBaC);
+            SubscribeNetworkBandAndChat(networkBandAndChat);
             if (NetworkBandAndChat.NetworkFunctionsEnabled)
             {
                 // The connection message is shown only when this machine is not the named server,
@@ -399,7 +399,7 @@ namespace ZalleDor
                 }
             }
 
-            N3FJPTCP.Initialize(this, lstControlsToWatch, lblDialogue, RFI);
+            N3FJPTCP.Initialize(this, lstControlsToWatch, lblDialogue, rigInterface);
             if (Variables.N3FJPTCPEnabled)
             {
                 N3FJPTCP.Open();
@@ -659,13 +659,13 @@ namespace ZalleDor
                     TCPEntryVerified = false;
                     if (NetworkLogging.TCPNetworkClient == false)
                     {
-                        NBaC.SendFromServerToClients("<BOR><NTWK><FROM>" + System.Net.Dns.GetHostName()
+                        networkBandAndChat.SendFromServerToClients("<BOR><NTWK><FROM>" + System.Net.Dns.GetHostName()
                                                      + "</FROM><TRANSACTION>ADD</TRANSACTION><XMLDATA>"
                                                      + NetworkLogging.CreateStringRecord(thisRecord) + "</XMLDATA><EOR>");
                     }
                     else
                     {
-                        NBaC.SendFromClientToServer("<BOR><NTWK><FROM>" + System.Net.Dns.GetHostName()
+                        networkBandAndChat.SendFromClientToServer("<BOR><NTWK><FROM>" + System.Net.Dns.GetHostName()
                                                       + "</FROM><TRANSACTION>ADD</TRANSACTION><XMLDATA>"
                                                       + NetworkLogging.CreateStringRecord(thisRecord) + "</XMLDATA><EOR>");
                     }
@@ -779,11 +779,11 @@ namespace ZalleDor
             }
 
             //Cleanly close the com port specific to the rig interface
-            RFI.ClosePort();
+            rigInterface.ClosePort();
 
             //Force stop the networking - need to disable in this order
 
-            NBaC.StopService();
+            networkBandAndChat.StopService();
 
             //Force stop the Telnet Worker
             MainWorker.telnetWorker.CloseTelnet();
@@ -806,7 +806,7 @@ namespace ZalleDor
 
             // The port is closed a second time after the keyer and database shutdown; the earlier
             // call has already closed it once.
-            RFI.ClosePort();
+            rigInterface.ClosePort();
 
             Backup.StopBackupTimer();
 

@@ -183,7 +183,7 @@ namespace ZalleDor
             // is treated as lost.
             if ((NetworkLogging.TCPNetworkLogging == true) && (TCPEntryVerified == false))
             {
-                TCPSecondsElapsedForVerification = TCPSecondsElapsedForVerification + 1;
+                TCPSecondsElapsedForVerification += 1;
 
                 if (TCPSecondsElapsedForVerification > 4)
                 {
@@ -563,7 +563,7 @@ namespace ZalleDor
             {; return false; }
 
             // With TCP logging and no server connection the entry is refused, not logged locally.
-            if ((NetworkLogging.TCPNetworkLogging == true) && (NBaC.ClientConnectionStatus() == false))
+            if ((NetworkLogging.TCPNetworkLogging == true) && (networkBandAndChat.ClientConnectionStatus() == false))
             {
                 MessageBox.Show("You are networking via TCP, however, you have lost connection to the server.  Please wait until you reestablish TCP connection to the server and try again.\r\n\r\nAlternatively, switch to file share networking.  Click File > Open, navigate to the shared log file and select it.\r\n\r\nFor best results, All PCs on your network should either all be using file share networking or TCP networking.\r\n\r\nPlease try again.", "TCP Server Connection Lost", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;

@@ -380,7 +380,7 @@ namespace ZalleDor
                 return;
             }
 
-            NBaC.SendFromClientToServer("<BOR>" + "<NTWK>" + "<CHECK>");
+            networkBandAndChat.SendFromClientToServer("<BOR>" + "<NTWK>" + "<CHECK>");
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace ZalleDor
             {
                 if (!NetworkLogging.TCPNetworkClient)
                 {
-                    NBaC.SendFromServerToClients(
+                    networkBandAndChat.SendFromServerToClients(
                         "<BOR>" + "<NTWK>"
                         + "<FROM>" + NetworkBandAndChat.thisClientName + "</FROM>"
                         + "<TRANSACTION>" + "CHECK" + "</TRANSACTION>"

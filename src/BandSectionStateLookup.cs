@@ -1,0 +1,10 @@
+namespace ZalleDor
+{
+    static class BandSectionStateLookup
+    {
+        public static string BandFromFrequency(string frequency)
+        {
+            return "";
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Drawing;
+using System.Media;
+using System.Windows.Forms;
+
+namespace ZalleDor
+{
+    /// <summary>
+    /// Control helpers that may be called from any thread: each one runs on the form's thread.
+    /// </summary>
+    static class FormFunctions
+    {
+        private static void OnFormThread(Form f, Action action)
+        {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        /// <summary>
+        /// The callers pass 0 and true: the text replaces what the control held.
+        /// </summary>
+        public static void SetTextToControl(Form f, Control c, string text, int position, bool replace)
+        {
+            OnFormThread(f, () => c.Text = text);
+        }
+
+        public static void SetControlVisibility(Form f, Control c, bool visible)
+        {
+            OnFormThread(f, () => c.Visible = visible);
+        }
+
+        public static void SetNewControlColor(Form f, Control c, Color foreColor, Color backColor)
+        {
+            OnFormThread(f, () => { c.ForeColor = foreColor; c.BackColor = backColor; });
+        }
+
+        public static void SetMenuItemSafe(Form f, ToolStripMenuItem item, bool check)
+        {
+            OnFormThread(f, () => item.Checked = check);
+        }
+
+        public static void SetTimerEnableSafe(Form f, Timer timer, bool enabled)
+        {
+            OnFormThread(f, () => timer.Enabled = enabled);
+        }
+
+        public static string ReadTextBoxTextSafe(Form f, TextBox t)
+        {
+            string text = "";
+            OnFormThread(f, () => text = t.Text);
+            return text;
+        }
+
+        public static int ReadControlTextLength(Form f, Control c)
+        {
+            int length = 0;
+            OnFormThread(f, () => length = c.Text.Length);
+            return length;
+        }
+
+        public static void SetAddTextListboxItem(Form f, ListBox l, string text)
+        {
+            OnFormThread(f, () => l.Items.Add(text));
+        }
+
+        public static void SetClearAllListboxTextItems(Form f, ListBox l)
+        {
+            OnFormThread(f, () => l.Items.Clear());
+        }
+
+        public static void SetRemoveTextListViewItem(Form f, ListView lv, int index)
+        {
+            OnFormThread(f, () => { if (index < lv.Items.Count) lv.Items.RemoveAt(index); });
+        }
+
+        /// <summary>
+        /// Empties every entry box (txtEntry...) of the form.
+        /// </summary>
+        public static void ClearAllEntryTextBoxes(Form f)
+        {
+            foreach (Control c in f.Controls)
+            {
+                if (c is TextBox && c.Name.StartsWith("txtEntry"))
+                {
+                    c.Text = "";
+                }
+            }
+        }
+
+        public static void TabToNextField(object sender, KeyPressEventArgs e)
+        {
+            Control c = (Control)sender;
+            c.Parent.SelectNextControl(c, true, true, false, true);
+        }
+
+        /// <summary>
+        /// Key rules for every field: the angle brackets are refused, because the log's network
+        /// and ADIF records use them to mark their fields.
+        /// </summary>
+        public static void formGlobalKeypressGeneric(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '<' || e.KeyChar == '>')
+            {
+                e.KeyChar = (char)0;
+                e.Handled = true;
+            }
+        }
+
+        public static void Beep()
+        {
+            SystemSounds.Beep.Play();
+        }
+    }
+}

@@ -1,0 +1,534 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace ZalleDor
+{
+    /// <summary>
+    /// The program's shared work: start-up and settings, the log file, the entry rules, the lists
+    /// and the score, and the commands the main form hands on.
+    /// </summary>
+    static class MainWorker
+    {
+        #region Start, settings, clocks [start]
+
+        public static string userPathSettings = "";
+        public static string userPathShared = "";
+        public static string userPathFile = "";
+
+        /// <summary>
+        /// The settings file as loaded at start. Each part of the program reads its keys from it
+        /// in its LoadSettings and writes them back in its SaveSettings.
+        /// </summary>
+        public static UserPreferencesGeneric Settings = new UserPreferencesGeneric();
+
+        public static clsTelnet telnetWorker = new clsTelnet();
+        public static int RefreshRate = 60000;
+        public static int ContestSecondsElapsed;
+
+        // The CQ zone labels of the main form, by index: their text and the label itself.
+        public static string[] lblSecAbbr = new string[40];
+        public static Label[] lblSecCtl = new Label[40];
+        public static int SectionCounter;
+
+        private static string SettingsFile
+        {
+            get { return userPathSettings + "\\Settings.xml"; }
+        }
+
+        /// <summary>
+        /// Makes the settings and shared folders on the first start and reads the settings file.
+        /// </summary>
+        public static void OnStart()
+        {
+            string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            userPathSettings = documents + "\\FENVIDEX Software\\CQ WW";
+            userPathShared = documents + "\\FENVIDEX Software\\Shared";
+            Directory.CreateDirectory(userPathSettings);
+            Directory.CreateDirectory(userPathShared);
+
+            Settings = new UserPreferencesGeneric();
+            Settings.LoadSettingsFile(SettingsFile);
+            UserPreferencesGeneric p = Settings;
+
+            userPathFile = p.GetUserPerferences("userPathFile", userPathSettings + "\\LogData.mdb");
+            RefreshRate = ReadInt(p, "RefreshRate", 60000);
+            ContestSecondsElapsed = ReadInt(p, "ContestSecondsElapsed", 0);
+            AllowDuplicates = ReadBool(p, "AllowDuplicates", false);
+
+            Variables.userCall = p.GetUserPerferences("userCall", "");
+            Variables.userOperator = p.GetUserPerferences("userOperator", "");
+            Variables.userInitials = p.GetUserPerferences("userInitials", "");
+            Variables.userTransmitterID = p.GetUserPerferences("userTransmitterID", "0");
+            Variables.userCQZone = p.GetUserPerferences("userCQZone", "");
+            Variables.userContinent = p.GetUserPerferences("userContinent", "");
+            Variables.userCountry = p.GetUserPerferences("userCountry", "");
+            Variables.userLatitude = ReadDouble(p, "userLatitude", 0);
+            Variables.userLongitude = ReadDouble(p, "userLongitude", 0);
+            Variables.userShowSettingsFormOnStartup = ReadBool(p, "userShowSettingsFormOnStartup", false);
+            Variables.RegistrationCall = p.GetUserPerferences("RegistrationCall", "");
+            // The registered state is never read from the file: the kept call and password are
+            // checked again at every start.
+            Variables.userPasswordStatus = frmSplash.PasswordIsValid(Variables.RegistrationCall, p.GetUserPerferences("RegistrationPassword", "")) ? "7.8" : "";
+
+            Variables.currentBand = p.GetUserPerferences("currentBand", "20");
+            Variables.currentMode = p.GetUserPerferences("currentMode", "CW");
+            Variables.ModeForThisContest = p.GetUserPerferences("ModeForThisContest", Variables.ModeForThisContest);
+            Variables.RSTDefaultCW = p.GetUserPerferences("RSTDefaultCW", "599");
+            Variables.RSTDefaultPH = p.GetUserPerferences("RSTDefaultPH", "59");
+            Variables.RSTDefaultDIG = p.GetUserPerferences("RSTDefaultDIG", "599");
+            Variables.RecordRST = ReadBool(p, "RecordRST", true);
+            Variables.LeapOverRSTFields = ReadBool(p, "LeapOverRSTFields", false);
+            Variables.ListPreviousMatchesOnCallTab = ReadBool(p, "ListPreviousMatchesOnCallTab", false);
+            Variables.FillFieldsWhenTabbingFromCall = ReadBool(p, "FillFieldsWhenTabbingFromCall", false);
+            Variables.BearingAsCompassPoint = ReadBool(p, "BearingAsCompassPoint", false);
+            Variables.VoiceNavigationEnabled = ReadInt(p, "VoiceNavigationEnabled", 0);
+            Variables.SpotStationsOnEntry = ReadBool(p, "SpotStationsOnEntry", false);
+            Variables.PlayAudioAlertWhenMyCallSpotted = ReadBool(p, "PlayAudioAlertWhenMyCallSpotted", true);
+            Variables.N3FJPTCPEnabled = ReadBool(p, "N3FJPTCPEnabled", false);
+            Variables.ShowBandMapOnStart = ReadBool(p, "ShowBandMapOnStart", false);
+            Variables.ShowFrequencyChangeFormOnStart = ReadBool(p, "ShowFrequencyChangeFormOnStart", false);
+            Variables.ShowSeparateDXFormOnStart = ReadBool(p, "ShowSeparateDXFormOnStart", false);
+            Variables.DisplayDXSpotsSumGraphOnStartUp = ReadBool(p, "DisplayDXSpotsSumGraphOnStartUp", false);
+
+            Variables.userFormSize = ReadDouble(p, "userFormSize", 1);
+            Variables.ResetFormWidthandHeight = false;
+            Variables.FormLocationX = ReadInt(p, "FormLocationX", 0);
+            Variables.FormLocationY = ReadInt(p, "FormLocationY", 0);
+            Variables.FormWidth = ReadInt(p, "FormWidth", 0);
+            Variables.FormHeight = ReadInt(p, "FormHeight", 0);
+
+            Variables.MultiplierColorWorked = ReadColor(p, "MultiplierColorWorked", Color.Blue);
+            Variables.MultiplierColorRemaining = ReadColor(p, "MultiplierColorRemaining", Color.DarkGray);
+            Variables.MultiplierColorNeededSpot = ReadColor(p, "MultiplierColorNeededSpot", Color.Red);
+            // Colours and fonts are kept once a set exists (Form1_Load stores the designer's set
+            // on the first start); until then MainListFont stays null.
+            Variables.MainListFont = ReadFont(p, "MainListFont");
+            if (Variables.MainListFont != null)
+            {
+                Variables.FormColor = ReadColor(p, "FormColor", SystemColors.Control);
+                Variables.FormForeColor = ReadColor(p, "FormForeColor", SystemColors.ControlText);
+                Variables.FormFont = ReadFont(p, "FormFont");
+                Variables.LabelBackColor = ReadColor(p, "LabelBackColor", SystemColors.Control);
+                Variables.LabelForeColor = ReadColor(p, "LabelForeColor", SystemColors.ControlText);
+                Variables.LabelFont = ReadFont(p, "LabelFont");
+                Variables.TextBoxBackColor = ReadColor(p, "TextBoxBackColor", SystemColors.Window);
+                Variables.TextBoxForeColor = ReadColor(p, "TextBoxForeColor", SystemColors.WindowText);
+                Variables.TextBoxFont = ReadFont(p, "TextBoxFont");
+                Variables.ActiveTextBoxBackColor = ReadColor(p, "ActiveTextBoxBackColor", SystemColors.Window);
+                Variables.MainListBackcolor = ReadColor(p, "MainListBackcolor", SystemColors.Window);
+                Variables.MainListForecolor = ReadColor(p, "MainListForecolor", SystemColors.WindowText);
+                Variables.DXListBackcolor = ReadColor(p, "DXListBackcolor", SystemColors.Window);
+                Variables.DXListForecolor = ReadColor(p, "DXListForecolor", SystemColors.WindowText);
+                Variables.DXListFont = ReadFont(p, "DXListFont");
+            }
+
+            CountryList.OpenCountryFile(userPathShared + "\\cty.dat");
+            if (!ApplicationPath.FileExists(userPathFile))
+            {
+                CreateNewAccessDatabase(userPathFile);
+            }
+
+            CW.LoadSettings();
+            PhoneWaves.LoadSettings();
+            RigInterface.LoadSettings();
+            telnetWorker.LoadSettings();
+            NetworkBandAndChat.LoadSettings();
+            N3FJPTCP.LoadSettings();
+            N3FJPAPIClient.LoadSettings();
+            HistoryFile.LoadSettings();
+            Backup.LoadSettings();
+        }
+
+        /// <summary>
+        /// Writes the settings file: the shared settings and every part's own keys.
+        /// </summary>
+        public static void SaveSettings()
+        {
+            UserPreferencesGeneric p = Settings;
+            p.UpdateUserPreferences("userPathFile", userPathFile);
+            p.UpdateUserPreferences("RefreshRate", RefreshRate.ToString());
+            p.UpdateUserPreferences("ContestSecondsElapsed", ContestSecondsElapsed.ToString());
+            p.UpdateUserPreferences("AllowDuplicates", AllowDuplicates.ToString());
+
+            p.UpdateUserPreferences("userCall", Variables.userCall);
+            p.UpdateUserPreferences("userOperator", Variables.userOperator);
+            p.UpdateUserPreferences("userInitials", Variables.userInitials);
+            p.UpdateUserPreferences("userTransmitterID", Variables.userTransmitterID);
+            p.UpdateUserPreferences("userCQZone", Variables.userCQZone);
+            p.UpdateUserPreferences("userContinent", Variables.userContinent);
+            p.UpdateUserPreferences("userCountry", Variables.userCountry);
+            p.UpdateUserPreferences("userLatitude", Variables.userLatitude.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+            p.UpdateUserPreferences("userLongitude", Variables.userLongitude.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+            p.UpdateUserPreferences("userShowSettingsFormOnStartup", Variables.userShowSettingsFormOnStartup.ToString());
+            p.UpdateUserPreferences("RegistrationCall", Variables.RegistrationCall);
+
+            p.UpdateUserPreferences("currentBand", Variables.currentBand);
+            p.UpdateUserPreferences("currentMode", Variables.currentMode);
+            p.UpdateUserPreferences("ModeForThisContest", Variables.ModeForThisContest);
+            p.UpdateUserPreferences("RSTDefaultCW", Variables.RSTDefaultCW);
+            p.UpdateUserPreferences("RSTDefaultPH", Variables.RSTDefaultPH);
+            p.UpdateUserPreferences("RSTDefaultDIG", Variables.RSTDefaultDIG);
+            p.UpdateUserPreferences("RecordRST", Variables.RecordRST.ToString());
+            p.UpdateUserPreferences("LeapOverRSTFields", Variables.LeapOverRSTFields.ToString());
+            p.UpdateUserPreferences("ListPreviousMatchesOnCallTab", Variables.ListPreviousMatchesOnCallTab.ToString());
+            p.UpdateUserPreferences("FillFieldsWhenTabbingFromCall", Variables.FillFieldsWhenTabbingFromCall.ToString());
+            p.UpdateUserPreferences("BearingAsCompassPoint", Variables.BearingAsCompassPoint.ToString());
+            p.UpdateUserPreferences("VoiceNavigationEnabled", Variables.VoiceNavigationEnabled.ToString());
+            p.UpdateUserPreferences("SpotStationsOnEntry", Variables.SpotStationsOnEntry.ToString());
+            p.UpdateUserPreferences("PlayAudioAlertWhenMyCallSpotted", Variables.PlayAudioAlertWhenMyCallSpotted.ToString());
+            p.UpdateUserPreferences("N3FJPTCPEnabled", Variables.N3FJPTCPEnabled.ToString());
+            p.UpdateUserPreferences("ShowBandMapOnStart", Variables.ShowBandMapOnStart.ToString());
+            p.UpdateUserPreferences("ShowFrequencyChangeFormOnStart", Variables.ShowFrequencyChangeFormOnStart.ToString());
+            p.UpdateUserPreferences("ShowSeparateDXFormOnStart", Variables.ShowSeparateDXFormOnStart.ToString());
+            p.UpdateUserPreferences("DisplayDXSpotsSumGraphOnStartUp", Variables.DisplayDXSpotsSumGraphOnStartUp.ToString());
+
+            p.UpdateUserPreferences("userFormSize", Variables.userFormSize.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+            p.UpdateUserPreferences("FormLocationX", Variables.FormLocationX.ToString());
+            p.UpdateUserPreferences("FormLocationY", Variables.FormLocationY.ToString());
+            p.UpdateUserPreferences("FormWidth", Variables.FormWidth.ToString());
+            p.UpdateUserPreferences("FormHeight", Variables.FormHeight.ToString());
+
+            p.UpdateUserPreferences("MultiplierColorWorked", Variables.MultiplierColorWorked.ToArgb().ToString());
+            p.UpdateUserPreferences("MultiplierColorRemaining", Variables.MultiplierColorRemaining.ToArgb().ToString());
+            p.UpdateUserPreferences("MultiplierColorNeededSpot", Variables.MultiplierColorNeededSpot.ToArgb().ToString());
+            if (Variables.MainListFont != null)
+            {
+                p.UpdateUserPreferences("FormColor", Variables.FormColor.ToArgb().ToString());
+                p.UpdateUserPreferences("FormForeColor", Variables.FormForeColor.ToArgb().ToString());
+                p.UpdateUserPreferences("FormFont", FontText(Variables.FormFont));
+                p.UpdateUserPreferences("LabelBackColor", Variables.LabelBackColor.ToArgb().ToString());
+                p.UpdateUserPreferences("LabelForeColor", Variables.LabelForeColor.ToArgb().ToString());
+                p.UpdateUserPreferences("LabelFont", FontText(Variables.LabelFont));
+                p.UpdateUserPreferences("TextBoxBackColor", Variables.TextBoxBackColor.ToArgb().ToString());
+                p.UpdateUserPreferences("TextBoxForeColor", Variables.TextBoxForeColor.ToArgb().ToString());
+                p.UpdateUserPreferences("TextBoxFont", FontText(Variables.TextBoxFont));
+                p.UpdateUserPreferences("ActiveTextBoxBackColor", Variables.ActiveTextBoxBackColor.ToArgb().ToString());
+                p.UpdateUserPreferences("MainListBackcolor", Variables.MainListBackcolor.ToArgb().ToString());
+                p.UpdateUserPreferences("MainListForecolor", Variables.MainListForecolor.ToArgb().ToString());
+                p.UpdateUserPreferences("MainListFont", FontText(Variables.MainListFont));
+                p.UpdateUserPreferences("DXListBackcolor", Variables.DXListBackcolor.ToArgb().ToString());
+                p.UpdateUserPreferences("DXListForecolor", Variables.DXListForecolor.ToArgb().ToString());
+                p.UpdateUserPreferences("DXListFont", FontText(Variables.DXListFont));
+            }
+
+            CW.SaveSettings();
+            PhoneWaves.SaveSettings();
+            RigInterface.SaveSettings();
+            telnetWorker.SaveSettings();
+            NetworkBandAndChat.SaveSettings();
+            N3FJPTCP.SaveSettings();
+            N3FJPAPIClient.SaveSettings();
+            HistoryFile.SaveSettings();
+            Backup.SaveSettings();
+            SuperCheckPartial.SaveSettings();
+            WebContestStatusUploader.SavePreferences();
+
+            p.SaveSettingsFile(SettingsFile);
+        }
+
+        public static int ReadInt(UserPreferencesGeneric p, string key, int defaultValue)
+        {
+            int value;
+            return int.TryParse(p.GetUserPerferences(key, ""), out value) ? value : defaultValue;
+        }
+
+        public static bool ReadBool(UserPreferencesGeneric p, string key, bool defaultValue)
+        {
+            bool value;
+            return bool.TryParse(p.GetUserPerferences(key, ""), out value) ? value : defaultValue;
+        }
+
+        public static double ReadDouble(UserPreferencesGeneric p, string key, double defaultValue)
+        {
+            double value;
+            return double.TryParse(p.GetUserPerferences(key, ""), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : defaultValue;
+        }
+
+        public static Color ReadColor(UserPreferencesGeneric p, string key, Color defaultValue)
+        {
+            int value;
+            return int.TryParse(p.GetUserPerferences(key, ""), out value) ? Color.FromArgb(value) : defaultValue;
+        }
+
+        private static Font ReadFont(UserPreferencesGeneric p, string key)
+        {
+            string text = p.GetUserPerferences(key, "");
+            return text.Length > 0 ? (Font)new FontConverter().ConvertFromInvariantString(text) : null;
+        }
+
+        private static string FontText(Font font)
+        {
+            return font == null ? "" : new FontConverter().ConvertToInvariantString(font);
+        }
+
+        /// <summary>
+        /// Start-up work that runs once the main window and its helper windows are open: the tips
+        /// of the labels that take a click, and the backup timer.
+        /// </summary>
+        public static void OnStartAfterLoad(Form f, Label dialogue, Label possibleDupes, Label operatingTime, Label band, Label mode, Label recentContacts, Label score)
+        {
+            ToolTip tips = new ToolTip();
+            tips.SetToolTip(dialogue, "Click to log the contact.");
+            tips.SetToolTip(possibleDupes, "Calls in the log that match the call typed.");
+            tips.SetToolTip(operatingTime, "Click to set the operating time.");
+            tips.SetToolTip(band, "Left click for the next band up, right click for the next band down.");
+            tips.SetToolTip(mode, "The mode in use.");
+            tips.SetToolTip(recentContacts, "Click to copy the last contact to the clipboard.");
+            tips.SetToolTip(score, "Contacts, points, multipliers and the claimed score.");
+            Backup.StartBackupTimer();
+        }
+
+        /// <summary>
+        /// Local time with AM/PM, and UTC time (HH:mm, as the log keeps it) and date.
+        /// </summary>
+        public static void UpdateClocks(Label localTime, Label ampm, Label utcTime, Label utcDate)
+        {
+            DateTime now = DateTime.Now;
+            DateTime utc = DateTime.UtcNow;
+            localTime.Text = now.ToString("h:mm:ss");
+            ampm.Text = now.ToString("tt", System.Globalization.CultureInfo.InvariantCulture);
+            utcTime.Text = utc.ToString("HH:mm");
+            utcDate.Text = utc.ToString("yyyy/MM/dd") + " UTC";
+        }
+
+        #endregion
+
+        #region Log a contact [log]
+
+        public static int CCounter;
+        public static int LastLoadedPrimaryKey;
+        public static int LastLoadedPrimaryKeyNumberIncrement;
+        public static bool AllowDuplicates;
+        public static bool listAll;
+        public static bool ListCurrentBandOnly;
+        public static bool NeedToList;
+        public static bool ListingNow;
+        public static double TotalContactPoints;
+        public static double DeductedPoints;
+        public static double TotalScore;
+        public static int CWContactCount;
+        public static int PHContactCount;
+        public static int DIGContactCount;
+
+        public static void OpenLogFile(string path)
+        {
+        }
+
+        public static void UpdateLogFile(string path)
+        {
+        }
+
+        public static void AddRecord(VariablesQSORecord record, int mode)
+        {
+        }
+
+        public static void CreateNewAccessDatabase(string path)
+        {
+        }
+
+        public static int DetermineLastIndexNumberEntered(string path, string call, string date, string time)
+        {
+            return 0;
+        }
+
+        public static void CheckStatusOfSavingThread(BackgroundWorker worker, Label dialogue)
+        {
+        }
+
+        public static double CalculateBearing(double latitude, double longitude, double userLatitude, double userLongitude)
+        {
+            return 0;
+        }
+
+        public static double CalculateDistance(double latitude, double longitude, double userLatitude, double userLongitude)
+        {
+            return 0;
+        }
+
+        public static bool PreLogCheck(TextBox call, Label dialogue, Label possibleDupes)
+        {
+            return true;
+        }
+
+        public static void CallTab(TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
+        {
+        }
+
+        public static void SecondFieldEntry(Form f, TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
+        {
+        }
+
+        public static bool CheckCorrectModeSingleModeContest(TextBox mode)
+        {
+            return true;
+        }
+
+        public static void OverrideMode(TextBox mode)
+        {
+        }
+
+        public static string DetermineSerialNumberSent(bool next)
+        {
+            return "";
+        }
+
+        public static void ListCallsInMainList(Form f, ListView lv, int count = 20)
+        {
+        }
+
+        public static void InsertCallInMainList(Form f, ListView lv, int count, VariablesQSORecord record)
+        {
+        }
+
+        public static void UpdateScoreTotals(VariablesQSORecord record)
+        {
+        }
+
+        public static void ScoreTotalsRefreshFromRam()
+        {
+        }
+
+        public static void ReduceScoreTotalsForPartialUpdateFromFile(string modeContest)
+        {
+        }
+
+        public static string SectionContactTotals(string zone)
+        {
+            return "";
+        }
+
+        public static void PlayDuplicateSound()
+        {
+        }
+
+        public static void CopyLastContactToClipboard()
+        {
+        }
+
+        #endregion
+
+        #region File menu and upkeep [file]
+
+        public static string LastEditDeleteWriteDateString = "";
+
+        public static void EditExistingRecord(string path, VariablesQSORecord record, int primaryKey)
+        {
+        }
+
+        public static int CheckQSOCount(string path)
+        {
+            return CCounter;
+        }
+
+        public static void RetrieveTempRecordsQuery(string path, string sql)
+        {
+        }
+
+        public static bool CheckForEditDeleteUpdate(string path)
+        {
+            return false;
+        }
+
+        public static void WriteEditDeleteFile(string path, bool unused)
+        {
+        }
+
+        public static void GetEditDeleteDateFromFileAttibute(string path)
+        {
+        }
+
+        #endregion
+
+        #region CW [cw]
+
+        public static void GoAutoCWToggle(Label dialogue)
+        {
+        }
+
+        public static bool KeyDownMainFormAdditionalCommands(Form f, object sender, KeyEventArgs e)
+        {
+            return false;
+        }
+
+        #endregion
+
+        #region Rig [rig]
+
+        public static void DisplayFreqChangeForm(Form f, TextBox call)
+        {
+        }
+
+        #endregion
+
+        #region DX spotting [dx]
+
+        public static void InsertCallInDXList(Form f, ListView lv, int index)
+        {
+        }
+
+        public static void PlayDXSound()
+        {
+        }
+
+        public static void PlayNeededSpotSound()
+        {
+        }
+
+        public static void SpotLast(Label dialogue)
+        {
+        }
+
+        public static void PostEnterProcessing(Form f, TextBox call, TextBox frequency)
+        {
+        }
+
+        public static void PostEnterProcessingTCP(Form f, TextBox call, TextBox frequency)
+        {
+        }
+
+        public static void OnCompletedEnter()
+        {
+        }
+
+        public static void ToggleSpotStationsOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
+        {
+        }
+
+        public static void ToggleJumpToNextDXSpotOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
+        {
+        }
+
+        #endregion
+
+        #region Web [web]
+
+        public static void DownloadCountryFilesFromAD1C()
+        {
+        }
+
+        #endregion
+
+        #region View and small commands [view]
+
+        public static void DisplayShortcutListForm(Form f)
+        {
+        }
+
+        public static void ShowFrequencyColumn(ListView lv)
+        {
+        }
+
+        public static void LabelBearingLongPath(Label bearing)
+        {
+        }
+
+        public static void UpdateOpTimeClockToRobotQuestion()
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace ZalleDor
+{
+    static class MiscellaneousFunctions
+    {
+        public static string ConvertBearingToLetters(double bearing)
+        {
+            return "";
+        }
+
+        public static void DisplayHelpAbout()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZalleDor
+{
+    static class QSOList
+    {
+        public static List<VariablesQSORecord> QSOlist = new List<VariablesQSORecord>();
+    }
+}

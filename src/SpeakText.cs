@@ -1,0 +1,9 @@
+namespace ZalleDor
+{
+    class SpeakText
+    {
+        public void SpeakASynchronously(string text)
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZalleDor
+{
+    static class WebContestUploadOther
+    {
+        public static double MultZones;
+        public static double MultCountries;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ZalleDor
+{
+    public class frmColorSelect : Form
+    {
+        public frmColorSelect()
+        {
+        }
+    }
+}
