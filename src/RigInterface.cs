@@ -35,6 +35,14 @@ namespace ZalleDor
         {
         }
 
+        /// <summary>
+        /// Sends a raw CAT command (e.g. "KY CQ TEST;") to the rig in use, as CW's keying option 4
+        /// and its "RI:" messages need.
+        /// </summary>
+        public static void SendRigCommand(string command)
+        {
+        }
+
         public static void SwapRigs(RigInterface rig, TextBox band, TextBox mode, TextBox frequency, Label bandLabel, Label modeLabel, Label frequencyLabel, Label dialogue)
         {
         }
