@@ -513,20 +513,108 @@ namespace ZalleDor
 
         #region View and small commands [view]
 
+        // The keys that Form1_KeyPress and Form1_KeyDown handle, with what each does.
+        private static readonly string[] shortcuts =
+        {
+            "Ctrl+A|Write the Cabrillo file", "Ctrl+B|Backup options", "Ctrl+D|DX spotting",
+            "Ctrl+E|Band map", "Ctrl+F|Change frequency", "Ctrl+G|Contacts per hour graph",
+            "Ctrl+I|Frequency privileges", "Ctrl+K|Keyboard CW", "Ctrl+L|Country list", "Ctrl+M|Map",
+            "Ctrl+N|Network", "Ctrl+P|Phone setup", "Ctrl+Q|Go to the contact list",
+            "Ctrl+R|Rig interface", "Ctrl+S|Setup", "Ctrl+T|Statistics", "Ctrl+W|CW setup",
+            "Ctrl+X|Swap rigs", "Ctrl+Z|Go to the DX spot list",
+            "Ctrl+Shift+C|Bearing as compass point on/off", "Ctrl+Shift+D|Separate DX spots window",
+            "Ctrl+Shift+E|Jump to the next spot on entry on/off", "Ctrl+Shift+F|Frequency column show/hide",
+            "Ctrl+Shift+G|Auto CW on/off", "Ctrl+Shift+M|Mode override",
+            "Ctrl+Shift+N|Check for new on any band on/off", "Ctrl+Shift+R|Rig band and mode tracking on/off",
+            "Ctrl+Shift+S|Speak the next serial number", "Ctrl+Shift+T|Spot stations on entry on/off",
+            "Ctrl+Shift+W|Call check window", "Ctrl+Shift+X|Remove the spot from the spot list",
+            "Ctrl+Shift+Z|Jump to the next spot",
+            "Esc|Stop sending, or clear the entry fields",
+            "F1|CW message 1 (repeats) or voice message 1", "F2|CW or voice message 2", "F3|CW or voice message 3",
+            "F4|CW or voice message 4", "F5|CW or voice message 5", "F6|CW or voice message 6",
+            "F7|CW or voice message 7", "F8|CW or voice message 8", "F9|CW or voice message 9",
+            "F10|CW or voice message 10", "F11|CW or voice message 11", "F12|Keyboard CW on/off",
+            "Up|CW faster", "Down|CW slower",
+        };
+
         public static void DisplayShortcutListForm(Form f)
         {
+            ListView lv = new ListView { Name = "lvShortcuts", View = View.Details, FullRowSelect = true, GridLines = true, Dock = DockStyle.Fill };
+            ListviewManager.SetHeaders(lv, new[] { "Key", "Command" }, true);
+            ListviewManager.SetHeaderWidths(lv, new[] { 110, 320 });
+            foreach (string shortcut in shortcuts)
+            {
+                lv.Items.Add(new ListViewItem(shortcut.Split('|')));
+            }
+            Form list = new Form { Text = "Shortcut List", ClientSize = new Size(460, 780), StartPosition = FormStartPosition.CenterScreen, Owner = f };
+            list.Controls.Add(lv);
+            list.Show();
         }
 
+        /// <summary>
+        /// Shows or hides the main list's Frequency column (19); a width of 0 hides it.
+        /// </summary>
         public static void ShowFrequencyColumn(ListView lv)
         {
+            lv.Columns[19].Width = lv.Columns[19].Width == 0 ? 120 : 0;
         }
 
+        /// <summary>
+        /// True while the bearing label shows the long path. The label keeps the form "Bearing: N"
+        /// (or compass letters) that the compass-point option reads; a tooltip names the path.
+        /// </summary>
+        public static bool BearingLongPath;
+        private static string bearingLongPathText = "";
+        private static readonly ToolTip bearingTip = new ToolTip();
+
+        /// <summary>
+        /// Switches the bearing label between the short and the long path (short + 180 modulo 360;
+        /// for compass letters the opposite point).
+        /// </summary>
         public static void LabelBearingLongPath(Label bearing)
         {
+            // A new call puts its short path in the label: the next click gives its long path.
+            if (bearing.Text != bearingLongPathText) BearingLongPath = false;
+            string path = bearing.Text.Length > 9 ? bearing.Text.Substring(9).Trim() : "";
+            double degrees;
+            if (double.TryParse(path, out degrees))
+            {
+                path = ((degrees + 180) % 360).ToString("0");
+            }
+            else if (path.Length > 0 && path.Trim('N', 'E', 'S', 'W').Length == 0)
+            {
+                char[] opposite = path.ToCharArray();
+                for (int i = 0; i < opposite.Length; i++)
+                {
+                    opposite[i] = "SWNE"["NESW".IndexOf(opposite[i])];
+                }
+                path = new string(opposite);
+            }
+            else
+            {
+                return;
+            }
+            BearingLongPath = !BearingLongPath;
+            bearing.Text = "Bearing: " + path;
+            bearingLongPathText = BearingLongPath ? bearing.Text : "";
+            bearingTip.SetToolTip(bearing, BearingLongPath ? "Long path: click for the short path." : "Short path: click for the long path.");
         }
 
+        /// <summary>
+        /// Asks for the operating time (H:MM or H:MM:SS, hours may pass 24) and sets the clock to
+        /// it. Cancel or a text that does not parse changes nothing.
+        /// </summary>
         public static void UpdateOpTimeClockToRobotQuestion()
         {
+            string text = StringFunctions.FormatElapsedTime(new TimeSpan(0, 0, ContestSecondsElapsed));
+            if (InputBox.Display("Operating Time", "The operating time so far (H:MM or H:MM:SS):", ref text) != DialogResult.OK) return;
+            string[] parts = text.Trim().Split(':');
+            int hours, minutes, seconds = 0;
+            System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+            System.Globalization.NumberStyles digits = System.Globalization.NumberStyles.None;
+            if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], digits, c, out hours) || !int.TryParse(parts[1], digits, c, out minutes)
+                || (parts.Length == 3 && !int.TryParse(parts[2], digits, c, out seconds)) || minutes > 59 || seconds > 59) return;
+            ContestSecondsElapsed = hours * 3600 + minutes * 60 + seconds;
         }
 
         #endregion

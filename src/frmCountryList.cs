@@ -1,11 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// The country file's entities with prefix, continent and zones, and an X on each contest
+    /// band the log holds a contact with the entity on. Typing in the find box selects the first
+    /// entity whose name or prefix starts with the text.
+    /// </summary>
     public class frmCountryList : Form
     {
+        private static readonly string[] bands = { "160", "80", "40", "20", "15", "10" };
+
+        private TextBox txtFind;
+        private Label lblCount;
+        private ListView lvCountries;
+
         public frmCountryList()
         {
+            InitializeComponent();
+            FillList();
+        }
+
+        private void FillList()
+        {
+            HashSet<string> worked = new HashSet<string>(QSOList.QSOlist.Select(r => r.fldBand + "|" + r.fldCountryWorked.Trim()), StringComparer.OrdinalIgnoreCase);
+            int workedCount = 0;
+            // Each entity's first slot that is a prefix, not an exact call ("=CALL"), holds its
+            // prefix, continent and zones.
+            Dictionary<string, int> slot = new Dictionary<string, int>();
+            for (int k = 0; k < CountryList.countryCounter; k++)
+            {
+                int s;
+                if (!slot.TryGetValue(CountryList.countryName[k], out s) || (CountryList.countryPrefix[s].StartsWith("=") && !CountryList.countryPrefix[k].StartsWith("=")))
+                {
+                    slot[CountryList.countryName[k]] = k;
+                }
+            }
+            lvCountries.BeginUpdate();
+            for (int u = 0; u < CountryList.countryCounterUnique; u++)
+            {
+                string name = CountryList.countryNameUnique[u];
+                int p;
+                if (!slot.TryGetValue(name, out p)) continue;
+                List<string> row = new List<string> { name, CountryList.countryPrefix[p].TrimStart('='), CountryList.countryContinent[p], CountryList.countryCQZone[p], CountryList.countryITUZone[p] };
+                bool any = false;
+                foreach (string band in bands)
+                {
+                    bool on = worked.Contains(band + "|" + name);
+                    any |= on;
+                    row.Add(on ? "X" : "");
+                }
+                if (any) workedCount++;
+                lvCountries.Items.Add(new ListViewItem(row.ToArray()));
+            }
+            lvCountries.EndUpdate();
+            lblCount.Text = lvCountries.Items.Count + " entities, " + workedCount + " worked";
+        }
+
+        private void txtFind_TextChanged(object sender, EventArgs e)
+        {
+            string text = txtFind.Text.Trim();
+            if (text.Length == 0) return;
+            foreach (ListViewItem item in lvCountries.Items)
+            {
+                if (item.Text.StartsWith(text, StringComparison.OrdinalIgnoreCase) || item.SubItems[1].Text.StartsWith(text, StringComparison.OrdinalIgnoreCase))
+                {
+                    lvCountries.SelectedItems.Clear();
+                    item.Selected = true;
+                    item.Focused = true;
+                    item.EnsureVisible();
+                    return;
+                }
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            Label lblFind = new Label();
+            txtFind = new TextBox();
+            lblCount = new Label();
+            lvCountries = new ListView();
+
+            lblFind.Text = "Find:";
+            lblFind.SetBounds(12, 15, 40, 20);
+            txtFind.Name = "txtFind";
+            txtFind.SetBounds(56, 12, 200, 22);
+            txtFind.TextChanged += new EventHandler(txtFind_TextChanged);
+            lblCount.Name = "lblCount";
+            lblCount.SetBounds(270, 15, 300, 20);
+
+            lvCountries.Name = "lvCountries";
+            lvCountries.View = View.Details;
+            lvCountries.FullRowSelect = true;
+            lvCountries.GridLines = true;
+            lvCountries.HideSelection = false;
+            lvCountries.MultiSelect = false;
+            lvCountries.SetBounds(12, 42, 676, 500);
+            lvCountries.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            ListviewManager.SetHeaders(lvCountries, new[] { "Country", "Prefix", "Cont", "CQ", "ITU", "160", "80", "40", "20", "15", "10" }, true);
+            ListviewManager.SetHeaderWidths(lvCountries, new[] { 220, 70, 50, 40, 40, 40, 40, 40, 40, 40, 40 });
+
+            ClientSize = new Size(700, 554);
+            Controls.AddRange(new Control[] { lblFind, txtFind, lblCount, lvCountries });
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Country List";
         }
     }
 }
