@@ -617,6 +617,9 @@ namespace ZalleDor
             ContestSecondsElapsed = hours * 3600 + minutes * 60 + seconds;
         }
 
+        // Until [log] lands: the log-rules branch declares OverrideModeValue in its region.
+        public static string OverrideModeValue = "";
+
         #endregion
     }
 }
