@@ -565,7 +565,7 @@ namespace ZalleDor
         /// </summary>
         public static bool BearingLongPath;
         private static string bearingLongPathText = "";
-        private static readonly ToolTip bearingTip = new ToolTip();
+        private static ToolTip bearingTip;
 
         /// <summary>
         /// Switches the bearing label between the short and the long path (short + 180 modulo 360;
@@ -597,6 +597,7 @@ namespace ZalleDor
             BearingLongPath = !BearingLongPath;
             bearing.Text = "Bearing: " + path;
             bearingLongPathText = BearingLongPath ? bearing.Text : "";
+            if (bearingTip == null) bearingTip = new ToolTip();
             bearingTip.SetToolTip(bearing, BearingLongPath ? "Long path: click for the short path." : "Short path: click for the long path.");
         }
 
