@@ -457,8 +457,23 @@ namespace ZalleDor
 
         #region Rig [rig]
 
+        /// <summary>
+        /// Ctrl+F: shows the frequency change form (one at a time) with the focus in its box.
+        /// </summary>
         public static void DisplayFreqChangeForm(Form f, TextBox call)
         {
+            frmFrequencyChange form = null;
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open is frmFrequencyChange) form = (frmFrequencyChange)open;
+            }
+            if (form == null)
+            {
+                form = new frmFrequencyChange(call);
+                form.Owner = f;
+                form.Show();
+            }
+            form.FocusFrequency();
         }
 
         #endregion
