@@ -115,7 +115,14 @@ namespace ZalleDor
             }
             if (port != null)
             {
-                port.Close();
+                try
+                {
+                    port.Close();
+                }
+                catch (IOException)
+                {
+                    // A port whose device has gone cannot be flushed; it is closed all the same.
+                }
                 port = null;
             }
             if (live == this)

@@ -38,6 +38,7 @@ namespace ZalleDor.Tests
 
         public void Dispose()
         {
+            if (socat.HasExited) return;
             Process.Start("kill", socat.Id.ToString()).WaitForExit();
             socat.WaitForExit();
             File.Delete(Port + ".state");
@@ -169,6 +170,21 @@ namespace ZalleDor.Tests
                 MainFormHarness.PumpUntil(() => start.Control<Label>("lblUserFrequency").Text == "No answer", 3000);
                 Assert.Equal("", start.Control<TextBox>("txtEntryFrequency").Text);
                 Assert.Equal("", start.Control<TextBox>("txtEntryMode").Text);
+            }
+        }
+
+        [Fact]
+        public void RigThatGoesAwayIsReportedAndItsPortStillCloses()
+        {
+            using (RigStandIn rig = new RigStandIn())
+            using (MainFormHarness start = StartWithRig(rig.Port))
+            {
+                WaitForFrequency(start, "14.02500");
+                rig.Dispose();
+                MainFormHarness.PumpUntil(() => start.Control<Label>("lblUserFrequency").Text == "No answer", 3000);
+                Assert.Equal("14.02500", start.Control<TextBox>("txtEntryFrequency").Text);
+                start.Field<RigInterface>("rigInterface").ClosePort();
+                Assert.False(RigInterface.PollingRig);
             }
         }
 
