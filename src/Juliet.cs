@@ -1,11 +1,125 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// View > Ask Juliet: a chat window. Each question goes with the contest's state as JSON to the
+    /// chatbot service whose URL is the setting "JulietURL"; the service answers {"answer": "..."}.
+    /// </summary>
     public class Juliet : Form
     {
+        private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+
+        private TextBox txtConversation;
+        private TextBox txtQuestion;
+        private Button btnAsk;
+
         public Juliet(Form1 mainForm)
         {
+            InitializeComponent();
+            Show(mainForm);
+            txtQuestion.Focus();
+        }
+
+        private static string ServiceURL
+        {
+            get { return MainWorker.Settings.GetUserPerferences("JulietURL", "http://127.0.0.1:41650/juliet"); }
+        }
+
+        /// <summary>
+        /// The question and what the service needs to answer it: score, band, mode, last calls.
+        /// </summary>
+        private static string Request(string question)
+        {
+            int points = (int)MainWorker.TotalContactPoints;
+            int multipliers = OtherMultiplierLists.TotalMultipliers();
+            return JsonConvert.SerializeObject(new
+            {
+                question,
+                call = Variables.userCall,
+                band = Variables.currentBand,
+                mode = Variables.currentMode,
+                contacts = QSOList.QSOlist.Count,
+                points,
+                multipliers,
+                score = points * multipliers,
+                lastCalls = QSOList.QSOlist.Skip(Math.Max(0, QSOList.QSOlist.Count - 5)).Reverse().Select(r => r.fldCall).ToArray()
+            });
+        }
+
+        private async void btnAsk_Click(object sender, EventArgs e)
+        {
+            string question = txtQuestion.Text.Trim();
+            if (question.Length == 0) return;
+            Say("You", question);
+            txtQuestion.Clear();
+            btnAsk.Enabled = false;
+            string url = ServiceURL;
+            try
+            {
+                using (HttpResponseMessage response = await client.PostAsync(url, new StringContent(Request(question), Encoding.UTF8, "application/json")))
+                {
+                    response.EnsureSuccessStatusCode();
+                    Say("Juliet", (string)JObject.Parse(await response.Content.ReadAsStringAsync())["answer"]);
+                }
+            }
+            catch (Exception ex)
+            {
+                Say("Juliet", "(the chatbot service at " + url + " cannot be reached: " + (ex.InnerException ?? ex).Message + ")");
+            }
+            if (IsDisposed) return;
+            btnAsk.Enabled = true;
+            txtQuestion.Focus();
+        }
+
+        private void Say(string who, string text)
+        {
+            if (IsDisposed) return;
+            txtConversation.AppendText(who + ": " + text + "\r\n\r\n");
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtConversation = new TextBox();
+            this.txtQuestion = new TextBox();
+            this.btnAsk = new Button();
+            this.SuspendLayout();
+            this.txtConversation.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtConversation.Location = new Point(12, 12);
+            this.txtConversation.Multiline = true;
+            this.txtConversation.Name = "txtConversation";
+            this.txtConversation.ReadOnly = true;
+            this.txtConversation.ScrollBars = ScrollBars.Vertical;
+            this.txtConversation.Size = new Size(496, 300);
+            this.txtConversation.Text = "Juliet: Hello! Ask me about your score, your band or your last contacts.\r\n\r\n";
+            this.txtQuestion.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtQuestion.Location = new Point(12, 324);
+            this.txtQuestion.Name = "txtQuestion";
+            this.txtQuestion.Size = new Size(404, 20);
+            this.txtQuestion.TabIndex = 0;
+            this.btnAsk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnAsk.Location = new Point(424, 321);
+            this.btnAsk.Name = "btnAsk";
+            this.btnAsk.Size = new Size(84, 26);
+            this.btnAsk.TabIndex = 1;
+            this.btnAsk.Text = "Ask";
+            this.btnAsk.Click += new EventHandler(this.btnAsk_Click);
+            this.AcceptButton = this.btnAsk;
+            this.ClientSize = new Size(520, 358);
+            this.Controls.Add(this.txtConversation);
+            this.Controls.Add(this.txtQuestion);
+            this.Controls.Add(this.btnAsk);
+            this.Name = "Juliet";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Ask Juliet";
+            this.ResumeLayout(false);
         }
     }
 }
