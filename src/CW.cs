@@ -1,8 +1,18 @@
+using System;
+using System.Collections.Generic;
 using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// CW keying: the CW Setup settings, the F-key messages and their macros, and the keying itself
+    /// (1 the serial port's DTR line, 2 its RTS line, 3 a Winkey keyer, 4 the rig's KY command).
+    /// Macros: * the station's call, @ the call field's call, # the RST sent (the CW default when
+    /// the field is empty), % the station's CQ zone, ! log the contact once the message is sent
+    /// (not keyed). CompletedSending is raised on the thread of the first SendBuffer (the window's).
+    /// </summary>
     static class CW
     {
         public delegate void SendingComplete();
@@ -10,10 +20,10 @@ namespace ZalleDor
 
         public static bool NeedToEnterContact;
         public static bool RepeatOn;
-        public static double RepeatDelay;
+        public static double RepeatDelay = 3;
         public static int KeyingOption;
         public static SerialPort comPort = new SerialPort();
-        public static string comPortName;
+        public static string comPortName = "";
         public static bool processingCWBuffer;
         public static bool keyboardSending;
         public static bool ShowMiniOnStartup;
@@ -32,49 +42,315 @@ namespace ZalleDor
         public static string F10String = "";
         public static string F11String = "";
 
+        public const int MinimumWPM = 5;
+        public const int MaximumWPM = 60;
+
+        private static readonly string[] defaultMessages = { "CQ TEST * *", "@ # %", "TU * TEST!", "*", "@", "AGN?", "?", "NR?", "# %", "QRZ?", "* TEST" };
+
+        private static readonly Dictionary<char, string> morse = new Dictionary<char, string>
+        {
+            {'A', ".-"}, {'B', "-..."}, {'C', "-.-."}, {'D', "-.."}, {'E', "."}, {'F', "..-."}, {'G', "--."},
+            {'H', "...."}, {'I', ".."}, {'J', ".---"}, {'K', "-.-"}, {'L', ".-.."}, {'M', "--"}, {'N', "-."},
+            {'O', "---"}, {'P', ".--."}, {'Q', "--.-"}, {'R', ".-."}, {'S', "..."}, {'T', "-"}, {'U', "..-"},
+            {'V', "...-"}, {'W', ".--"}, {'X', "-..-"}, {'Y', "-.--"}, {'Z', "--.."},
+            {'0', "-----"}, {'1', ".----"}, {'2', "..---"}, {'3', "...--"}, {'4', "....-"}, {'5', "....."},
+            {'6', "-...."}, {'7', "--..."}, {'8', "---.."}, {'9', "----."},
+            {'/', "-..-."}, {'?', "..--.."}, {'.', ".-.-.-"}, {',', "--..--"}, {'=', "-...-"}, {'-', "-....-"}, {'+', ".-.-."}
+        };
+
+        // The keying worker: the texts waiting, and a generation that StopSendingNow moves on so a
+        // worker from before the stop keys nothing more.
+        private static readonly object sync = new object();
+        private static readonly Queue<string> toKey = new Queue<string>();
+        private static int generation;
+        private static bool workerRunning;
+        private static Control invoker;
+
+        public static string[] Messages
+        {
+            get { return new[] { F1String, F2String, F3String, F4String, F5String, F6String, F7String, F8String, F9String, F10String, F11String }; }
+        }
+
+        public static void SetMessages(string[] m)
+        {
+            F1String = m[0]; F2String = m[1]; F3String = m[2]; F4String = m[3]; F5String = m[4]; F6String = m[5];
+            F7String = m[6]; F8String = m[7]; F9String = m[8]; F10String = m[9]; F11String = m[10];
+        }
+
         public static void LoadSettings()
         {
+            UserPreferencesGeneric p = MainWorker.Settings;
+            comPortName = p.GetUserPerferences("CWcomPortName", "");
+            KeyingOption = MainWorker.ReadInt(p, "CWKeyingOption", 0);
+            WordsPerMinute = MainWorker.ReadInt(p, "CWWordsPerMinute", 25);
+            RepeatDelay = MainWorker.ReadDouble(p, "CWRepeatDelay", 3);
+            ShowMiniOnStartup = MainWorker.ReadBool(p, "CWShowMiniOnStartup", false);
+            string[] m = new string[11];
+            for (int i = 0; i < 11; i++)
+            {
+                m[i] = p.GetUserPerferences("CWF" + (i + 1) + "String", defaultMessages[i]);
+            }
+            SetMessages(m);
         }
 
         public static void SaveSettings()
         {
+            UserPreferencesGeneric p = MainWorker.Settings;
+            p.UpdateUserPreferences("CWcomPortName", comPortName);
+            p.UpdateUserPreferences("CWKeyingOption", KeyingOption.ToString());
+            p.UpdateUserPreferences("CWWordsPerMinute", WordsPerMinute.ToString());
+            p.UpdateUserPreferences("CWRepeatDelay", RepeatDelay.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+            p.UpdateUserPreferences("CWShowMiniOnStartup", ShowMiniOnStartup.ToString());
+            string[] m = Messages;
+            for (int i = 0; i < 11; i++)
+            {
+                p.UpdateUserPreferences("CWF" + (i + 1) + "String", m[i]);
+            }
         }
 
+        /// <summary>
+        /// Opens the port for keying options 1 and 2 (line off), or the Winkey for option 3.
+        /// </summary>
         public static void OpenPort()
         {
+            if (KeyingOption == 3)
+            {
+                Winkey.Open();
+                return;
+            }
+            try
+            {
+                comPort.PortName = comPortName;
+                comPort.Open();
+                comPort.DtrEnable = false;
+                comPort.RtsEnable = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The CW port " + comPortName + " could not be opened.\r\n\r\n" + ex.Message, "CW Port", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
         }
 
         public static void ClosePort()
         {
+            StopSendingNow();
+            comPort.Close();
         }
 
+        /// <summary>
+        /// The text with its macros replaced, upper case. The log mark sets NeedToEnterContact except
+        /// on the Winkey, where Form1 logs the contact itself when the F-key is pressed.
+        /// </summary>
+        public static string ExpandMacros(string text)
+        {
+            if (text.IndexOf('!') > -1)
+            {
+                if (KeyingOption != 3) NeedToEnterContact = true;
+                text = text.Replace("!", "");
+            }
+            string rst = RSTSentField.Length > 0 ? RSTSentField : Variables.RSTDefaultCW;
+            return text.Replace("*", Variables.userCall).Replace("@", CallField).Replace("#", rst).Replace("%", Variables.userCQZone).ToUpper();
+        }
+
+        /// <summary>
+        /// Expands and keys a message (or one typed character), and shows it in the small dialogue:
+        /// texts that come while keying is still going on are queued and their text added.
+        /// </summary>
         public static void SendBuffer(string text, Label smallDialogue)
         {
+            if (KeyingOption < 1) return;
+            if (invoker == null)
+            {
+                invoker = new Control();
+                invoker.CreateControl();
+            }
+            if (KeyingOption == 3 && !Winkey.WinkeyOpen && !Winkey.Open()) return;
+            if (KeyingOption < 3 && !comPort.IsOpen) OpenPort();
+            if (KeyingOption < 3 && !comPort.IsOpen) return;
+            string expanded = ExpandMacros(text);
+            smallDialogue.Visible = true;
+            if (KeyingOption == 3)
+            {
+                if (Winkey.WKStatus == 0) smallDialogue.Text = "";
+                Winkey.SendText(expanded);
+                return;
+            }
+            if (KeyingOption == 4)
+            {
+                smallDialogue.Text = expanded;
+                RigInterface.SendRigCommand("KY " + expanded + ";");
+                RaiseCompleted();
+                return;
+            }
+            lock (sync)
+            {
+                smallDialogue.Text = processingCWBuffer ? smallDialogue.Text + expanded : expanded;
+                toKey.Enqueue(expanded);
+                processingCWBuffer = true;
+                if (!workerRunning)
+                {
+                    workerRunning = true;
+                    int gen = generation;
+                    new Thread(() => KeyQueue(gen)) { IsBackground = true, Name = "CW keying" }.Start();
+                }
+            }
         }
 
+        /// <summary>
+        /// Stops keying at once: the line goes off, the queue is emptied, a pending log is dropped.
+        /// </summary>
         public static void StopSendingNow()
         {
+            lock (sync)
+            {
+                generation++;
+                toKey.Clear();
+                workerRunning = false;
+                processingCWBuffer = false;
+                NeedToEnterContact = false;
+                if (comPort.IsOpen) SetLine(false);
+                Monitor.PulseAll(sync);
+            }
+            if (Winkey.WinkeyOpen) Winkey.ClearBuffer();
         }
 
         public static void CWSpeedFaster(int option)
         {
+            SetSpeed(WordsPerMinute + 1, option);
         }
 
         public static void CWSpeedSlower(int option)
         {
+            SetSpeed(WordsPerMinute - 1, option);
         }
 
+        /// <summary>
+        /// Option 1 also sets the Winkey's speed; other values change only the program's speed.
+        /// </summary>
+        private static void SetSpeed(int wpm, int option)
+        {
+            WordsPerMinute = Math.Max(MinimumWPM, Math.Min(MaximumWPM, wpm));
+            if (option == 1 && Winkey.WinkeyOpen) Winkey.SetSpeed(WordsPerMinute);
+        }
+
+        /// <summary>
+        /// Adds a character the Winkey has keyed to the small dialogue.
+        /// </summary>
         public static void DisplayWinkeyText(byte letter, Form f, Label smallDialogue)
         {
+            string text = "";
+            f.Invoke((Action)(() => text = smallDialogue.Text));
+            FormFunctions.SetTextToControl(f, smallDialogue, text + (char)letter, 0, true);
+            FormFunctions.SetControlVisibility(f, smallDialogue, true);
         }
 
+        /// <summary>
+        /// "RI:" then one or more CAT commands, each ending in ";", sent to the rig one by one.
+        /// </summary>
         public static void APIProcessCWCommands(string text)
         {
+            foreach (string command in text.Substring(3).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                RigInterface.SendRigCommand(command.Trim() + ";");
+            }
         }
 
-        public static bool CWFKeyRigMessages(KeyEventArgs e, Label smallDialogue, Timer loopTimer, Form f)
+        /// <summary>
+        /// In CW mode an F1..F11 message that begins with "RI:" goes to the rig as CAT commands, not
+        /// as CW. F1 repeats after the repeat delay through the loop timer when a rig is polled
+        /// (CWtimerDelay_Tick sends it again).
+        /// </summary>
+        public static bool CWFKeyRigMessages(KeyEventArgs e, Label smallDialogue, System.Windows.Forms.Timer loopTimer, Form f)
         {
-            return false;
+            int index = e.KeyCode - Keys.F1;
+            if (Variables.currentMode != "CW" || e.Modifiers != Keys.None || index < 0 || index > 10) return false;
+            string message = Messages[index];
+            if (!message.StartsWith("RI:")) return false;
+            APIProcessCWCommands(message);
+            FormFunctions.SetTextToControl(f, smallDialogue, "Rig: " + message.Substring(3), 0, true);
+            FormFunctions.SetControlVisibility(f, smallDialogue, true);
+            if (index == 0 && RepeatDelay > 0 && RigInterface.RigName != "None" && RigInterface.PollingRig)
+            {
+                loopTimer.Interval = Convert.ToInt32(RepeatDelay * 1000);
+                loopTimer.Enabled = true;
+            }
+            e.Handled = true;
+            return true;
+        }
+
+        private static void RaiseCompleted()
+        {
+            SendingComplete handler = CompletedSending;
+            if (handler == null) return;
+            invoker.BeginInvoke(handler);
+        }
+
+        private static void SetLine(bool on)
+        {
+            if (KeyingOption == 2) comPort.RtsEnable = on;
+            else comPort.DtrEnable = on;
+        }
+
+        /// <summary>
+        /// Sets the line and holds it for the given number of dits; false when a stop came.
+        /// </summary>
+        private static bool Hold(int gen, bool on, int dits)
+        {
+            lock (sync)
+            {
+                if (gen != generation) return false;
+                SetLine(on);
+                DateTime end = DateTime.UtcNow.AddMilliseconds(dits * 1200.0 / WordsPerMinute);
+                TimeSpan left;
+                while (gen == generation && (left = end - DateTime.UtcNow) > TimeSpan.Zero)
+                {
+                    Monitor.Wait(sync, left);
+                }
+                return gen == generation;
+            }
+        }
+
+        /// <summary>
+        /// The worker: keys the queued texts with Morse timing (dit 1200/WPM ms, dah 3, 1 between
+        /// elements, 3 between letters, 7 between words), then raises CompletedSending.
+        /// </summary>
+        private static void KeyQueue(int gen)
+        {
+            int gap = 0;
+            while (true)
+            {
+                string text;
+                lock (sync)
+                {
+                    if (gen != generation) return;
+                    if (toKey.Count == 0)
+                    {
+                        workerRunning = false;
+                        processingCWBuffer = false;
+                        break;
+                    }
+                    text = toKey.Dequeue();
+                }
+                foreach (char c in text)
+                {
+                    string code;
+                    if (c == ' ')
+                    {
+                        if (gap > 0) gap = 7;
+                        continue;
+                    }
+                    if (!morse.TryGetValue(c, out code)) continue;
+                    if (gap > 0 && !Hold(gen, false, gap)) return;
+                    for (int i = 0; i < code.Length; i++)
+                    {
+                        if (i > 0 && !Hold(gen, false, 1)) return;
+                        if (!Hold(gen, true, code[i] == '.' ? 1 : 3)) return;
+                    }
+                    if (!Hold(gen, false, 0)) return;
+                    gap = 3;
+                }
+            }
+            RaiseCompleted();
         }
     }
 }

@@ -444,12 +444,40 @@ namespace ZalleDor
 
         #region CW [cw]
 
+        /// <summary>
+        /// Auto CW (Ctrl+Shift+G): in CW mode Enter in the call box keys the F2 message (the call and
+        /// the exchange) instead of logging; Enter in the other fields logs as before.
+        /// </summary>
+        public static bool AutoCW;
+
         public static void GoAutoCWToggle(Label dialogue)
         {
+            AutoCW = !AutoCW;
+            dialogue.Text = "Auto CW = " + AutoCW.ToString();
         }
 
+        /// <summary>
+        /// Keys beyond Form1's own: in CW mode Page Up/Page Down change the speed (also while a list
+        /// has the focus), and with Auto CW on, Enter in the call box sends F2. Others return false.
+        /// </summary>
         public static bool KeyDownMainFormAdditionalCommands(Form f, object sender, KeyEventArgs e)
         {
+            if (Variables.currentMode != "CW" || CW.KeyingOption < 1) return false;
+            Label smallDialogue = (Label)f.Controls.Find("lblSmallDialogue", true)[0];
+            if (e.KeyData == Keys.PageUp || e.KeyData == Keys.PageDown)
+            {
+                if (e.KeyData == Keys.PageUp) CW.CWSpeedFaster(1);
+                else CW.CWSpeedSlower(1);
+                smallDialogue.Text = "WPM = " + CW.WordsPerMinute;
+                smallDialogue.Visible = true;
+                return true;
+            }
+            if (AutoCW && e.KeyData == Keys.Enter && f.ActiveControl.Name == "txtEntryCall" && f.ActiveControl.Text.Length > 0)
+            {
+                CW.SendBuffer(CW.F2String, smallDialogue);
+                e.SuppressKeyPress = true;
+                return true;
+            }
             return false;
         }
 
