@@ -1016,6 +1016,7 @@ namespace ZalleDor
             this.txtEntryCall.Enter += new System.EventHandler(this.txtEntryCall_Enter);
             this.txtEntryCall.Leave += new System.EventHandler(this.txtEntryCall_Leave);
             this.txtEntryCall.TextChanged += new System.EventHandler(this.txtEntryCall_TextChanged);
+            this.txtEntryCall.KeyPress += new KeyPressEventHandler(this.txtEntryCall_KeyPress);
             this.txtEntryRSTR.Font = new Font("Microsoft Sans Serif", 15.75F, FontStyle.Bold);
             this.txtEntryRSTR.Location = new Point(258, 128);
             this.txtEntryRSTR.Name = "txtEntryRSTR";
@@ -1773,10 +1774,12 @@ namespace ZalleDor
             this.txtEntryClass.Name = "txtEntryClass";
             this.txtEntryClass.Visible = false;
             this.txtEntryClass.Leave += new System.EventHandler(this.txtEntryClass_Leave);
+            this.txtEntryClass.KeyPress += new KeyPressEventHandler(this.txtEntryClass_KeyPress);
             this.txtEntrySection.Location = new Point(1910, 54);
             this.txtEntrySection.Name = "txtEntrySection";
             this.txtEntrySection.Visible = false;
             this.txtEntrySection.TextChanged += new System.EventHandler(this.txtEntrySection_TextChanged);
+            this.txtEntrySection.KeyPress += new KeyPressEventHandler(this.txtEntrySection_KeyPress);
             this.txtEntryAge.Location = new Point(1910, 78);
             this.txtEntryAge.Name = "txtEntryAge";
             this.txtEntryAge.Visible = false;
