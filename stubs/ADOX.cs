@@ -1,0 +1,19 @@
+// Stand-in for ADOX (Microsoft ADO Ext. for DDL and Security), the COM library a Windows build uses
+// to make a new, empty .mdb file. Like the System.Data.OleDb stand-in (stubs/OleDb.cs), the file is
+// an SQLite database: Create makes an empty one at the connection string's Data Source.
+using System.Data.OleDb;
+using Mono.Data.Sqlite;
+
+namespace ADOX
+{
+    public class Catalog
+    {
+        public void Create(string connectionString)
+        {
+            using (OleDbConnection connection = new OleDbConnection(connectionString))
+            {
+                SqliteConnection.CreateFile(connection.path);
+            }
+        }
+    }
+}
