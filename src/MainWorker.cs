@@ -125,6 +125,10 @@ namespace ZalleDor
                 Variables.DXListFont = ReadFont(p, "DXListFont");
             }
 
+            if (!ApplicationPath.FileExists(userPathShared + "\\cty.dat"))
+            {
+                ApplicationPath.CopyFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cty.dat"), userPathShared + "\\cty.dat");
+            }
             CountryList.OpenCountryFile(userPathShared + "\\cty.dat");
             if (!ApplicationPath.FileExists(userPathFile))
             {
@@ -313,29 +317,168 @@ namespace ZalleDor
         public static int PHContactCount;
         public static int DIGContactCount;
 
+        /// <summary>
+        /// Loads tblContacts into QSOList in key order and sets the counters to it; a missing or
+        /// unreadable file leaves an empty list. The score totals are rebuilt from the list.
+        /// </summary>
         public static void OpenLogFile(string path)
         {
+            System.Collections.Generic.List<VariablesQSORecord> records;
+            try
+            {
+                records = ReadRecords(path, "SELECT * FROM tblContacts ORDER BY fldPrimaryKey");
+            }
+            catch
+            {
+                records = new System.Collections.Generic.List<VariablesQSORecord>();
+            }
+            lock (QSOList.QSOlist)
+            {
+                QSOList.QSOlist.Clear();
+                QSOList.QSOlist.AddRange(records);
+            }
+            CCounter = records.Count;
+            LastLoadedPrimaryKey = records.Count > 0 ? records[records.Count - 1].fldPrimaryKey : 0;
+            LastLoadedPrimaryKeyNumberIncrement = LastLoadedPrimaryKey;
+            ScoreTotalsRefreshFromRam();
         }
 
+        /// <summary>
+        /// Loads the records above the last loaded key (those other stations added) and scores them.
+        /// Contacts this station listed above that key are in the file by now, maybe under another
+        /// key: the file's records take their place.
+        /// </summary>
         public static void UpdateLogFile(string path)
         {
+            System.Collections.Generic.List<VariablesQSORecord> records;
+            try
+            {
+                records = ReadRecords(path, "SELECT * FROM tblContacts WHERE fldPrimaryKey > ? ORDER BY fldPrimaryKey", LastLoadedPrimaryKey);
+            }
+            catch
+            {
+                return;
+            }
+            lock (QSOList.QSOlist)
+            {
+                foreach (VariablesQSORecord listed in QSOList.QSOlist.FindAll(q => q.fldPrimaryKey > LastLoadedPrimaryKey))
+                {
+                    ReduceScoreTotalsForPartialUpdateFromFile(listed.fldModeContest);
+                    TotalContactPoints -= listed.fldPoints;
+                    QSOList.QSOlist.Remove(listed);
+                }
+                foreach (VariablesQSORecord record in records)
+                {
+                    QSOList.QSOlist.Add(record);
+                    UpdateScoreTotals(record);
+                }
+                CCounter = QSOList.QSOlist.Count;
+            }
+            if (records.Count > 0)
+            {
+                LastLoadedPrimaryKey = records[records.Count - 1].fldPrimaryKey;
+                LastLoadedPrimaryKeyNumberIncrement = LastLoadedPrimaryKey;
+            }
         }
 
+        /// <summary>
+        /// Writes a record to the log file. mode 0, a new contact: the file gives it the next key
+        /// (the AutoNumber), and the saving thread compares that with the key it expected. mode 1,
+        /// a file rebuilt from a list: the record keeps its key.
+        /// </summary>
         public static void AddRecord(VariablesQSORecord record, int mode)
         {
+            string columns = "";
+            string marks = "";
+            System.Collections.Generic.List<object> values = new System.Collections.Generic.List<object>();
+            foreach (System.Reflection.FieldInfo field in QSOFields)
+            {
+                if (mode == 0 && field.Name == "fldPrimaryKey")
+                {
+                    continue;
+                }
+                columns += (columns.Length > 0 ? ", " : "") + field.Name;
+                marks += (marks.Length > 0 ? ", " : "") + "?";
+                values.Add(field.GetValue(record));
+            }
+            AccessDatabaseManager.ExecuteNonQuery(userPathFile, "INSERT INTO tblContacts (" + columns + ") VALUES (" + marks + ")", values.ToArray());
         }
 
+        /// <summary>
+        /// Makes a new log file with the empty table tblContacts, replacing any file there.
+        /// </summary>
         public static void CreateNewAccessDatabase(string path)
         {
+            AccessDatabaseManager.CloseMDBConnection();
+            if (ApplicationPath.FileExists(path))
+            {
+                ApplicationPath.DeleteFile(path);
+            }
+            new ADOX.Catalog().Create(AccessDatabaseManager.ConnectionString(path));
+            string columns = "";
+            foreach (System.Reflection.FieldInfo field in QSOFields)
+            {
+                columns += (columns.Length > 0 ? ", " : "") + field.Name + (field.Name == "fldPrimaryKey" ? " COUNTER PRIMARY KEY" : field.FieldType == typeof(double) ? " DOUBLE" : " TEXT");
+            }
+            AccessDatabaseManager.ExecuteNonQuery(path, "CREATE TABLE tblContacts (" + columns + ")");
         }
 
+        /// <summary>
+        /// The key the file holds for the contact with this call, date and time (the highest if
+        /// there are several), 0 when there is none.
+        /// </summary>
         public static int DetermineLastIndexNumberEntered(string path, string call, string date, string time)
         {
-            return 0;
+            object key = AccessDatabaseManager.ExecuteScalar(path, "SELECT MAX(fldPrimaryKey) FROM tblContacts WHERE fldCall = ? AND fldDateStr = ? AND fldTimeOnStr = ?", call, date, time);
+            return key == null || key == DBNull.Value ? 0 : Convert.ToInt32(key);
         }
 
+        /// <summary>
+        /// Gives the saving thread a moment to finish the previous contact (its completion runs on
+        /// this thread, so messages are pumped meanwhile). If it is still busy, the contact about
+        /// to be handed to it cannot be saved, and the dialogue says so.
+        /// </summary>
         public static void CheckStatusOfSavingThread(BackgroundWorker worker, Label dialogue)
         {
+            System.Diagnostics.Stopwatch waited = System.Diagnostics.Stopwatch.StartNew();
+            while (worker.IsBusy && waited.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            if (worker.IsBusy)
+            {
+                dialogue.Text = "The log file is still busy saving the previous contact: this contact is listed but was NOT saved to the log file!";
+            }
+        }
+
+        // The columns of tblContacts: one per fld* field of VariablesQSORecord.
+        private static readonly System.Reflection.FieldInfo[] QSOFields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
+
+        /// <summary>
+        /// Runs a query on tblContacts and reads each row into a record.
+        /// </summary>
+        internal static System.Collections.Generic.List<VariablesQSORecord> ReadRecords(string path, string sql, params object[] values)
+        {
+            return AccessDatabaseManager.ReadRows(path, sql, RecordFromRow, values);
+        }
+
+        internal static VariablesQSORecord RecordFromRow(System.Data.OleDb.OleDbDataReader row)
+        {
+            VariablesQSORecord record = new VariablesQSORecord();
+            foreach (System.Reflection.FieldInfo field in QSOFields)
+            {
+                object value = row[field.Name];
+                if (field.FieldType == typeof(string))
+                {
+                    field.SetValue(record, Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                else if (value != DBNull.Value)
+                {
+                    field.SetValue(record, Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                }
+            }
+            return record;
         }
 
         public static double CalculateBearing(double latitude, double longitude, double userLatitude, double userLongitude)
