@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+namespace ZalleDor.Tests
+{
+    public sealed class LogStorageTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "logstore-" + Guid.NewGuid().ToString("N"));
+        private readonly string savedPath = MainWorker.userPathFile;
+
+        public LogStorageTests()
+        {
+            Directory.CreateDirectory(folder);
+            MainWorker.userPathFile = Path.Combine(folder, "LogData.mdb");
+            MainWorker.CreateNewAccessDatabase(MainWorker.userPathFile);
+        }
+
+        public void Dispose()
+        {
+            AccessDatabaseManager.CloseMDBConnection();
+            QSOList.QSOlist.Clear();
+            MainWorker.userPathFile = savedPath;
+            Directory.Delete(folder, true);
+        }
+
+        private static VariablesQSORecord Contact(string call, int key = 0)
+        {
+            return new VariablesQSORecord { fldCall = call, fldPrimaryKey = key, fldDateStr = "2024/11/30", fldTimeOnStr = "12:00", fldPoints = 3 };
+        }
+
+        [Fact]
+        public void AddedRecordsAreReadBackWithEveryFieldInKeyOrder()
+        {
+            VariablesQSORecord full = Contact("DL1ABC", 7);
+            foreach (FieldInfo field in typeof(VariablesQSORecord).GetFields().Where(f => f.FieldType == typeof(string)))
+            {
+                field.SetValue(full, field.Name + "'s value");
+            }
+            full.fldPoints = 2.5;
+            MainWorker.AddRecord(full, 1);
+            MainWorker.AddRecord(Contact("K1ABC", 3), 1);
+            MainWorker.AddRecord(Contact("JA1ABC"), 0);
+
+            MainWorker.OpenLogFile(MainWorker.userPathFile);
+
+            Assert.Equal(new[] { 3, 7, 8 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+            foreach (FieldInfo field in typeof(VariablesQSORecord).GetFields())
+            {
+                Assert.Equal(field.GetValue(full), field.GetValue(QSOList.QSOlist[1]));
+            }
+            Assert.Equal(3, MainWorker.CCounter);
+            Assert.Equal(8, MainWorker.LastLoadedPrimaryKey);
+            Assert.Equal(8, MainWorker.LastLoadedPrimaryKeyNumberIncrement);
+        }
+
+        [Fact]
+        public void UpdateLoadsOnlyRecordsAboveTheLastLoadedKey()
+        {
+            MainWorker.AddRecord(Contact("DL1ABC"), 0);
+            MainWorker.AddRecord(Contact("F5ABC"), 0);
+            MainWorker.OpenLogFile(MainWorker.userPathFile);
+            // Another station saves a contact; then this one saves the contact it listed as key 3,
+            // which the file numbers 4.
+            MainWorker.AddRecord(Contact("G4ABC"), 0);
+            QSOList.QSOlist.Add(Contact("I2ABC", 3));
+            MainWorker.AddRecord(Contact("I2ABC"), 0);
+            Assert.Equal(4, MainWorker.DetermineLastIndexNumberEntered(MainWorker.userPathFile, "I2ABC", "2024/11/30", "12:00"));
+
+            MainWorker.UpdateLogFile(MainWorker.userPathFile);
+
+            Assert.Equal(new[] { "DL1ABC", "F5ABC", "G4ABC", "I2ABC" }, QSOList.QSOlist.Select(q => q.fldCall));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+            Assert.Equal(4, MainWorker.CCounter);
+            Assert.Equal(4, MainWorker.LastLoadedPrimaryKey);
+        }
+
+        [Fact]
+        public void MissingFileGivesAnEmptyList()
+        {
+            string missing = Path.Combine(folder, "Missing.mdb");
+            QSOList.QSOlist.Add(Contact("DL1ABC", 1));
+
+            MainWorker.OpenLogFile(missing);
+
+            Assert.Empty(QSOList.QSOlist);
+            Assert.Equal(0, MainWorker.CCounter);
+            Assert.Equal(0, MainWorker.LastLoadedPrimaryKey);
+            Assert.False(File.Exists(missing));
+        }
+    }
+}
