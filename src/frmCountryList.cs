@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -29,15 +30,28 @@ namespace ZalleDor
         {
             HashSet<string> worked = new HashSet<string>(QSOList.QSOlist.Select(r => r.fldBand + "|" + r.fldCountryWorked.Trim()), StringComparer.OrdinalIgnoreCase);
             int workedCount = 0;
-            // Each entity's first slot that is a prefix, not an exact call ("=CALL"), holds its
-            // prefix, continent and zones.
+            // The country file's header line of each entity names its main prefix (a leading "*"
+            // marks an entity of the WAE list only).
+            Dictionary<string, string> mainPrefix = new Dictionary<string, string>();
+            string file = MainWorker.userPathShared + "\\cty.dat";
+            if (File.Exists(file))
+            {
+                foreach (string[] fields in File.ReadAllText(file).Split(';').Select(e => e.Split(':')).Where(f => f.Length > 8))
+                {
+                    mainPrefix[fields[0].Trim()] = fields[7].Trim().TrimStart('*');
+                }
+            }
+            // The entity's slot for its main prefix, else its first slot that is a prefix and not
+            // an exact call ("=CALL"), gives the prefix, continent and zones shown.
             Dictionary<string, int> slot = new Dictionary<string, int>();
             for (int k = 0; k < CountryList.countryCounter; k++)
             {
+                string name = CountryList.countryName[k], main;
+                mainPrefix.TryGetValue(name, out main);
                 int s;
-                if (!slot.TryGetValue(CountryList.countryName[k], out s) || (CountryList.countryPrefix[s].StartsWith("=") && !CountryList.countryPrefix[k].StartsWith("=")))
+                if (!slot.TryGetValue(name, out s) || Rank(k, main) > Rank(s, main))
                 {
-                    slot[CountryList.countryName[k]] = k;
+                    slot[name] = k;
                 }
             }
             lvCountries.BeginUpdate();
@@ -59,6 +73,11 @@ namespace ZalleDor
             }
             lvCountries.EndUpdate();
             lblCount.Text = lvCountries.Items.Count + " entities, " + workedCount + " worked";
+        }
+
+        private static int Rank(int k, string mainPrefix)
+        {
+            return CountryList.countryPrefix[k] == mainPrefix ? 2 : CountryList.countryPrefix[k].StartsWith("=") ? 0 : 1;
         }
 
         private void txtFind_TextChanged(object sender, EventArgs e)

@@ -71,14 +71,19 @@ namespace ZalleDor.Tests
             {
                 h.OnDialog = f =>
                 {
-                    if (!(f is frmModeOverride)) return false;
-                    ((ListBox)f.Controls["lstModes"]).SelectedItem = "RTTY";
-                    ((Button)f.Controls["btnOK"]).PerformClick();
+                    if (!(f is frmModeOverride)) f.Close();
+                    else
+                    {
+                        ((ListBox)f.Controls["lstModes"]).SelectedItem = "RTTY";
+                        ((Button)f.Controls["btnOK"]).PerformClick();
+                    }
                     return true;
                 };
                 new frmModeOverride(h.Control<Label>("lblDialogue"), h.Control<Label>("lblRecentContacts")).ShowDialog();
-                Assert.Equal("Recent Contacts (mode override RTTY)", h.Control<Label>("lblRecentContacts").Text);
+                Assert.Equal("RTTY override", h.Control<Label>("lblRecentContacts").Text);
 
+                Variables.userCall = "W5ABC";
+                Variables.ModeForThisContest = "";
                 foreach (string[] box in new[] { new[] { "txtEntryCall", "DL1ABC" }, new[] { "txtEntryRSTR", "599" }, new[] { "txtEntryCQZone", "14" }, new[] { "txtEntryRSTS", "599" }, new[] { "txtEntryMode", "CW" } })
                 {
                     h.Control<TextBox>(box[0]).Text = box[1];
@@ -86,7 +91,7 @@ namespace ZalleDor.Tests
                 h.Form.LogTheContact();
                 MainFormHarness.PumpUntil(() => QSOList.QSOlist.Count == 1, 10000);
                 string mode = QSOList.QSOlist[0].fldMode;
-                MainWorker.OverrideModeValue = "";
+                MainWorker.OverrideModeValue = Variables.userCall = Variables.ModeForThisContest = "";
                 QSOList.QSOlist.Clear();
                 Assert.Equal("RTTY", mode);
             }
