@@ -804,9 +804,6 @@ namespace ZalleDor
             ContestSecondsElapsed = hours * 3600 + minutes * 60 + seconds;
         }
 
-        // Until [log] lands: the log-rules branch declares OverrideModeValue in its region.
-        public static string OverrideModeValue = "";
-
         #endregion
     }
 }
