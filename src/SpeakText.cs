@@ -1,9 +1,18 @@
+using System.Speech.Synthesis;
+
 namespace ZalleDor
 {
     class SpeakText
     {
+        /// <summary>
+        /// Speaks the text on the default audio device and returns at once.
+        /// </summary>
         public void SpeakASynchronously(string text)
         {
+            SpeechSynthesizer synthesizer = new SpeechSynthesizer();
+            synthesizer.SetOutputToDefaultAudioDevice();
+            synthesizer.SpeakCompleted += (s, e) => synthesizer.Dispose();
+            synthesizer.SpeakAsync(text);
         }
     }
 }
