@@ -19,7 +19,9 @@ namespace ZalleDor
         /// <summary>The file; null until LoadSettings has run.</summary>
         public static string SCPFilePath;
 
-        private const int MaxCalls = 100;
+        // About what the box over the possible-dupes label shows in its two lines (Mono's box is slow
+        // to lay out many more on every key).
+        private const int MaxCalls = 40;
         private static string[] scpCalls = new string[0];
 
         public static void LoadSettings()
@@ -46,7 +48,7 @@ namespace ZalleDor
         /// </summary>
         public static void OpenSCPFile()
         {
-            scpCalls = File.Exists(SCPFilePath) ? File.ReadAllLines(SCPFilePath).Select(l => l.Trim().ToUpper()).Where(l => l.Length > 0 && !l.StartsWith("#")).Distinct().ToArray() : new string[0];
+            scpCalls = File.Exists(SCPFilePath) ? File.ReadAllLines(SCPFilePath).Select(l => l.Trim().ToUpperInvariant()).Where(l => l.Length > 0 && l[0] != '#').Distinct().ToArray() : new string[0];
         }
 
         /// <summary>
@@ -74,12 +76,12 @@ namespace ZalleDor
         public static bool Fill(RichTextBox box, string call)
         {
             box.Clear();
-            call = call.Trim().ToUpper();
+            call = call.Trim().ToUpperInvariant();
             if (!SCPEnabled || call.Length < 2) return false;
             List<string> logged;
             lock (QSOList.QSOlist)
             {
-                logged = QSOList.QSOlist.Select(q => q.fldCall.ToUpper()).Reverse().Distinct().ToList();
+                logged = QSOList.QSOlist.Select(q => q.fldCall.ToUpperInvariant()).Reverse().Distinct().ToList();
             }
             List<string> matches = logged.Where(c => c.Contains(call)).ToList();
             HashSet<string> worked = new HashSet<string>(matches);

@@ -38,7 +38,8 @@ namespace ZalleDor
         {
             try
             {
-                lblStatus.Text = HistoryFile.Write(txtFile.Text.Trim()) + " calls written to " + txtFile.Text.Trim() + ".";
+                int calls = HistoryFile.Write(txtFile.Text.Trim());
+                lblStatus.Text = calls + (calls == 1 ? " call" : " calls") + " written to " + txtFile.Text.Trim() + ".";
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {

@@ -59,7 +59,7 @@ namespace ZalleDor
             this.Name = "frmSCP";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
-            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - 480, 40);
+            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - 480, Screen.PrimaryScreen.WorkingArea.Bottom - 260);
             this.Text = "Super Check Partial";
             this.FormClosed += new FormClosedEventHandler(this.frmSCP_FormClosed);
             this.ResumeLayout(false);

@@ -183,7 +183,7 @@ namespace ZalleDor.Tests
 
             string[] listed = Listed(box);
             Assert.Equal(new[] { "XDL1AZ", "DL1ABD", "DL1ABC" }, listed.Take(3));
-            Assert.Equal("(53 more)", listed[listed.Length - 2] + " " + listed[listed.Length - 1]);
+            Assert.Equal("(113 more)", listed[listed.Length - 2] + " " + listed[listed.Length - 1]);
             box.Select(box.Text.IndexOf("DL1ABD"), 6);
             Assert.True(box.SelectionFont.Bold);
             Assert.Equal(System.Drawing.Color.Blue.ToArgb(), box.SelectionColor.ToArgb());
