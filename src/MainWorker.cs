@@ -144,6 +144,7 @@ namespace ZalleDor
             N3FJPAPIClient.LoadSettings();
             HistoryFile.LoadSettings();
             Backup.LoadSettings();
+            SuperCheckPartial.LoadSettings();
         }
 
         /// <summary>

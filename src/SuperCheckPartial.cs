@@ -16,7 +16,6 @@ namespace ZalleDor
         public static bool SCPEnabled;
         public static bool showResultsOnSeperateForm;
         public static bool currentlyShowingForm;
-        /// <summary>The file; null until LoadSettings has run.</summary>
         public static string SCPFilePath;
 
         // About what the box over the possible-dupes label shows in its two lines (Mono's box is slow
@@ -31,13 +30,8 @@ namespace ZalleDor
             SCPFilePath = MainWorker.Settings.GetUserPerferences("SCPFilePath", MainWorker.userPathShared + "\\MASTER.SCP");
         }
 
-        /// <summary>
-        /// At start the registration reminder saves the settings before Form1 loads these: nothing
-        /// is written until they are loaded, so the kept ones are not overwritten.
-        /// </summary>
         public static void SaveSettings()
         {
-            if (SCPFilePath == null) return;
             MainWorker.Settings.UpdateUserPreferences("SCPEnabled", SCPEnabled.ToString());
             MainWorker.Settings.UpdateUserPreferences("SCPShowResultsOnSeparateForm", showResultsOnSeperateForm.ToString());
             MainWorker.Settings.UpdateUserPreferences("SCPFilePath", SCPFilePath);
