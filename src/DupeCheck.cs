@@ -1,25 +1,61 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
     static class DupeCheck
     {
+        /// <summary>
+        /// The dupe message when the call was already worked on the current band in this contest's
+        /// mode class, otherwise "".
+        /// </summary>
         public static string DupeCheckFromList(string call)
         {
+            string modeContest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
+            for (int i = QSOList.QSOlist.Count - 1; i > -1; i--)
+            {
+                VariablesQSORecord r = QSOList.QSOlist[i];
+                if (r.fldCall == call && r.fldBand == Variables.currentBand && r.fldModeContest == modeContest)
+                {
+                    return "Duplicate!  " + call + " was worked on " + r.fldBand + " at " + r.fldTimeOnStr + " on " + r.fldDateStr + ".";
+                }
+            }
             return "";
         }
 
+        /// <summary>
+        /// The calls in the log that start with the text (or contain it, with anyPortion), newest
+        /// first, each followed by a space; at most 30.
+        /// </summary>
         public static string PossibleDupesFromList(string call, bool anyPortion)
         {
-            return "";
+            List<string> calls = new List<string>();
+            for (int i = QSOList.QSOlist.Count - 1; i > -1 && calls.Count < 30; i--)
+            {
+                string c = QSOList.QSOlist[i].fldCall;
+                if ((anyPortion ? c.Contains(call) : c.StartsWith(call)) && !calls.Contains(c))
+                {
+                    calls.Add(c);
+                }
+            }
+            return string.Concat(calls.Select(c => c + " "));
         }
 
+        /// <summary>
+        /// The main list shows only the contacts with this call.
+        /// </summary>
         public static void ListPrevousContacts(string call, ListView lv)
         {
+            MainWorker.MainListShow(lv, QSOList.QSOlist.Where(r => r.fldCall == call).Reverse());
         }
 
+        /// <summary>
+        /// The main list shows only the contacts whose call holds the text anywhere.
+        /// </summary>
         public static void ListPrevousContactsIncludingPartials(string call, ListView lv)
         {
+            MainWorker.MainListShow(lv, QSOList.QSOlist.Where(r => r.fldCall.Contains(call)).Reverse());
         }
 
         public static void RemoveAllDuplicatesFromFile(ProgressBar progress)

@@ -338,74 +338,270 @@ namespace ZalleDor
         {
         }
 
+        /// <summary>
+        /// Great-circle bearing in degrees (0 to 360) from the station to the place.
+        /// </summary>
         public static double CalculateBearing(double latitude, double longitude, double userLatitude, double userLongitude)
         {
-            return 0;
+            double f1 = Radians(userLatitude), f2 = Radians(latitude), dl = Radians(longitude - userLongitude);
+            double bearing = Math.Atan2(Math.Sin(dl) * Math.Cos(f2), Math.Cos(f1) * Math.Sin(f2) - Math.Sin(f1) * Math.Cos(f2) * Math.Cos(dl));
+            return (bearing * 180 / Math.PI + 360) % 360;
         }
 
+        /// <summary>
+        /// Great-circle distance in miles from the station to the place.
+        /// </summary>
         public static double CalculateDistance(double latitude, double longitude, double userLatitude, double userLongitude)
         {
-            return 0;
+            double a = Math.Pow(Math.Sin(Radians(latitude - userLatitude) / 2), 2)
+                + Math.Cos(Radians(userLatitude)) * Math.Cos(Radians(latitude)) * Math.Pow(Math.Sin(Radians(longitude - userLongitude) / 2), 2);
+            return 2 * 3958.8 * Math.Asin(Math.Sqrt(a));
         }
 
+        /// <summary>
+        /// The checks before Form1's own: the station's call is set and a contest band is chosen.
+        /// </summary>
         public static bool PreLogCheck(TextBox call, Label dialogue, Label possibleDupes)
         {
-            return true;
+            string problem = "";
+            if (Variables.userCall.Length == 0)
+            {
+                problem = "Please enter your call sign in Settings > Setup before logging.";
+            }
+            else if (Array.IndexOf(new[] { "160", "80", "40", "20", "15", "10" }, Variables.currentBand) < 0)
+            {
+                problem = "Please select your band (160, 80, 40, 20, 15 or 10 meters) from the menu options before logging.";
+            }
+            if (problem.Length == 0) return true;
+            dialogue.Text = problem;
+            FormFunctions.Beep();
+            return false;
         }
 
+        /// <summary>
+        /// Leaving the call: it is put in capitals and a call that cannot be complete is pointed
+        /// out, unless the dialogue already shows a dupe (red).
+        /// </summary>
         public static void CallTab(TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
         {
+            if (call.TextLength == 0) return;
+            if (call.Text != call.Text.ToUpper()) call.Text = call.Text.ToUpper();
+            if (dialogue.BackColor != Color.Red && CallProblem(call.Text).Length > 0) dialogue.Text = CallProblem(call.Text);
         }
 
+        /// <summary>
+        /// Entering the received report: the call is checked as when leaving it, and an empty
+        /// call is asked for.
+        /// </summary>
         public static void SecondFieldEntry(Form f, TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
         {
+            string text = FormFunctions.ReadTextBoxTextSafe(f, call);
+            string problem = text.Length == 0 ? "Please type the call sign first." : CallProblem(text);
+            if (text != text.ToUpper()) FormFunctions.SetTextToControl(f, call, text.ToUpper(), 0, true);
+            if (problem.Length > 0 && dialogue.BackColor != Color.Red) FormFunctions.SetTextToControl(f, dialogue, problem, 0, true);
         }
 
+        private static string CallProblem(string call)
+        {
+            bool digit = false, letter = false;
+            foreach (char c in call)
+            {
+                digit |= char.IsDigit(c);
+                letter |= char.IsLetter(c);
+            }
+            return (call.Length < 3 || !digit || !letter) ? call + " doesn't look like a complete call sign.  Please check it." : "";
+        }
+
+        /// <summary>
+        /// A contact whose mode class (the mode box, else the current mode) is not the contest's
+        /// is refused with a message. No contest mode set means no check.
+        /// </summary>
         public static bool CheckCorrectModeSingleModeContest(TextBox mode)
         {
-            return true;
+            string contest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
+            string contact = RigInterface.PH_CWorDig(mode.TextLength > 0 ? mode.Text : Variables.currentMode);
+            if (contest.Length == 0 || contact == contest) return true;
+            FormFunctions.Beep();
+            MessageBox.Show("This is a " + Variables.ModeForThisContest + " contest, but this contact is in " + (contact.Length > 0 ? contact : mode.Text) + " mode, so it was not logged.\r\n\r\nPlease change the mode from the Mode menu, or the contest mode in Settings > Setup.", "Wrong Mode for This Contest", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return false;
         }
 
+        /// <summary>
+        /// Puts the override mode (OverrideModeValue) into the mode box when one is set.
+        /// </summary>
         public static void OverrideMode(TextBox mode)
         {
+            if (OverrideModeValue.Length > 0) mode.Text = OverrideModeValue;
         }
 
+        /// <summary>
+        /// The serial number of the next contact (next), or of the last one.
+        /// </summary>
         public static string DetermineSerialNumberSent(bool next)
         {
-            return "";
+            return (QSOList.QSOlist.Count + (next ? 1 : 0)).ToString();
         }
 
+        /// <summary>
+        /// Lists the log newest first: all contacts when listAll, otherwise the last count (20
+        /// for -1); only the current band's when ListCurrentBandOnly.
+        /// </summary>
         public static void ListCallsInMainList(Form f, ListView lv, int count = 20)
         {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new Action(() => ListCallsInMainList(f, lv, count)));
+                return;
+            }
+            ListingNow = true;
+            int limit = listAll ? int.MaxValue : (count > 0 ? count : 20);
+            System.Collections.Generic.List<VariablesQSORecord> records = new System.Collections.Generic.List<VariablesQSORecord>();
+            for (int i = QSOList.QSOlist.Count - 1; i > -1 && records.Count < limit; i--)
+            {
+                if (!ListCurrentBandOnly || QSOList.QSOlist[i].fldBand == Variables.currentBand)
+                {
+                    records.Add(QSOList.QSOlist[i]);
+                }
+            }
+            MainListShow(lv, records);
+            NeedToList = false;
+            ListingNow = false;
         }
 
+        /// <summary>
+        /// Puts a new contact at the top of the list, keeping the last count (20 for -1) unless
+        /// listAll.
+        /// </summary>
         public static void InsertCallInMainList(Form f, ListView lv, int count, VariablesQSORecord record)
         {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new Action(() => InsertCallInMainList(f, lv, count, record)));
+                return;
+            }
+            if (ListCurrentBandOnly && record.fldBand != Variables.currentBand) return;
+            lv.Items.Insert(0, MainListRow(record));
+            while (!listAll && lv.Items.Count > (count > 0 ? count : 20))
+            {
+                lv.Items.RemoveAt(lv.Items.Count - 1);
+            }
         }
 
+        /// <summary>
+        /// Adds a contact's points and counts it in its mode class.
+        /// </summary>
         public static void UpdateScoreTotals(VariablesQSORecord record)
         {
+            TotalContactPoints += record.fldPoints;
+            CountModeClass(record.fldModeContest, 1);
         }
 
         public static void ScoreTotalsRefreshFromRam()
         {
+            TotalContactPoints = 0;
+            CWContactCount = 0;
+            PHContactCount = 0;
+            DIGContactCount = 0;
+            foreach (VariablesQSORecord record in QSOList.QSOlist)
+            {
+                UpdateScoreTotals(record);
+            }
         }
 
+        /// <summary>
+        /// One contact fewer in the mode class (the caller takes off its points).
+        /// </summary>
         public static void ReduceScoreTotalsForPartialUpdateFromFile(string modeContest)
         {
+            CountModeClass(modeContest, -1);
         }
 
+        private static void CountModeClass(string modeContest, int step)
+        {
+            switch (RigInterface.PH_CWorDig(modeContest))
+            {
+                case "CW": CWContactCount += step; break;
+                case "PH": PHContactCount += step; break;
+                case "DIG": DIGContactCount += step; break;
+            }
+        }
+
+        /// <summary>
+        /// The contacts in a CQ zone on each band, for the zone label's hover text.
+        /// </summary>
         public static string SectionContactTotals(string zone)
         {
-            return "";
+            string text = "Contacts:";
+            foreach (string band in new[] { "160", "80", "40", "20", "15", "10" })
+            {
+                int n = 0;
+                foreach (VariablesQSORecord r in QSOList.QSOlist)
+                {
+                    if (r.fldCQZone == zone && r.fldBand == band) n++;
+                }
+                text += "  " + band + ": " + n;
+            }
+            return text;
         }
 
         public static void PlayDuplicateSound()
         {
+            FormFunctions.Beep();
         }
 
+        /// <summary>
+        /// The last contact as one line: date, time, band, mode, call, reports sent and received,
+        /// zone, country and points.
+        /// </summary>
         public static void CopyLastContactToClipboard()
         {
+            if (QSOList.QSOlist.Count == 0) return;
+            VariablesQSORecord r = QSOList.QSOlist[QSOList.QSOlist.Count - 1];
+            Clipboard.SetText(string.Join(" ", r.fldDateStr, r.fldTimeOnStr, r.fldBand, r.fldMode, r.fldCall, r.fldRstS, r.fldRstR, r.fldCQZone, r.fldCountryWorked, r.fldPoints));
+        }
+
+        /// <summary>
+        /// Set by the mode override: the mode every new contact is logged with ("" for none).
+        /// </summary>
+        public static string OverrideModeValue = "";
+
+        private static double Radians(double degrees)
+        {
+            return degrees * Math.PI / 180;
+        }
+
+        /// <summary>
+        /// Shows the contacts in the main list, in the order given.
+        /// </summary>
+        public static void MainListShow(ListView lv, System.Collections.Generic.IEnumerable<VariablesQSORecord> records)
+        {
+            lv.BeginUpdate();
+            lv.Items.Clear();
+            foreach (VariablesQSORecord r in records)
+            {
+                lv.Items.Add(MainListRow(r));
+            }
+            lv.EndUpdate();
+        }
+
+        /// <summary>
+        /// One row of the main list: the 65 columns of Form1_Load's header order, the record key
+        /// in column 0.
+        /// </summary>
+        public static ListViewItem MainListRow(VariablesQSORecord r)
+        {
+            return new ListViewItem(new[]
+            {
+                r.fldPrimaryKey.ToString(), r.fldAge, r.fldARCI, r.fldBand, r.fldCall, r.fldCategory, r.fldCheck, r.fldClass,
+                r.fldComments, r.fldComputerName, r.fldContestID, r.fldContinent, r.fldCountryDXCC, r.fldCountryWorked,
+                r.fldCountyR, r.fldCountyS, r.fldCQZone, r.fldDateStr + " " + r.fldTimeOnStr, r.fldFists, r.fldFrequency,
+                r.fldFuture1, r.fldFuture2, r.fldGridR, r.fldGridS, r.fldIARUZone, r.fldInitials, r.fldIOTA, r.fldITUZone,
+                r.fldLightHouse, r.fldMode, r.fldModeContest, r.fldNameR, r.fldNameS, r.fldOperator, r.fldOther1, r.fldOther2,
+                r.fldOther3, r.fldOther4, r.fldOther5, r.fldOther6, r.fldOther7, r.fldOther8, r.fldPoints.ToString(), r.fldPower,
+                r.fldPrecedence, r.fldPrefix, r.fldPropMode, r.fldQSLConfByR, r.fldQSLConfByS, r.fldQSLR, r.fldQSLS, r.fldQTHGroup,
+                r.fldRstR, r.fldRstS, r.fldSatName, r.fldSection, r.fldSerialNoR, r.fldSerialNoS, r.fldSPC, r.fldSPCNum, r.fldState,
+                r.fldStation, r.fldTenTen, r.fldTimeOffStr, r.fldTransmitterID
+            });
         }
 
         #endregion

@@ -1,8 +1,13 @@
+using System;
 using System.Collections;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// Orders list rows by the text of one column, as numbers when NumericSort is set.
+    /// </summary>
     class Sorter : IComparer
     {
         public int Column;
@@ -11,7 +16,19 @@ namespace ZalleDor
 
         public int Compare(object x, object y)
         {
-            return 0;
+            string a = ((ListViewItem)x).SubItems[Column].Text;
+            string b = ((ListViewItem)y).SubItems[Column].Text;
+            int result;
+            double numberA, numberB;
+            if (NumericSort && double.TryParse(a, NumberStyles.Any, CultureInfo.CurrentCulture, out numberA) && double.TryParse(b, NumberStyles.Any, CultureInfo.CurrentCulture, out numberB))
+            {
+                result = numberA.CompareTo(numberB);
+            }
+            else
+            {
+                result = string.Compare(a, b, StringComparison.CurrentCultureIgnoreCase);
+            }
+            return Order == SortOrder.Descending ? -result : result;
         }
     }
 }

@@ -1,11 +1,173 @@
+using System;
+using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// Settings > Setup: the station (call, operator, initials, transmitter, CQ zone, continent,
+    /// country, latitude and longitude, the last five filled from the country file when the call
+    /// is typed) and the contest mode. OK saves the settings, Cancel keeps the old ones.
+    /// </summary>
     public class frmSetupSpecific : Form
     {
+        private TextBox txtCall;
+        private TextBox txtOperator;
+        private TextBox txtInitials;
+        private TextBox txtTransmitterID;
+        private TextBox txtCQZone;
+        private TextBox txtContinent;
+        private TextBox txtCountry;
+        private TextBox txtLatitude;
+        private TextBox txtLongitude;
+        private ComboBox cboMode;
+        private CheckBox chkShowOnStart;
+        private Button btnOK;
+        private Button btnCancel;
+
         public frmSetupSpecific()
         {
+            InitializeComponent();
+            txtCall.Text = Variables.userCall;
+            txtOperator.Text = Variables.userOperator;
+            txtInitials.Text = Variables.userInitials;
+            txtTransmitterID.Text = Variables.userTransmitterID;
+            txtCQZone.Text = Variables.userCQZone;
+            txtContinent.Text = Variables.userContinent;
+            txtCountry.Text = Variables.userCountry;
+            txtLatitude.Text = Variables.userLatitude.ToString(CultureInfo.InvariantCulture);
+            txtLongitude.Text = Variables.userLongitude.ToString(CultureInfo.InvariantCulture);
+            cboMode.SelectedItem = Variables.ModeForThisContest;
+            chkShowOnStart.Checked = Variables.userShowSettingsFormOnStartup;
+            txtCall.TextChanged += new EventHandler(this.txtCall_TextChanged);
+        }
+
+        private void txtCall_TextChanged(object sender, EventArgs e)
+        {
+            int index = 0;
+            int count = 0;
+            byte found = 0;
+            CountryList.CountryLookup(txtCall.Text, CountryList.countryPrefix, CountryList.countryCounter, ref index, ref count, ref found);
+            if (found == 1)
+            {
+                txtCQZone.Text = CountryList.countryCQZone[index];
+                txtContinent.Text = CountryList.countryContinent[index];
+                txtCountry.Text = CountryList.countryName[index];
+                txtLatitude.Text = CountryList.countryLatitude[index].ToString(CultureInfo.InvariantCulture);
+                txtLongitude.Text = CountryList.countryLongitude[index].ToString(CultureInfo.InvariantCulture);
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            double latitude, longitude;
+            if (!double.TryParse(txtLatitude.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out latitude) ||
+                !double.TryParse(txtLongitude.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out longitude))
+            {
+                FormFunctions.Beep();
+                MessageBox.Show("Please enter the latitude and longitude in degrees, North and East positive, such as 37.6 and -91.87.", "Latitude and Longitude", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            Variables.userCall = txtCall.Text.Trim();
+            Variables.userOperator = txtOperator.Text.Trim();
+            Variables.userInitials = txtInitials.Text.Trim();
+            Variables.userTransmitterID = txtTransmitterID.Text.Trim();
+            Variables.userCQZone = txtCQZone.Text.Trim().Length == 1 ? "0" + txtCQZone.Text.Trim() : txtCQZone.Text.Trim();
+            Variables.userContinent = txtContinent.Text.Trim();
+            Variables.userCountry = txtCountry.Text.Trim();
+            Variables.userLatitude = latitude;
+            Variables.userLongitude = longitude;
+            Variables.ModeForThisContest = cboMode.SelectedItem == null ? "" : cboMode.SelectedItem.ToString();
+            Variables.userShowSettingsFormOnStartup = chkShowOnStart.Checked;
+            MainWorker.SaveSettings();
+            DialogResult = DialogResult.OK;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtCall = new TextBox();
+            this.txtOperator = new TextBox();
+            this.txtInitials = new TextBox();
+            this.txtTransmitterID = new TextBox();
+            this.txtCQZone = new TextBox();
+            this.txtContinent = new TextBox();
+            this.txtCountry = new TextBox();
+            this.txtLatitude = new TextBox();
+            this.txtLongitude = new TextBox();
+            this.cboMode = new ComboBox();
+            this.chkShowOnStart = new CheckBox();
+            this.btnOK = new Button();
+            this.btnCancel = new Button();
+            this.SuspendLayout();
+            this.txtCall.CharacterCasing = CharacterCasing.Upper;
+            this.txtOperator.CharacterCasing = CharacterCasing.Upper;
+            this.txtInitials.CharacterCasing = CharacterCasing.Upper;
+            this.txtContinent.CharacterCasing = CharacterCasing.Upper;
+            this.cboMode.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cboMode.Items.AddRange(new object[] { "CW", "SSB", "RTTY" });
+            AddRow("txtCall", "Your call sign:", this.txtCall, 0);
+            AddRow("txtOperator", "Operator:", this.txtOperator, 1);
+            AddRow("txtInitials", "Initials:", this.txtInitials, 2);
+            AddRow("txtTransmitterID", "Transmitter ID:", this.txtTransmitterID, 3);
+            AddRow("txtCQZone", "Your CQ zone:", this.txtCQZone, 4);
+            AddRow("txtContinent", "Continent:", this.txtContinent, 5);
+            AddRow("txtCountry", "Country:", this.txtCountry, 6);
+            AddRow("txtLatitude", "Latitude (N +):", this.txtLatitude, 7);
+            AddRow("txtLongitude", "Longitude (E +):", this.txtLongitude, 8);
+            AddRow("cboMode", "Contest mode:", this.cboMode, 9);
+            this.chkShowOnStart.Location = new Point(150, 12 + 10 * 30);
+            this.chkShowOnStart.Name = "chkShowOnStart";
+            this.chkShowOnStart.Size = new Size(250, 22);
+            this.chkShowOnStart.TabIndex = 10;
+            this.chkShowOnStart.Text = "Show this form on start-up";
+            this.btnOK.Location = new Point(190, 352);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(100, 28);
+            this.btnOK.TabIndex = 11;
+            this.btnOK.Text = "&OK";
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            this.btnCancel.Location = new Point(300, 352);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(100, 28);
+            this.btnCancel.TabIndex = 12;
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(412, 392);
+            this.Controls.Add(this.chkShowOnStart);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmSetupSpecific";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Setup";
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// One row of the form: a caption on the left, the box on the right.
+        /// </summary>
+        private void AddRow(string name, string caption, Control box, int row)
+        {
+            Label label = new Label();
+            label.Location = new Point(12, 15 + row * 30);
+            label.Size = new Size(135, 20);
+            label.Text = caption;
+            box.Location = new Point(150, 12 + row * 30);
+            box.Name = name;
+            box.Size = new Size(250, 20);
+            box.TabIndex = row;
+            this.Controls.Add(label);
+            this.Controls.Add(box);
         }
     }
 }

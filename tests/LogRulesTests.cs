@@ -1,0 +1,170 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZalleDor.Tests
+{
+    public class LogRulesTests
+    {
+        private const string CtyDat = "/usr/share/hamradio-files/cty.dat";
+
+        private static MainFormHarness StartWithCountryFile()
+        {
+            QSOList.QSOlist.Clear();
+            MainFormHarness h = new MainFormHarness();
+            CountryList.OpenCountryFile(CtyDat);
+            return h;
+        }
+
+        /// <summary>
+        /// Settings > Setup with the call W5ABC, CW: the country file fills the rest.
+        /// </summary>
+        private static void SetUpW5ABC(MainFormHarness h)
+        {
+            bool done = false;
+            h.OnDialog = f =>
+            {
+                if (!(f is frmSetupSpecific) || done) return false;
+                done = true;
+                f.Controls["txtCall"].Text = "W5ABC";
+                ((ComboBox)f.Controls["cboMode"]).SelectedItem = "CW";
+                ((Button)f.Controls["btnOK"]).PerformClick();
+                return true;
+            };
+            h.Invoke("ShowSetupForm");
+        }
+
+        [Fact]
+        public void SetupFillsTheStationFromTheCountryFileAndATypedCallShowsCountryZoneAndBearing()
+        {
+            using (MainFormHarness h = StartWithCountryFile())
+            {
+                SetUpW5ABC(h);
+                Assert.Equal(new[] { "W5ABC", "04", "NA", "United States of America", "CW", "CW" },
+                    new[] { Variables.userCall, Variables.userCQZone, Variables.userContinent, Variables.userCountry, Variables.ModeForThisContest, Variables.currentMode });
+                Assert.Equal("W5ABC", h.Control<Label>("lblUrCall").Text);
+
+                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                Assert.Equal(new[] { "EU", "Fed. Rep. of Germany", "14", "28", "DL1", "Bearing: 42", "Miles: 4,711" },
+                    new[] { "txtEntryContinent", "txtEntryCountryWorked", "txtEntryCQZone", "txtEntryITUz", "txtEntryPrefix", "lblFormBearing", "lblFormMiles" }.Select(n => h.Form.Controls[n].Text).ToArray());
+            }
+        }
+
+        [Fact]
+        public void PointsFollowCountryAndContinent()
+        {
+            using (MainFormHarness h = new MainFormHarness())
+            {
+                Func<string, string, string, string, string> points = (userContinent, userCountry, continent, country) =>
+                {
+                    Variables.userContinent = userContinent;
+                    Variables.userCountry = userCountry;
+                    h.Control<TextBox>("txtEntryContinent").Text = continent;
+                    h.Control<TextBox>("txtEntryCountryWorked").Text = country;
+                    h.Control<TextBox>("txtEntryCQZone").Text = "14";
+                    h.Invoke("CalculatePoints");
+                    return h.Control<TextBox>("txtEntryPoints").Text;
+                };
+                Assert.Equal("0", points("NA", "United States", "NA", "United States"));
+                Assert.Equal("1", points("EU", "Germany", "EU", "France"));
+                Assert.Equal("2", points("NA", "United States", "NA", "Canada"));
+                Assert.Equal("3", points("NA", "United States", "EU", "Germany"));
+            }
+        }
+
+        [Fact]
+        public void MissingStationOrBandAndWrongModeAreRefusedWithTheirMessage()
+        {
+            using (MainFormHarness h = StartWithCountryFile())
+            {
+                Label dialogue = h.Control<Label>("lblDialogue");
+                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h.Invoke("LogTheContact");
+                Assert.StartsWith("Please enter your call sign in Settings > Setup", dialogue.Text);
+
+                SetUpW5ABC(h);
+                Variables.currentBand = "17";
+                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h.Invoke("LogTheContact");
+                Assert.StartsWith("Please select your band", dialogue.Text);
+
+                string refused = "";
+                h.OnDialog = f => { if (f.Text == "Wrong Mode for This Contest") { refused = f.Text; f.Close(); } return true; };
+                h.Invoke("mnuBand20_Click", null, null);
+                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h.Control<TextBox>("txtEntryRSTR").Text = "59";
+                h.Control<TextBox>("txtEntryRSTS").Text = "59";
+                h.Control<TextBox>("txtEntryMode").Text = "USB";
+                h.Invoke("LogTheContact");
+                Assert.Equal("Wrong Mode for This Contest", refused);
+                Assert.Empty(QSOList.QSOlist);
+            }
+        }
+
+        [Fact]
+        public void ExactCallsComeBeforeTheLongestPrefixAndPortableCallsTakeTheirCountryPart()
+        {
+            CountryList.OpenCountryFile(CtyDat);
+            Func<string, string> lookup = call =>
+            {
+                int index = 0, count = 0;
+                byte found = 0;
+                CountryList.CountryLookup(call, CountryList.countryPrefix, CountryList.countryCounter, ref index, ref count, ref found);
+                return found == 1 ? CountryList.countryName[index] + " " + CountryList.countryCQZone[index] + " " + CountryList.countryITUZone[index] : "";
+            };
+            Assert.Equal("Guantanamo Bay 08 11", lookup("KG4AC"));
+            Assert.StartsWith("United States of America", lookup("KG4DFX"));
+            Assert.Equal("Guantanamo Bay 08 11", lookup("KG4AB"));
+            Assert.Equal("Hawaii 31 61", lookup("KH6ABC"));
+            Assert.Equal("United States of America 04 07", lookup("W5ABC"));
+            Assert.Equal("United States of America 05 08", lookup("W1ABC"));
+            Assert.Equal("United States of America 04 07", lookup("W1ABC/5"));
+            Assert.Equal("France 14 27", lookup("F/W1ABC"));
+            Assert.Equal("Fed. Rep. of Germany 14 28", lookup("DL1ABC/P"));
+            Assert.Equal("", lookup("QQ1ABC"));
+            Assert.Equal(new[] { "DL1", "K5", "F", "K1", "4X1" }, new[] { "DL1ABC", "K1ABC/5", "F/K1ABC", "K1ABC/QRP", "4X1AB" }.Select(CountryList.DeterminePrefix).ToArray());
+            Assert.Contains("Fed. Rep. of Germany", CountryList.countryNameUnique);
+            Assert.Equal(CountryList.countryNameUnique.Length, CountryList.countryNameUnique.Distinct().Count());
+        }
+
+        [Fact]
+        public void BearingDistanceBandsAndModes()
+        {
+            Assert.InRange(MainWorker.CalculateBearing(51.0, 10.0, 37.6, -91.87), 40, 44);
+            Assert.InRange(MainWorker.CalculateDistance(51.0, 10.0, 37.6, -91.87), 4600, 4800);
+            Assert.InRange(MainWorker.CalculateBearing(35.0, 139.0, 37.6, -91.87), 318, 323);
+            Assert.Equal(new[] { "N", "NNE", "E", "SW", "N" }, new[] { 0.0, 22.6, 91, 224, 355 }.Select(MiscellaneousFunctions.ConvertBearingToLetters).ToArray());
+            Assert.Equal(new[] { "", "160", "160", "", "20", "20", "", "10", "2", "23", "" },
+                new[] { "1.79", "1.8", "2.0", "3.0", "14.0250", "14.35", "14.351", "29.6", "144.2", "1,296.00000", "abc" }.Select(BandSectionStateLookup.BandFromFrequency).ToArray());
+            Assert.Equal(new[] { "CW", "PH", "PH", "DIG", "DIG", "" }, new[] { "CW", "SSB", "USB", "RTTY", "FT8", "X" }.Select(RigInterface.PH_CWorDig).ToArray());
+            Assert.Equal("CW", RigInterface.DetermineMode(14.025, "SSB", false));
+            Assert.Equal("SSB", RigInterface.DetermineMode(14.2, "SSB", false));
+        }
+
+        [Fact]
+        public void DupesArePerBandAndModeClassAndPossibleDupesMatchStartOrAnyPortion()
+        {
+            QSOList.QSOlist.Clear();
+            QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC", fldBand = "20", fldModeContest = "CW", fldPoints = 3 });
+            QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "K1DL", fldBand = "15", fldModeContest = "CW", fldPoints = 0 });
+            Variables.ModeForThisContest = "CW";
+            Variables.currentBand = "20";
+            Assert.StartsWith("Duplicate!  DL1ABC was worked on 20", DupeCheck.DupeCheckFromList("DL1ABC"));
+            Variables.currentBand = "15";
+            Assert.Equal("", DupeCheck.DupeCheckFromList("DL1ABC"));
+            Variables.ModeForThisContest = "SSB";
+            Variables.currentBand = "20";
+            Assert.Equal("", DupeCheck.DupeCheckFromList("DL1ABC"));
+
+            Assert.Equal("DL1ABC ", DupeCheck.PossibleDupesFromList("DL", false));
+            Assert.Equal("K1DL DL1ABC ", DupeCheck.PossibleDupesFromList("DL", true));
+
+            MainWorker.ScoreTotalsRefreshFromRam();
+            Assert.Equal(3, MainWorker.TotalContactPoints);
+            Assert.Equal(2, MainWorker.CWContactCount);
+            Assert.Equal("Contacts:  160: 0  80: 0  40: 0  20: 0  15: 0  10: 0", MainWorker.SectionContactTotals("14"));
+            QSOList.QSOlist.Clear();
+        }
+    }
+}
