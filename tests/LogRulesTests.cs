@@ -5,9 +5,18 @@ using Xunit;
 
 namespace ZalleDor.Tests
 {
-    public class LogRulesTests
+    public class LogRulesTests : IDisposable
     {
         private const string CtyDat = "/usr/share/hamradio-files/cty.dat";
+
+        /// <summary>
+        /// The contest mode outlives a start (OnStart keeps it as its default): later tests get none.
+        /// </summary>
+        public void Dispose()
+        {
+            Variables.ModeForThisContest = "";
+            QSOList.QSOlist.Clear();
+        }
 
         private static MainFormHarness StartWithCountryFile()
         {
@@ -48,6 +57,31 @@ namespace ZalleDor.Tests
                 h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
                 Assert.Equal(new[] { "EU", "Fed. Rep. of Germany", "14", "28", "DL1", "Bearing: 42", "Miles: 4,711" },
                     new[] { "txtEntryContinent", "txtEntryCountryWorked", "txtEntryCQZone", "txtEntryITUz", "txtEntryPrefix", "lblFormBearing", "lblFormMiles" }.Select(n => h.Form.Controls[n].Text).ToArray());
+            }
+        }
+
+        [Fact]
+        public void AContactLoggedThroughTheFormIsListedScoredAndCountedAsMultipliers()
+        {
+            using (MainFormHarness h = StartWithCountryFile())
+            {
+                SetUpW5ABC(h);
+                h.Invoke("mnuBand20_Click", null, null);
+                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h.Invoke("txtEntryRSTR_Enter", h.Control<TextBox>("txtEntryRSTR"), EventArgs.Empty);
+                h.Invoke("LogTheContact");
+                MainFormHarness.PumpUntil(() => !h.Field<System.ComponentModel.BackgroundWorker>("backgroundWorker1").IsBusy, 10000);
+
+                VariablesQSORecord logged = QSOList.QSOlist.Single();
+                Assert.Equal(new[] { "DL1ABC", "20", "599", "14", "3" }, new[] { logged.fldCall, logged.fldBand, logged.fldRstR, logged.fldCQZone, logged.fldPoints.ToString() });
+                ListViewItem row = h.Control<ListView>("listView1").Items[0];
+                Assert.Equal(new[] { "DL1ABC", "14", "3" }, new[] { row.SubItems[4].Text, row.SubItems[16].Text, row.SubItems[42].Text });
+                Assert.Equal(Variables.MultiplierColorWorked, MainWorker.lblSecCtl[Array.IndexOf(MainWorker.lblSecAbbr, "14")].ForeColor);
+                Assert.Contains("Fed. Rep. of Germany", h.Control<ListBox>("lstCountryWorked20").Items.Cast<string>());
+                Assert.Equal(new[] { "1", "3", "2", "6" }, new[] { "lblQSO1", "lblQSO2", "lblQSO3", "lblQSO4" }.Select(n => h.Form.Controls[n].Text).ToArray());
+
+                MainWorker.OpenLogFile(MainWorker.userPathFile);
+                Assert.Equal("DL1ABC 3", QSOList.QSOlist.Single().fldCall + " " + MainWorker.TotalContactPoints);
             }
         }
 
@@ -164,7 +198,6 @@ namespace ZalleDor.Tests
             Assert.Equal(3, MainWorker.TotalContactPoints);
             Assert.Equal(2, MainWorker.CWContactCount);
             Assert.Equal("Contacts:  160: 0  80: 0  40: 0  20: 0  15: 0  10: 0", MainWorker.SectionContactTotals("14"));
-            QSOList.QSOlist.Clear();
         }
     }
 }
