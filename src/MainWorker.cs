@@ -563,7 +563,8 @@ namespace ZalleDor
         public static bool CheckCorrectModeSingleModeContest(TextBox mode)
         {
             string contest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
-            string contact = RigInterface.PH_CWorDig(mode.TextLength > 0 ? mode.Text : Variables.currentMode);
+            // The mode logged is the override's when one is set (OverrideMode puts it in the box later).
+            string contact = RigInterface.PH_CWorDig(OverrideModeValue.Length > 0 ? OverrideModeValue : mode.TextLength > 0 ? mode.Text : Variables.currentMode);
             if (contest.Length == 0 || contact == contest) return true;
             FormFunctions.Beep();
             MessageBox.Show("This is a " + Variables.ModeForThisContest + " contest, but this contact is in " + (contact.Length > 0 ? contact : mode.Text) + " mode, so it was not logged.\r\n\r\nPlease change the mode from the Mode menu, or the contest mode in Settings > Setup.", "Wrong Mode for This Contest", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
