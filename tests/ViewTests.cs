@@ -83,7 +83,8 @@ namespace ZalleDor.Tests
                 Assert.Equal("RTTY override", h.Control<Label>("lblRecentContacts").Text);
 
                 Variables.userCall = "W5ABC";
-                Variables.ModeForThisContest = "";
+                // An RTTY contest with the mode box on CW: the override is what is logged and checked.
+                Variables.ModeForThisContest = "RTTY";
                 foreach (string[] box in new[] { new[] { "txtEntryCall", "DL1ABC" }, new[] { "txtEntryRSTR", "599" }, new[] { "txtEntryCQZone", "14" }, new[] { "txtEntryRSTS", "599" }, new[] { "txtEntryMode", "CW" } })
                 {
                     h.Control<TextBox>(box[0]).Text = box[1];
@@ -91,7 +92,8 @@ namespace ZalleDor.Tests
                 h.Form.LogTheContact();
                 MainFormHarness.PumpUntil(() => QSOList.QSOlist.Count == 1, 10000);
                 string mode = QSOList.QSOlist[0].fldMode;
-                MainWorker.OverrideModeValue = Variables.userCall = Variables.ModeForThisContest = "";
+                MainWorker.OverrideModeValue = Variables.userCall = "";
+                Variables.ModeForThisContest = "CW";
                 QSOList.QSOlist.Clear();
                 Assert.Equal("RTTY", mode);
             }
