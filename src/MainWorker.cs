@@ -505,8 +505,45 @@ namespace ZalleDor
 
         #region Web [web]
 
+        /// <summary>
+        /// Asks for the country file's URL (kept in the settings, AD1C's by default), downloads
+        /// cty.dat into the shared folder and reloads the country list. A download that fails, or
+        /// that does not read as a country file, is reported and the file in use is kept.
+        /// </summary>
         public static void DownloadCountryFilesFromAD1C()
         {
+            string url = Settings.GetUserPerferences("CountryFileURL", "https://www.country-files.com/cty/cty.dat");
+            if (InputBox.Display("Download Country Files", "Download the country file (cty.dat) from this address:", ref url) != DialogResult.OK) return;
+            url = url.Trim();
+            Settings.UpdateUserPreferences("CountryFileURL", url);
+            SaveSettings();
+
+            string countryFile = userPathShared + "\\cty.dat";
+            string download = countryFile + ".download";
+            int before = CountryList.countryCounterUnique;
+            try
+            {
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                {
+                    web.DownloadFile(url, download);
+                }
+                CountryList.OpenCountryFile(download);
+                // The shipped file alone holds a few dozen entities: fewer is not a country file.
+                if (CountryList.countryCounterUnique < 20) throw new InvalidDataException("It is not a country file.");
+                ApplicationPath.CopyFile(download, countryFile);
+            }
+            catch (Exception ex)
+            {
+                CountryList.OpenCountryFile(countryFile);
+                MessageBox.Show("The country file could not be downloaded from " + url + ":\r\n" + ex.Message + "\r\n\r\nThe country file in use is kept (" + CountryList.countryCounterUnique + " entities).", "Download Country Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            finally
+            {
+                if (ApplicationPath.FileExists(download)) ApplicationPath.DeleteFile(download);
+            }
+            CountryList.OpenCountryFile(countryFile);
+            MessageBox.Show("The country file has been downloaded from " + url + ".\r\n\r\nIt knows " + CountryList.countryCounterUnique + " entities (" + before + " before).", "Download Country Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         #endregion
