@@ -67,10 +67,12 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness())
             {
                 int before = CountryList.countryCounterUnique;
+                Assert.Equal("", Country("JT1CO"));
                 string message = Download(h, "http://127.0.0.1:41751/cty.dat");
                 Assert.Equal(File.ReadAllBytes(HamradioFiles + "/cty.dat"), File.ReadAllBytes(CountryFile));
                 Assert.True(CountryList.countryCounterUnique > 300 && CountryList.countryCounterUnique > before);
                 Assert.Contains("It knows " + CountryList.countryCounterUnique + " entities", message);
+                Assert.Equal("Mongolia", Country("JT1CO"));
             }
         }
 
@@ -90,6 +92,14 @@ namespace ZalleDor.Tests
                     Assert.Equal(count, CountryList.countryCounterUnique);
                 }
             }
+        }
+
+        private static string Country(string call)
+        {
+            int index = 0, count = 0;
+            byte found = 0;
+            CountryList.CountryLookup(call, CountryList.countryPrefix, CountryList.countryCounter, ref index, ref count, ref found);
+            return found == 1 ? CountryList.countryName[index] : "";
         }
 
         private static string CountryFile
