@@ -25,9 +25,10 @@ namespace ZalleDor.Tests
             string received = Path.Combine(MainFormHarness.Home, "received.txt");
             File.Delete(received);
             Serve(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/score_receiver.py") + " 41750 " + received, 41750);
+            QSOList.QSOlist.Clear();
             using (MainFormHarness h = new MainFormHarness())
             {
-                h.Invoke("UpdateScoreLabels");
+                LogTwoContacts(h);
                 bool clicked = false;
                 h.OnDialog = f =>
                 {
@@ -49,8 +50,11 @@ namespace ZalleDor.Tests
                 h.Invoke("otherOnlineScoreSitesToolStripMenuItem_Click", null, null);
                 string[] posts = Posts(received);
                 Assert.Single(posts);
-                Assert.Contains("<contest>CQ-WW-CW</contest>", posts[0]);
-                Assert.Contains("<qso band=\"total\" mode=\"ALL\">0</qso>", posts[0]);
+                foreach (string total in new[] { "<contest>CQ-WW-CW</contest>", "<qso band=\"total\" mode=\"ALL\">2</qso>", "<point band=\"total\" mode=\"ALL\">6</point>",
+                    "mode=\"ALL\" type=\"zone\">2</mult>", "mode=\"ALL\" type=\"country\">2</mult>", "<score>24</score>", "<call>W5ABC</call>", "<cqzone>04</cqzone>" })
+                {
+                    Assert.Contains(total, posts[0]);
+                }
 
                 h.Invoke("tmrMinute_Tick", null, null);
                 MainFormHarness.Pump(1000);
@@ -91,6 +95,31 @@ namespace ZalleDor.Tests
                     Assert.Equal(kept, File.ReadAllBytes(CountryFile));
                     Assert.Equal(count, CountryList.countryCounterUnique);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Settings > Setup with the call W5ABC in CW, then DL1ABC and JA1ABC logged on 20 m:
+        /// 6 points, 2 zones and 2 countries.
+        /// </summary>
+        private static void LogTwoContacts(MainFormHarness h)
+        {
+            h.OnDialog = f =>
+            {
+                if (!(f is frmSetupSpecific)) return false;
+                f.Controls["txtCall"].Text = "W5ABC";
+                ((ComboBox)f.Controls["cboMode"]).SelectedItem = "CW";
+                ((Button)f.Controls["btnOK"]).PerformClick();
+                return true;
+            };
+            h.Invoke("ShowSetupForm");
+            h.Invoke("mnuBand20_Click", null, null);
+            foreach (string call in new[] { "DL1ABC", "JA1ABC" })
+            {
+                h.Control<TextBox>("txtEntryCall").Text = call;
+                h.Invoke("txtEntryRSTR_Enter", h.Control<TextBox>("txtEntryRSTR"), EventArgs.Empty);
+                h.Invoke("LogTheContact");
+                MainFormHarness.PumpUntil(() => !h.Field<System.ComponentModel.BackgroundWorker>("backgroundWorker1").IsBusy, 10000);
             }
         }
 
@@ -154,6 +183,8 @@ namespace ZalleDor.Tests
 
         public void Dispose()
         {
+            Variables.ModeForThisContest = "";
+            QSOList.QSOlist.Clear();
             foreach (Process server in servers)
             {
                 server.Kill();
