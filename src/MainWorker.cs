@@ -555,32 +555,135 @@ namespace ZalleDor
 
         #region File menu and upkeep [file]
 
+        /// <summary>
+        /// The time (UTC, "yyyy/MM/dd HH:mm:ss") of the last edit or delete this station has made
+        /// or picked up; fileTimer_Tick reloads when the marker beside the log file says otherwise.
+        /// </summary>
         public static string LastEditDeleteWriteDateString = "";
 
+        /// <summary>
+        /// Writes the record's fields over the file's record with this key, and copies them onto
+        /// the listed record with that key.
+        /// </summary>
         public static void EditExistingRecord(string path, VariablesQSORecord record, int primaryKey)
         {
+            string columns = "";
+            System.Collections.Generic.List<object> values = new System.Collections.Generic.List<object>();
+            foreach (System.Reflection.FieldInfo field in QSOFields)
+            {
+                if (field.Name == "fldPrimaryKey")
+                {
+                    continue;
+                }
+                columns += (columns.Length > 0 ? ", " : "") + field.Name + " = ?";
+                values.Add(field.GetValue(record));
+            }
+            values.Add(primaryKey);
+            AccessDatabaseManager.ExecuteNonQuery(path, "UPDATE tblContacts SET " + columns + " WHERE fldPrimaryKey = ?", values.ToArray());
+            lock (QSOList.QSOlist)
+            {
+                VariablesQSORecord listed = QSOList.QSOlist.Find(q => q.fldPrimaryKey == primaryKey);
+                if (listed != null && listed != record)
+                {
+                    foreach (System.Reflection.FieldInfo field in QSOFields)
+                    {
+                        field.SetValue(listed, field.GetValue(record));
+                    }
+                    listed.fldPrimaryKey = primaryKey;
+                }
+            }
+            Backup.needToBackup = true;
         }
 
+        /// <summary>
+        /// The number of contacts in the log file: -2 when the file is not there, -1 when it cannot
+        /// be read (locked by another station's write, or not a log file).
+        /// </summary>
         public static int CheckQSOCount(string path)
         {
-            return CCounter;
+            if (!ApplicationPath.FileExists(path))
+            {
+                return -2;
+            }
+            try
+            {
+                return Convert.ToInt32(AccessDatabaseManager.ExecuteScalar(path, "SELECT COUNT(*) FROM tblContacts"));
+            }
+            catch
+            {
+                return -1;
+            }
         }
 
+        /// <summary>
+        /// Reads the query's records into QSOListTemp, numbered 1, 2, 3... in the query's order, so
+        /// a file rebuilt from the list (AddRecord mode 1) keeps that order.
+        /// </summary>
         public static void RetrieveTempRecordsQuery(string path, string sql)
         {
+            QSOListTemp.QSOlistTemp = ReadRecords(path, sql);
+            for (int i = 0; i < QSOListTemp.QSOlistTemp.Count; i++)
+            {
+                QSOListTemp.QSOlistTemp[i].fldPrimaryKey = i + 1;
+            }
         }
 
+        /// <summary>
+        /// True once when the edit/delete marker beside the log file holds another time than the
+        /// last one this station wrote or picked up: another station edited or deleted records.
+        /// </summary>
         public static bool CheckForEditDeleteUpdate(string path)
         {
-            return false;
+            string stamp = ReadEditDeleteMarker(path);
+            if (stamp.Length == 0 || stamp == LastEditDeleteWriteDateString)
+            {
+                return false;
+            }
+            LastEditDeleteWriteDateString = stamp;
+            return true;
         }
 
+        /// <summary>
+        /// Writes the current UTC time to the edit/delete marker beside the log file, after this
+        /// station edited or deleted records, so the other stations sharing the file reload it.
+        /// </summary>
         public static void WriteEditDeleteFile(string path, bool unused)
         {
+            LastEditDeleteWriteDateString = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
+            try
+            {
+                File.WriteAllText(EditDeleteMarker(path), LastEditDeleteWriteDateString);
+            }
+            catch (IOException)
+            {
+                // Another station writing the marker at the same moment has told the others.
+            }
+            Backup.needToBackup = true;
         }
 
+        /// <summary>
+        /// Takes the marker's time of the log file just opened as already seen.
+        /// </summary>
         public static void GetEditDeleteDateFromFileAttibute(string path)
         {
+            LastEditDeleteWriteDateString = ReadEditDeleteMarker(path);
+        }
+
+        private static string EditDeleteMarker(string path)
+        {
+            return path + ".lastedit";
+        }
+
+        private static string ReadEditDeleteMarker(string path)
+        {
+            try
+            {
+                return File.Exists(EditDeleteMarker(path)) ? File.ReadAllText(EditDeleteMarker(path)).Trim() : "";
+            }
+            catch (IOException)
+            {
+                return "";
+            }
         }
 
         #endregion
