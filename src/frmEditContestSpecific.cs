@@ -1,11 +1,130 @@
+using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// Edit (or a right click on a listed contact): that record's fields. Save writes them to the
+    /// log file and the listed record, and sets the edit/delete marker so the stations sharing the
+    /// file reload; a TCP client only changes its listed record, which Form1 sends to the server.
+    /// Cancel changes nothing.
+    /// </summary>
     public class frmEditContestSpecific : Form
     {
+        // The fields shown: the record's field and its label.
+        private static readonly string[,] Shown =
+        {
+            { "fldCall", "Call" }, { "fldBand", "Band" }, { "fldMode", "Mode" }, { "fldFrequency", "Frequency" },
+            { "fldDateStr", "Date" }, { "fldTimeOnStr", "Time" }, { "fldRstR", "RST rcvd" }, { "fldRstS", "RST sent" },
+            { "fldCQZone", "CQ zone" }, { "fldITUZone", "ITU zone" }, { "fldCountryWorked", "Country" }, { "fldContinent", "Continent" },
+            { "fldPrefix", "Prefix" }, { "fldPoints", "Points" }, { "fldNameR", "Name" }, { "fldOperator", "Operator" },
+            { "fldTransmitterID", "Transmitter" }, { "fldComments", "Comments" },
+        };
+
+        private readonly int primaryKey;
+        private readonly VariablesQSORecord listed;
+        private Button btnSave;
+        private Button btnCancel;
+
         public frmEditContestSpecific(int primaryKey)
         {
+            this.primaryKey = primaryKey;
+            listed = QSOList.QSOlist.Find(q => q.fldPrimaryKey == primaryKey);
+            InitializeComponent();
+            Text = "Edit Contact " + primaryKey;
+            for (int i = 0; i < Shown.GetLength(0); i++)
+            {
+                Controls["txt" + Shown[i, 0].Substring(3)].Text = Convert.ToString(typeof(VariablesQSORecord).GetField(Shown[i, 0]).GetValue(listed));
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            VariablesQSORecord edited = new VariablesQSORecord();
+            Copy(listed, edited);
+            for (int i = 0; i < Shown.GetLength(0); i++)
+            {
+                FieldInfo field = typeof(VariablesQSORecord).GetField(Shown[i, 0]);
+                string text = Controls["txt" + Shown[i, 0].Substring(3)].Text;
+                if (field.FieldType == typeof(double))
+                {
+                    double value;
+                    field.SetValue(edited, double.TryParse(text, out value) ? value : 0);
+                }
+                else
+                {
+                    field.SetValue(edited, text);
+                }
+            }
+            if (NetworkLogging.TCPNetworkLogging && NetworkLogging.TCPNetworkClient)
+            {
+                Copy(edited, listed);
+            }
+            else
+            {
+                MainWorker.EditExistingRecord(MainWorker.userPathFile, edited, primaryKey);
+                if (!NetworkLogging.TCPNetworkLogging)
+                {
+                    MainWorker.WriteEditDeleteFile(MainWorker.userPathFile, false);
+                }
+            }
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private static void Copy(VariablesQSORecord from, VariablesQSORecord to)
+        {
+            foreach (FieldInfo field in typeof(VariablesQSORecord).GetFields())
+            {
+                field.SetValue(to, field.GetValue(from));
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            int rows = (Shown.GetLength(0) + 1) / 2;
+            for (int i = 0; i < Shown.GetLength(0); i++)
+            {
+                int x = 10 + (i / rows) * 290;
+                int y = 12 + (i % rows) * 28;
+                Label label = new Label();
+                label.Location = new Point(x, y + 2);
+                label.Size = new Size(80, 20);
+                label.Text = Shown[i, 1] + ":";
+                TextBox box = new TextBox();
+                box.Location = new Point(x + 80, y);
+                box.Name = "txt" + Shown[i, 0].Substring(3);
+                box.Size = new Size(190, 20);
+                this.Controls.Add(label);
+                this.Controls.Add(box);
+            }
+            int bottom = 12 + rows * 28 + 6;
+            this.btnSave = new Button();
+            this.btnSave.Location = new Point(414, bottom);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new Size(75, 26);
+            this.btnSave.Text = "Save";
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            this.btnCancel = new Button();
+            this.btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.Location = new Point(495, bottom);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 26);
+            this.btnCancel.Text = "Cancel";
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnCancel);
+            this.AcceptButton = this.btnSave;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(580, bottom + 36);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmEditContestSpecific";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.ResumeLayout(false);
         }
     }
 }
