@@ -36,7 +36,7 @@ namespace ZalleDor
                 box.Location = new Point(110, 10 + i * 28);
                 box.Name = rows[i, 0];
                 box.ReadOnly = true;
-                box.Size = new Size(520, 20);
+                box.Size = new Size(510, 20);
                 box.Text = rows[i, 2];
                 this.Controls.Add(label);
                 this.Controls.Add(box);
