@@ -67,7 +67,8 @@ namespace ZalleDor
         }
 
         /// <summary>
-        /// The periodic backup: copies the log when it changed since the last copy.
+        /// The periodic backup: copies the log when it changed since the last copy, or when this
+        /// log (another one opened or archived to) has no backup yet.
         /// </summary>
         internal static void BackupIfChanged()
         {
@@ -75,11 +76,12 @@ namespace ZalleDor
             {
                 return;
             }
-            if (needToBackup || File.GetLastWriteTimeUtc(MainWorker.userPathFile) >= lastBackupUtc)
+            string name = Path.GetFileNameWithoutExtension(MainWorker.userPathFile) + "_backup.mdb";
+            if (needToBackup || File.GetLastWriteTimeUtc(MainWorker.userPathFile) >= lastBackupUtc || !File.Exists(BackupFolder + "\\" + name))
             {
                 needToBackup = false;
                 lastBackupUtc = DateTime.UtcNow;
-                CopyLog(Path.GetFileNameWithoutExtension(MainWorker.userPathFile) + "_backup.mdb");
+                CopyLog(name);
             }
         }
 

@@ -97,7 +97,7 @@ namespace ZalleDor
                 TextBox box = new TextBox();
                 box.Location = new Point(x + 80, y);
                 box.Name = "txt" + Shown[i, 0].Substring(3);
-                box.Size = new Size(190, 20);
+                box.Size = new Size(180, 20);
                 this.Controls.Add(label);
                 this.Controls.Add(box);
             }

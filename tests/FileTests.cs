@@ -70,9 +70,14 @@ namespace ZalleDor.Tests
             return b != null;
         }
 
+        private static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
         /// <summary>
-        /// Answers Mono's Open/Save file dialog with a path, an InputBox with text, or presses a
-        /// button of a message box.
+        /// Answers Mono's Open/Save file dialog with a path, an InputBox (a plain Form) with
+        /// text, or presses a button of a message box. Other open forms are left alone.
         /// </summary>
         private static bool Answer(Form f, string path, string typed, string button)
         {
@@ -81,13 +86,12 @@ namespace ZalleDor.Tests
                 f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 return Press(f, "Save") || Press(f, "Open");
             }
-            TextBox box = f.Controls.OfType<TextBox>().FirstOrDefault();
-            if (box != null && typed != null)
+            if (f.GetType() == typeof(Form) && typed != null)
             {
-                box.Text = typed;
+                f.Controls.OfType<TextBox>().Single().Text = typed;
                 return Press(f, "OK");
             }
-            return Press(f, button);
+            return IsMessageBox(f) && Press(f, button);
         }
 
         [Fact]
@@ -131,6 +135,7 @@ namespace ZalleDor.Tests
             List<string> asked = new List<string>();
             h.OnDialog = f =>
             {
+                if (!IsMessageBox(f)) return false;
                 asked.Add(f.Text);
                 return Press(f, f.Text == "Confirm Delete." ? "Yes" : "No");
             };
@@ -188,7 +193,7 @@ namespace ZalleDor.Tests
         public void SortRebuildsTheLogInDateAndTimeOrderNumberedAfresh()
         {
             Log(Contact("DL1ABC", "20", "2024/11/30", "12:05"), Contact("F5ABC", "20", "2024/11/29", "23:59"), Contact("G4ABC", "40", "2024/11/30", "12:01"));
-            h.OnDialog = f => Press(f, "OK");
+            h.OnDialog = f => Answer(f, null, null, "OK");
             h.Invoke("sortLogOnDateToolStripMenuItem_Click", null, null);
             Assert.Equal("1:F5ABC/20 2:G4ABC/40 3:DL1ABC/20", Calls(InFile()));
             Assert.Equal("1:F5ABC/20 2:G4ABC/40 3:DL1ABC/20", Calls(QSOList.QSOlist));
@@ -210,7 +215,7 @@ namespace ZalleDor.Tests
         public void RemoveDuplicatesKeepsTheFirstOfAPairAndTheSameCallOnOtherBands()
         {
             Log(Contact("DL1ABC"), Contact("DL1ABC", "40"), Contact("F5ABC"), Contact("DL1ABC"), Contact("F5ABC", "15"), Contact("F5ABC"));
-            h.OnDialog = f => Press(f, "Yes");
+            h.OnDialog = f => Answer(f, null, null, "Yes");
             h.Invoke("mnuRemoveDuplicates_Click", null, null);
             Assert.Equal("1:DL1ABC/20 2:DL1ABC/40 3:F5ABC/20 5:F5ABC/15", Calls(InFile()));
             Assert.Equal(4, QSOList.QSOlist.Count);
@@ -321,7 +326,7 @@ namespace ZalleDor.Tests
             bool written = false;
             h.OnDialog = f =>
             {
-                if (!(f is frmCabrillo)) return Press(f, "OK");
+                if (!(f is frmCabrillo)) return Answer(f, null, null, "OK");
                 if (written) return true;
                 written = true;
                 f.Controls["txtCallsign"].Text = "DL0XX";
@@ -362,12 +367,12 @@ namespace ZalleDor.Tests
             Backup.BackupIfChanged();
             string rolling = Path.Combine(folder, "LogData_backup.mdb");
             Assert.True(File.Exists(rolling));
-            File.Delete(rolling);
+            File.WriteAllText(rolling, "old");
             Backup.BackupIfChanged();
-            Assert.False(File.Exists(rolling));
+            Assert.Equal("old", File.ReadAllText(rolling));
             Backup.needToBackup = true;
             Backup.BackupIfChanged();
-            Assert.True(File.Exists(rolling));
+            Assert.NotEqual("old", File.ReadAllText(rolling));
         }
     }
 }
