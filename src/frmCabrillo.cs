@@ -121,7 +121,7 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.SuspendLayout();
+            SuspendLayout();
             int y = 10;
             foreach (string[] h in Header)
             {
@@ -147,33 +147,31 @@ namespace ZalleDor
                 box.Location = new Point(100, y);
                 box.Name = "txt" + h[0];
                 box.Size = new Size(320, multiline ? 60 : 21);
-                this.Controls.Add(label);
-                this.Controls.Add(box);
+                Controls.AddRange(new Control[] { label, box });
                 y += multiline ? 66 : 27;
             }
-            this.btnWrite = new Button();
-            this.btnWrite.Location = new Point(264, y + 4);
-            this.btnWrite.Name = "btnWrite";
-            this.btnWrite.Size = new Size(75, 26);
-            this.btnWrite.Text = "Write";
-            this.btnWrite.Click += new EventHandler(this.btnWrite_Click);
-            this.btnCancel = new Button();
-            this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new Point(345, y + 4);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 26);
-            this.btnCancel.Text = "Cancel";
-            this.Controls.Add(this.btnWrite);
-            this.Controls.Add(this.btnCancel);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(430, y + 40);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmCabrillo";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Write Cabrillo File";
-            this.ResumeLayout(false);
+            btnWrite = new Button();
+            btnWrite.Location = new Point(264, y + 4);
+            btnWrite.Name = "btnWrite";
+            btnWrite.Size = new Size(75, 26);
+            btnWrite.Text = "Write";
+            btnWrite.Click += new EventHandler(btnWrite_Click);
+            btnCancel = new Button();
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Location = new Point(345, y + 4);
+            btnCancel.Name = "btnCancel";
+            btnCancel.Size = new Size(75, 26);
+            btnCancel.Text = "Cancel";
+            Controls.AddRange(new Control[] { btnWrite, btnCancel });
+            CancelButton = btnCancel;
+            ClientSize = new Size(430, y + 40);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "frmCabrillo";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Write Cabrillo File";
+            ResumeLayout(false);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.SuspendLayout();
+            SuspendLayout();
             int rows = (Shown.GetLength(0) + 1) / 2;
             for (int i = 0; i < Shown.GetLength(0); i++)
             {
@@ -98,33 +98,31 @@ namespace ZalleDor
                 box.Location = new Point(x + 80, y);
                 box.Name = "txt" + Shown[i, 0].Substring(3);
                 box.Size = new Size(180, 20);
-                this.Controls.Add(label);
-                this.Controls.Add(box);
+                Controls.AddRange(new Control[] { label, box });
             }
             int bottom = 12 + rows * 28 + 6;
-            this.btnSave = new Button();
-            this.btnSave.Location = new Point(414, bottom);
-            this.btnSave.Name = "btnSave";
-            this.btnSave.Size = new Size(75, 26);
-            this.btnSave.Text = "Save";
-            this.btnSave.Click += new EventHandler(this.btnSave_Click);
-            this.btnCancel = new Button();
-            this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new Point(495, bottom);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 26);
-            this.btnCancel.Text = "Cancel";
-            this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnCancel);
-            this.AcceptButton = this.btnSave;
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(580, bottom + 36);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmEditContestSpecific";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.ResumeLayout(false);
+            btnSave = new Button();
+            btnSave.Location = new Point(414, bottom);
+            btnSave.Name = "btnSave";
+            btnSave.Size = new Size(75, 26);
+            btnSave.Text = "Save";
+            btnSave.Click += new EventHandler(btnSave_Click);
+            btnCancel = new Button();
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Location = new Point(495, bottom);
+            btnCancel.Name = "btnCancel";
+            btnCancel.Size = new Size(75, 26);
+            btnCancel.Text = "Cancel";
+            Controls.AddRange(new Control[] { btnSave, btnCancel });
+            AcceptButton = btnSave;
+            CancelButton = btnCancel;
+            ClientSize = new Size(580, bottom + 36);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "frmEditContestSpecific";
+            StartPosition = FormStartPosition.CenterScreen;
+            ResumeLayout(false);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace ZalleDor
                 { "txtSharedFolder", "Shared folder:", MainWorker.userPathShared },
                 { "txtBackupFolder", "Backup folder:", Backup.BackupFolder },
             };
-            this.SuspendLayout();
+            SuspendLayout();
             for (int i = 0; i < rows.GetLength(0); i++)
             {
                 Label label = new Label();
@@ -38,25 +38,24 @@ namespace ZalleDor
                 box.ReadOnly = true;
                 box.Size = new Size(510, 20);
                 box.Text = rows[i, 2];
-                this.Controls.Add(label);
-                this.Controls.Add(box);
+                Controls.AddRange(new Control[] { label, box });
             }
-            this.btnClose = new Button();
-            this.btnClose.DialogResult = DialogResult.Cancel;
-            this.btnClose.Location = new Point(555, 124);
-            this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new Size(75, 26);
-            this.btnClose.Text = "Close";
-            this.Controls.Add(this.btnClose);
-            this.CancelButton = this.btnClose;
-            this.ClientSize = new Size(640, 160);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmFileLocations";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "File Locations";
-            this.ResumeLayout(false);
+            btnClose = new Button();
+            btnClose.DialogResult = DialogResult.Cancel;
+            btnClose.Location = new Point(555, 124);
+            btnClose.Name = "btnClose";
+            btnClose.Size = new Size(75, 26);
+            btnClose.Text = "Close";
+            Controls.Add(btnClose);
+            CancelButton = btnClose;
+            ClientSize = new Size(640, 160);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "frmFileLocations";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "File Locations";
+            ResumeLayout(false);
         }
     }
 }
