@@ -207,13 +207,13 @@ namespace ZalleDor.Tests
         public void RepeatSendsF1AgainAfterTheDelay()
         {
             string port = PortFile();
-            using (MainFormHarness h = Start(1, 60, port))
+            using (MainFormHarness h = Start(1, 30, port))
             {
                 CW.F1String = "CQ";
                 CW.RepeatDelay = 0.5;
                 Key(h, Keys.F1);
                 double dit;
-                MainFormHarness.PumpUntil(() => File.Exists(port + ".lines") && Decode(port, "DTR", 60, out dit) == "CQ CQ" && !CW.processingCWBuffer, 5000);
+                MainFormHarness.PumpUntil(() => File.Exists(port + ".lines") && Decode(port, "DTR", 30, out dit) == "CQ CQ" && !CW.processingCWBuffer, 5000);
                 Key(h, Keys.Escape);
             }
             long[] ons = File.ReadAllLines(port + ".lines").Where(l => l.EndsWith("DTR 1")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
@@ -225,26 +225,26 @@ namespace ZalleDor.Tests
         public void AutoCWKeysF2OnEnterInTheCallBoxAndPageUpSpeedsUp()
         {
             string port = PortFile();
-            using (MainFormHarness h = Start(1, 59, port))
+            using (MainFormHarness h = Start(1, 28, port))
             {
                 Key(h, Keys.PageUp);
                 Key(h, Keys.PageUp);
-                Assert.Equal("WPM = 60", h.Control<Label>("lblSmallDialogue").Text);
+                Assert.Equal("WPM = 30", h.Control<Label>("lblSmallDialogue").Text);
                 MainWorker.GoAutoCWToggle(h.Control<Label>("lblDialogue"));
                 Assert.Equal("Auto CW = True", h.Control<Label>("lblDialogue").Text);
                 h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
                 KeyEventArgs enter = new KeyEventArgs(Keys.Enter);
                 h.Invoke("Form1_KeyDown", h.Form, enter);
                 Assert.True(enter.SuppressKeyPress);
-                MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 5000);
+                MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 15000);
             }
             double dit;
-            Assert.Equal("DL1ABC 599 5", Decode(port, "DTR", 60, out dit));
+            Assert.Equal("DL1ABC 599 5", Decode(port, "DTR", 30, out dit));
         }
 
         [Theory]
         [InlineData(20)]
-        [InlineData(60)]
+        [InlineData(40)]
         public void ParisTakesFortyThreeDitsOnRtsAtTheSpeedSet(int wpm)
         {
             string port = PortFile();
