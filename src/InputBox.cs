@@ -24,17 +24,15 @@ namespace ZalleDor
             buttonOk.DialogResult = DialogResult.OK;
             buttonCancel.DialogResult = DialogResult.Cancel;
 
-            label.SetBounds(12, 12, 560, 10);
-            label.AutoSize = true;
-            label.MaximumSize = new Size(560, 0);
-            form.Controls.Add(label);
-            int top = label.PreferredHeight + 24;
+            int labelHeight = TextRenderer.MeasureText(prompt, label.Font, new Size(560, 0), TextFormatFlags.WordBreak).Height + 8;
+            label.SetBounds(12, 12, 560, labelHeight);
+            int top = labelHeight + 24;
             textBox.SetBounds(12, top, 560, 20);
             buttonOk.SetBounds(416, top + 36, 75, 26);
             buttonCancel.SetBounds(497, top + 36, 75, 26);
 
             form.ClientSize = new Size(584, top + 74);
-            form.Controls.AddRange(new Control[] { textBox, buttonOk, buttonCancel });
+            form.Controls.AddRange(new Control[] { label, textBox, buttonOk, buttonCancel });
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
             form.StartPosition = FormStartPosition.CenterScreen;
             form.MinimizeBox = false;
