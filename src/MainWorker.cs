@@ -651,40 +651,137 @@ namespace ZalleDor
 
         #region DX spotting [dx]
 
+        private static int dxRecordCounter;
+
+        /// <summary>
+        /// Puts the newest spot (the last of DXSpotsList) at row index of the spot list, in the
+        /// columns Form1_Load names (Rec, Call, Frequency, QTH, Status, Comments, Prefix, Time,
+        /// Continent, Bearing, Distance); a needed spot in the needed-spot colour. The large spots
+        /// form follows.
+        /// </summary>
         public static void InsertCallInDXList(Form f, ListView lv, int index)
         {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new Action(() => InsertCallInDXList(f, lv, index)));
+                return;
+            }
+            lv.Items.Insert(index, DXListItem(DXSpotsList.DXSpotslist[DXSpotsList.DXSpotslist.Count - 1]));
+            if (DXFiltering.SeparateDXForm != null) DXFiltering.SeparateDXForm.CopySpots();
+        }
+
+        private static ListViewItem DXListItem(VariablesDXSpotRecord s)
+        {
+            ListViewItem item = new ListViewItem(new[] { (++dxRecordCounter).ToString(), s.dxCall, s.dxFrequency, s.dxQTH, s.dxStatus, s.dxComments, s.dxPrefix, s.dxDateTime2, s.dxContinent, s.dxBearing, s.dxDistance });
+            if (s.dxStatus.Length > 0) item.ForeColor = Variables.MultiplierColorNeededSpot;
+            return item;
         }
 
         public static void PlayDXSound()
         {
+            System.Media.SystemSounds.Asterisk.Play();
         }
 
         public static void PlayNeededSpotSound()
         {
+            System.Media.SystemSounds.Exclamation.Play();
         }
 
+        /// <summary>
+        /// Spot Last: sends a spot of the last contact to the cluster and says so.
+        /// </summary>
         public static void SpotLast(Label dialogue)
         {
+            string spot = SpotOfLastContact();
+            if (spot == null)
+            {
+                dialogue.Text = "There is no contact with a frequency to spot yet.";
+            }
+            else
+            {
+                dialogue.Text = MainWorker.telnetWorker.Send(spot) ? "Spotted: " + spot : "Not connected to a DX cluster: Settings > DX Spotting.";
+            }
         }
 
+        /// <summary>
+        /// "DX &lt;kHz&gt; &lt;call&gt; &lt;comment, else mode&gt;" for the last contact; null when
+        /// there is none or it has no frequency.
+        /// </summary>
+        private static string SpotOfLastContact()
+        {
+            VariablesQSORecord last;
+            lock (QSOList.QSOlist)
+            {
+                if (QSOList.QSOlist.Count == 0) return null;
+                last = QSOList.QSOlist[QSOList.QSOlist.Count - 1];
+            }
+            double mhz;
+            if (!double.TryParse(last.fldFrequency, out mhz) || mhz <= 0) return null;
+            return "DX " + (mhz * 1000).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " " + last.fldCall + " " + (last.fldComments.Length > 0 ? last.fldComments : last.fldMode);
+        }
+
+        /// <summary>
+        /// After a contact (on the saving thread): spots it when spot-on-entry is on, and jumps to
+        /// the next spot up from its frequency when jump-on-entry is on.
+        /// </summary>
         public static void PostEnterProcessing(Form f, TextBox call, TextBox frequency)
         {
+            string spot = SpotOfLastContact();
+            if (Variables.SpotStationsOnEntry && spot != null)
+            {
+                MainWorker.telnetWorker.Send(spot);
+            }
+            if (DXFiltering.JumpToNextDXSpotOnEntry)
+            {
+                double from = 0;
+                lock (QSOList.QSOlist)
+                {
+                    if (QSOList.QSOlist.Count > 0) double.TryParse(QSOList.QSOlist[QSOList.QSOlist.Count - 1].fldFrequency, out from);
+                }
+                f.BeginInvoke(new Action(() => DXFiltering.JumpToNextSpot(f, call, frequency, from)));
+            }
         }
 
+        /// <summary>
+        /// The same, when a contact comes back from the network server: only for this station's own.
+        /// </summary>
         public static void PostEnterProcessingTCP(Form f, TextBox call, TextBox frequency)
         {
+            VariablesQSORecord last = QSOList.QSOlist.Count > 0 ? QSOList.QSOlist[QSOList.QSOlist.Count - 1] : null;
+            if (last != null && last.fldStation == NetworkBandAndChat.thisClientName)
+            {
+                PostEnterProcessing(f, call, frequency);
+            }
         }
 
+        /// <summary>
+        /// After a spot was removed: the spot list (and the large spots form) shows DXSpotsList again.
+        /// </summary>
         public static void OnCompletedEnter()
         {
+            ListView lv = ResizeDXSpotting.c;
+            lv.BeginUpdate();
+            lv.Items.Clear();
+            for (int i = DXSpotsList.DXSpotslist.Count - 1; i > -1; i--)
+            {
+                lv.Items.Add(DXListItem(DXSpotsList.DXSpotslist[i]));
+            }
+            lv.EndUpdate();
+            if (DXFiltering.SeparateDXForm != null) DXFiltering.SeparateDXForm.CopySpots();
         }
 
         public static void ToggleSpotStationsOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
         {
+            Variables.SpotStationsOnEntry = !Variables.SpotStationsOnEntry;
+            menuItem.Checked = Variables.SpotStationsOnEntry;
+            dialogue.Text = "Spot stations on entry = " + Variables.SpotStationsOnEntry.ToString();
         }
 
         public static void ToggleJumpToNextDXSpotOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
         {
+            DXFiltering.JumpToNextDXSpotOnEntry = !DXFiltering.JumpToNextDXSpotOnEntry;
+            menuItem.Checked = DXFiltering.JumpToNextDXSpotOnEntry;
+            dialogue.Text = "Jump to next spot on entry = " + DXFiltering.JumpToNextDXSpotOnEntry.ToString();
         }
 
         #endregion

@@ -1,11 +1,88 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// View > Large DX Spots Form: the main window's spot list in a large window. A click fills the
+    /// main form's boxes as a click on the spot list there does. Closing it clears
+    /// DXFiltering.SeparateDXForm.
+    /// </summary>
     public class frmDXSpotsLarge : Form
     {
+        private readonly ListView spots;
+        private readonly TextBox call, frequency, band, mode;
+        private ListView lvSpots;
+
         public frmDXSpotsLarge(ListView spots, TextBox call, TextBox frequency, TextBox date, TextBox timeOn, TextBox band, TextBox mode, TextBox name, TextBox comments, TextBox state, TextBox county, TextBox rstReceived, TextBox rstSent)
         {
+            this.spots = spots;
+            this.call = call;
+            this.frequency = frequency;
+            this.band = band;
+            this.mode = mode;
+            InitializeComponent();
+            foreach (ColumnHeader column in spots.Columns)
+            {
+                lvSpots.Columns.Add(column.Text, column.Width, column.TextAlign);
+            }
+            CopySpots();
+        }
+
+        /// <summary>
+        /// Shows the main spot list's rows again.
+        /// </summary>
+        public void CopySpots()
+        {
+            lvSpots.BeginUpdate();
+            lvSpots.Items.Clear();
+            foreach (ListViewItem item in spots.Items)
+            {
+                lvSpots.Items.Add((ListViewItem)item.Clone());
+            }
+            lvSpots.EndUpdate();
+        }
+
+        private void lvSpots_Click(object sender, EventArgs e)
+        {
+            if (lvSpots.SelectedItems.Count == 0) return;
+            ListViewItem item = lvSpots.SelectedItems[0];
+            double freq;
+            double.TryParse(item.SubItems[2].Text, out freq);
+            if (RigInterface.PollingRig && freq > 0)
+            {
+                RigInterface.ChangeFrequency(freq, true, false);
+            }
+            string spotMode = RigInterface.DetermineMode(freq, "SSB", false) == "CW" ? "CW" : "SSB";
+            Variables.currentBand = BandSectionStateLookup.BandFromFrequency(freq.ToString());
+            if (Variables.currentBand == "160") spotMode = Variables.currentMode;
+            Variables.currentMode = spotMode;
+            call.Text = item.SubItems[1].Text;
+            if (freq > 0) frequency.Text = freq.ToString("N5");
+            band.Text = Variables.currentBand;
+            mode.Text = spotMode;
+            DXFiltering.RaiseCompletedClicking();
+        }
+
+        private void InitializeComponent()
+        {
+            this.lvSpots = new ListView();
+            this.SuspendLayout();
+            this.lvSpots.Dock = DockStyle.Fill;
+            this.lvSpots.Font = new Font("Microsoft Sans Serif", 14F);
+            this.lvSpots.FullRowSelect = true;
+            this.lvSpots.HideSelection = false;
+            this.lvSpots.Name = "lvSpots";
+            this.lvSpots.View = View.Details;
+            this.lvSpots.Click += new EventHandler(this.lvSpots_Click);
+            this.ClientSize = new Size(1500, 700);
+            this.Controls.Add(this.lvSpots);
+            this.Name = "frmDXSpotsLarge";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "DX Spots";
+            this.FormClosed += new FormClosedEventHandler((s, e) => DXFiltering.SeparateDXForm = null);
+            this.ResumeLayout(false);
         }
     }
 }
