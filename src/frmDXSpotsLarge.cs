@@ -25,7 +25,7 @@ namespace ZalleDor
             InitializeComponent();
             foreach (ColumnHeader column in spots.Columns)
             {
-                lvSpots.Columns.Add(column.Text, column.Width, column.TextAlign);
+                lvSpots.Columns.Add(column.Text, (int)(column.Width * lvSpots.Font.Size / spots.Font.Size), column.TextAlign);
             }
             CopySpots();
         }

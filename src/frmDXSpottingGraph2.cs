@@ -7,60 +7,97 @@ namespace ZalleDor
 {
     /// <summary>
     /// View > DX Spots Summary Graph: the spots in the spot list counted per contest band and per
-    /// continent, redrawn every ten seconds.
+    /// continent, as two column charts redrawn every ten seconds.
     /// </summary>
     public class frmDXSpottingGraph2 : Form
     {
-        private static readonly string[] Bands = { "160", "80", "40", "20", "15", "10" };
-        private static readonly string[] Continents = { "AF", "AS", "EU", "NA", "OC", "SA" };
+        private static readonly string[][] Labels = { new[] { "160", "80", "40", "20", "15", "10" }, new[] { "AF", "AS", "EU", "NA", "OC", "SA" } };
+        private static readonly string[] Titles = { "Spots per band (m)", "Spots per continent" };
+        private readonly int[][] counts = { new int[6], new int[6] };
         private Chart chart;
+        private Panel pnlGraph;
         private Timer tmrRefresh;
 
         public frmDXSpottingGraph2()
         {
             InitializeComponent();
-            RefreshChart();
+            try
+            {
+                Chart c = new Chart { Name = "chart", Dock = DockStyle.Fill };
+                for (int i = 0; i < 2; i++)
+                {
+                    c.ChartAreas.Add(new ChartArea(Titles[i]));
+                    c.Titles.Add(new Title(Titles[i]) { DockedToChartArea = Titles[i], IsDockedInsideChartArea = false });
+                    c.Series.Add(new Series(Titles[i]) { ChartArea = Titles[i], ChartType = SeriesChartType.Column, IsValueShownAsLabel = true });
+                }
+                pnlGraph.Controls.Add(c);
+                chart = c;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's Chart takes no chart area or series (and paints none): the panel draws
+                // the columns itself.
+                pnlGraph.Paint += new PaintEventHandler(pnlGraph_Paint);
+                pnlGraph.Resize += (s, e) => pnlGraph.Invalidate();
+            }
+            RefreshCounts();
         }
 
-        private void RefreshChart()
+        private void RefreshCounts()
         {
-            int[] perBand = new int[Bands.Length];
-            int[] perContinent = new int[Continents.Length];
+            Array.Clear(counts[0], 0, 6);
+            Array.Clear(counts[1], 0, 6);
             foreach (VariablesDXSpotRecord spot in DXSpotsList.DXSpotslist)
             {
-                int b = Array.IndexOf(Bands, BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
-                if (b > -1) perBand[b]++;
-                int c = Array.IndexOf(Continents, spot.dxContinent);
-                if (c > -1) perContinent[c]++;
+                int b = Array.IndexOf(Labels[0], BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
+                if (b > -1) counts[0][b]++;
+                int c = Array.IndexOf(Labels[1], spot.dxContinent);
+                if (c > -1) counts[1][c]++;
             }
-            chart.Series["Bands"].Points.DataBindXY(Bands, perBand);
-            chart.Series["Continents"].Points.DataBindXY(Continents, perContinent);
+            if (chart == null)
+            {
+                pnlGraph.Invalidate();
+                return;
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                chart.Series[i].Points.DataBindXY(Labels[i], counts[i]);
+            }
+        }
+
+        private void pnlGraph_Paint(object sender, PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            int half = pnlGraph.Width / 2, top = 30, bottom = pnlGraph.Height - 25;
+            for (int i = 0; i < 2; i++)
+            {
+                int left = i * half, step = (half - 20) / 6, max = Math.Max(1, System.Linq.Enumerable.Max(counts[i]));
+                g.DrawString(Titles[i], Font, Brushes.Black, left + 10, 5);
+                g.DrawLine(Pens.Gray, left + 10, bottom, left + half - 10, bottom);
+                for (int k = 0; k < 6; k++)
+                {
+                    int x = left + 10 + k * step, height = (bottom - top - 20) * counts[i][k] / max;
+                    g.FillRectangle(i == 0 ? Brushes.SteelBlue : Brushes.DarkOrange, x + step / 5, bottom - height, step * 3 / 5, height);
+                    g.DrawString(counts[i][k].ToString(), Font, Brushes.Black, x + step / 5, bottom - height - 18);
+                    g.DrawString(Labels[i][k], Font, Brushes.Black, x + step / 5, bottom + 4);
+                }
+            }
         }
 
         private void InitializeComponent()
         {
-            this.chart = new Chart();
+            this.pnlGraph = new Panel();
             this.tmrRefresh = new Timer();
             this.SuspendLayout();
-            string[] names = { "Bands", "Continents" };
-            string[] titles = { "Spots per band (m)", "Spots per continent" };
-            Color[] colors = { Color.SteelBlue, Color.DarkOrange };
-            for (int i = 0; i < 2; i++)
-            {
-                ChartArea area = new ChartArea(names[i]);
-                area.AxisX.Interval = 1;
-                area.AxisX.MajorGrid.Enabled = false;
-                this.chart.ChartAreas.Add(area);
-                this.chart.Titles.Add(new Title(titles[i]) { DockedToChartArea = names[i], IsDockedInsideChartArea = false });
-                this.chart.Series.Add(new Series(names[i]) { ChartArea = names[i], ChartType = SeriesChartType.Column, Color = colors[i], IsValueShownAsLabel = true });
-            }
-            this.chart.Dock = DockStyle.Fill;
-            this.chart.Name = "chart";
+            this.pnlGraph.BackColor = Color.White;
+            this.pnlGraph.Dock = DockStyle.Fill;
+            this.pnlGraph.Name = "pnlGraph";
             this.tmrRefresh.Interval = 10000;
-            this.tmrRefresh.Tick += new EventHandler((s, e) => RefreshChart());
+            this.tmrRefresh.Tick += new EventHandler((s, e) => RefreshCounts());
             this.tmrRefresh.Enabled = true;
-            this.ClientSize = new Size(900, 420);
-            this.Controls.Add(this.chart);
+            this.ClientSize = new Size(900, 400);
+            this.Controls.Add(this.pnlGraph);
+            this.Font = new Font("Microsoft Sans Serif", 10F);
             this.Name = "frmDXSpottingGraph2";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "DX Spots Summary";

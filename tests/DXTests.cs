@@ -191,6 +191,13 @@ namespace ZalleDor.Tests
                 Assert.Equal(new[] { "JA1XYZ", 14.03.ToString("N5"), "20", "CW", "" }, new[] { call.Text, frequency.Text, start.Control<TextBox>("txtEntryBand").Text, start.Control<TextBox>("txtEntryMode").Text, start.Control<TextBox>("txtEntryNameR").Text });
                 map.Close();
 
+                start.Invoke("dXSpotsSummaryGraphToolStripMenuItem_Click", null, null);
+                frmDXSpottingGraph2 graph = Application.OpenForms.OfType<frmDXSpottingGraph2>().Single();
+                int[][] counts = (int[][])typeof(frmDXSpottingGraph2).GetField("counts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graph);
+                Assert.Equal(new[] { 0, 0, 1, 3, 0, 0 }, counts[0]);
+                Assert.Equal(new[] { 0, 1, 1, 1, 1, 0 }, counts[1]);
+                graph.Close();
+
                 start.Invoke("largeDXSpotsFormToolStripMenuItem_Click", null, null);
                 ListView large = (ListView)DXFiltering.SeparateDXForm.Controls["lvSpots"];
                 Assert.Equal(4, large.Items.Count);
