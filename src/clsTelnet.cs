@@ -45,7 +45,7 @@ namespace ZalleDor
             Enabled = MainWorker.ReadBool(p, "TelnetEnabled", false);
             Host = p.GetUserPerferences("TelnetHost", "127.0.0.1");
             Port = MainWorker.ReadInt(p, "TelnetPort", 7300);
-            LoginCall = p.GetUserPerferences("TelnetLoginCall", Variables.userCall);
+            LoginCall = p.GetUserPerferences("TelnetLoginCall", "");
             DataSource = MainWorker.ReadInt(p, "TelnetDXDataSource", 0);
             KeepAlive = MainWorker.ReadBool(p, "TelnetKeepAlive", false);
             KeepAliveMinutes = MainWorker.ReadInt(p, "TelnetKeepAliveMinutes", 10);

@@ -4,7 +4,8 @@
 its call. Each "DX <freq kHz> <call> <comment>" a client posts goes to every logged-in client as a
 "DX de <spotter>:" line in the cluster's fixed columns (frequency ending at column 23, call at 26,
 comment at 39, time HHMMZ at 70). "SH/DX" (SHOW/DX) lists the last spots, newest first, in the
-listing form "<freq> <call> <d-Mon-yyyy> <HHMMZ> <comment> <<spotter>>". Other lines get "ok".
+listing form "<freq> <call> <d-Mon-yyyy> <HHMMZ> <comment> <<spotter>>". Any other line (an empty
+one too, as a keep-alive sends) gets the prompt "<call> de STAND-IN <date> <time> >".
 """
 import socket
 import sys
@@ -53,8 +54,8 @@ def serve(conn):
                 for freq, dx, t, comment, spotter in reversed(spots[-10:]):
                     date = "%d-%s" % (t.tm_mday, time.strftime("%b-%Y", t))
                     send(conn, "%9s %-12s %11s %s %-30s <%s>" % (freq, dx, date, time.strftime("%H%MZ", t), comment[:30], spotter))
-        elif words:
-            send(conn, call + " de stand-in: ok")
+        else:
+            send(conn, call + " de STAND-IN " + time.strftime("%d-%b-%Y %H%MZ", time.gmtime()) + " >")
     with lock:
         if conn in clients:
             clients.remove(conn)

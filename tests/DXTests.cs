@@ -58,7 +58,7 @@ namespace ZalleDor.Tests
         /// Starts the main form with no spots kept, and sets Settings > DX Spotting to the cluster
         /// stand-in (login call K1TEST) with the given data source and continents, and enables it.
         /// </summary>
-        private static MainFormHarness StartSpotting(ClusterStandIn cluster, bool relayed = false, bool eu = true)
+        private static MainFormHarness StartSpotting(ClusterStandIn cluster, bool relayed = false, bool eu = true, bool keepAlive = false)
         {
             DXSpotsList.DXSpotslist.Clear();
             DXFiltering.BandMapSpots.Clear();
@@ -72,6 +72,8 @@ namespace ZalleDor.Tests
             settings.Controls["txtLoginCall"].Text = "K1TEST";
             ((RadioButton)settings.Controls[relayed ? "rdoNetwork" : "rdoCluster"]).Checked = true;
             ((CheckBox)settings.Controls["chkEU"]).Checked = eu;
+            ((CheckBox)settings.Controls["chkKeepAlive"]).Checked = keepAlive;
+            ((NumericUpDown)settings.Controls["numKeepAliveMinutes"]).Value = 1;
             settings.Controls["txtRaw"].Text = "";
             ((Button)settings.Controls["btnOK"]).PerformClick();
             if (cluster != null && !relayed) MainFormHarness.PumpUntil(() => Raw().Contains("Hello K1TEST"), 5000);
@@ -147,11 +149,15 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
-        public void SpotLastSendsTheLastContactToTheCluster()
+        public void KeepAliveAndSpotLastGoToTheCluster()
         {
             using (ClusterStandIn cluster = new ClusterStandIn())
-            using (MainFormHarness start = StartSpotting(cluster))
+            using (MainFormHarness start = StartSpotting(cluster, keepAlive: true))
             {
+                // Keep-alive after one minute of silence: the cluster answers the line it sends.
+                start.Invoke("tmrMinute_Tick", null, null);
+                MainFormHarness.PumpUntil(() => Raw().Contains("K1TEST de STAND-IN"), 5000);
+
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "VK2ABC", fldFrequency = 21.0255.ToString("N5"), fldMode = "CW" });
                 start.Invoke("btnSpotLast_Click", null, null);
                 Assert.Equal("Spotted: DX 21025.5 VK2ABC CW", start.Control<Label>("lblDialogue").Text);
