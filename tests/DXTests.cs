@@ -21,13 +21,13 @@ namespace ZalleDor.Tests
         public readonly int Port = 42010 + count++ % 40;
         public readonly List<string> Lines = new List<string>();
         private readonly Process cluster;
-        private readonly TcpClient observer = new TcpClient();
+        private TcpClient observer;
 
         public ClusterStandIn()
         {
             string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/dx_cluster.py"));
             cluster = Process.Start(new ProcessStartInfo("python3", script + " " + Port) { UseShellExecute = false });
-            MainFormHarness.PumpUntil(() => { try { observer.Connect("127.0.0.1", Port); return true; } catch (SocketException) { return false; } }, 5000);
+            MainFormHarness.PumpUntil(() => { try { observer = new TcpClient("127.0.0.1", Port); return true; } catch (SocketException) { return false; } }, 10000);
             StreamReader reader = new StreamReader(observer.GetStream());
             new Thread(() => { try { string l; while ((l = reader.ReadLine()) != null) lock (Lines) Lines.Add(l); } catch (IOException) { } }) { IsBackground = true }.Start();
             Post("W1AW");
