@@ -163,6 +163,15 @@ namespace ZalleDor.Tests
                 Assert.Equal("Spotted: DX 21025.5 VK2ABC CW", start.Control<Label>("lblDialogue").Text);
                 MainFormHarness.PumpUntil(() => cluster.Received("DX de K1TEST:    21025.5  VK2ABC       CW"), 5000);
                 WaitForSpot(start, "VK2ABC");
+
+                // Spot and jump on entry, after a contact (on the saving thread).
+                start.Invoke("spotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click", null, null);
+                start.Invoke("jumpToNextSpotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click", null, null);
+                Variables.currentBand = "15";
+                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "PY1AA", fldFrequency = 21.02.ToString("N5"), fldMode = "CW" });
+                TextBox call = start.Control<TextBox>("txtEntryCall");
+                System.Threading.Tasks.Task.Run(() => MainWorker.PostEnterProcessing(start.Form, call, start.Control<TextBox>("txtEntryFrequency")));
+                MainFormHarness.PumpUntil(() => cluster.Received("DX de K1TEST:    21020.0  PY1AA") && call.Text == "VK2ABC", 5000);
                 QSOList.QSOlist.Clear();
             }
         }
