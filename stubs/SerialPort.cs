@@ -167,7 +167,11 @@ namespace System.IO.Ports
 
         private void TraceLine(string line, bool on)
         {
-            File.AppendAllText(PortName + ".lines", clock.ElapsedMilliseconds + " " + line + " " + (on ? "1" : "0") + "\n");
+            // Shared, so a reader that has the trace open does not stop the keying.
+            using (StreamWriter trace = new StreamWriter(new FileStream(PortName + ".lines", FileMode.Append, FileAccess.Write, FileShare.ReadWrite)))
+            {
+                trace.Write(clock.ElapsedMilliseconds + " " + line + " " + (on ? "1" : "0") + "\n");
+            }
         }
     }
 }

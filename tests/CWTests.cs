@@ -79,7 +79,7 @@ namespace ZalleDor.Tests
         /// </summary>
         private static string Decode(string port, string line, int wpm, out double meanDit)
         {
-            long[][] changes = File.ReadAllLines(port + ".lines").Select(l => l.Split(' ')).Where(p => p[1] == line)
+            long[][] changes = MainFormHarness.ReadTrace(port).Select(l => l.Split(' ')).Where(p => p[1] == line)
                 .Select(p => new[] { long.Parse(p[0]), long.Parse(p[2]) }).ToArray();
             double unit = 1200.0 / wpm;
             StringBuilder text = new StringBuilder();
@@ -119,7 +119,7 @@ namespace ZalleDor.Tests
             double dit;
             Assert.Equal("CQ TEST N1ZZ", Decode(port, "DTR", 40, out dit));
             Assert.InRange(dit, 30 * 0.8, 30 * 1.2);
-            Assert.DoesNotContain("RTS", File.ReadAllText(port + ".lines"));
+            Assert.DoesNotContain("RTS", string.Join("\n", MainFormHarness.ReadTrace(port)));
         }
 
         [Fact]
@@ -196,10 +196,10 @@ namespace ZalleDor.Tests
                 h.Invoke("Form1_KeyPress", h.Form, new KeyPressEventArgs((char)27));
                 MainFormHarness.Pump(50);
                 Assert.False(CW.processingCWBuffer);
-                string trace = File.ReadAllText(port + ".lines");
-                Assert.EndsWith("DTR 0\n", trace);
+                string trace = string.Join("\n", MainFormHarness.ReadTrace(port));
+                Assert.EndsWith("DTR 0", trace);
                 MainFormHarness.Pump(500);
-                Assert.Equal(trace, File.ReadAllText(port + ".lines"));
+                Assert.Equal(trace, string.Join("\n", MainFormHarness.ReadTrace(port)));
             }
         }
 
@@ -216,8 +216,8 @@ namespace ZalleDor.Tests
                 MainFormHarness.PumpUntil(() => File.Exists(port + ".lines") && Decode(port, "DTR", 30, out dit) == "CQ CQ" && !CW.processingCWBuffer, 5000);
                 Key(h, Keys.Escape);
             }
-            long[] ons = File.ReadAllLines(port + ".lines").Where(l => l.EndsWith("DTR 1")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
-            long[] offs = File.ReadAllLines(port + ".lines").Where(l => l.EndsWith("DTR 0")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
+            long[] ons = MainFormHarness.ReadTrace(port).Where(l => l.EndsWith("DTR 1")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
+            long[] offs = MainFormHarness.ReadTrace(port).Where(l => l.EndsWith("DTR 0")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
             Assert.InRange(ons[8] - offs[7], 480, 800);
         }
 
@@ -253,9 +253,9 @@ namespace ZalleDor.Tests
             CW.comPortName = port;
             CW.SendBuffer("PARIS", new Label());
             MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 10000);
-            long[] times = File.ReadAllLines(port + ".lines").Where(l => l.Contains(" RTS ")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
+            long[] times = MainFormHarness.ReadTrace(port).Where(l => l.Contains(" RTS ")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
             Assert.InRange(times.Last() - times.First(), 43 * 1200.0 / wpm * 0.95, 43 * 1200.0 / wpm * 1.1);
-            Assert.DoesNotContain("DTR", File.ReadAllText(port + ".lines"));
+            Assert.DoesNotContain("DTR", string.Join("\n", MainFormHarness.ReadTrace(port)));
         }
 
         [Fact]

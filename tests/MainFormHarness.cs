@@ -53,6 +53,17 @@ namespace ZalleDor.Tests
             typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);
         }
 
+        /// <summary>
+        /// Reads a port's DTR/RTS trace while the port may still be writing it.
+        /// </summary>
+        public static string[] ReadTrace(string port)
+        {
+            using (StreamReader reader = new StreamReader(new FileStream(port + ".lines", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
         public static void Pump(int milliseconds)
         {
             Stopwatch sw = Stopwatch.StartNew();

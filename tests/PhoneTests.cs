@@ -70,7 +70,7 @@ namespace ZalleDor.Tests
         private Tuple<long, string>[] Trace()
         {
             if (!File.Exists(port + ".lines")) return new Tuple<long, string>[0];
-            return File.ReadAllLines(port + ".lines").Select(l => Tuple.Create(long.Parse(l.Split(' ')[0]), l.Substring(l.IndexOf(' ') + 1))).ToArray();
+            return MainFormHarness.ReadTrace(port).Select(l => Tuple.Create(long.Parse(l.Split(' ')[0]), l.Substring(l.IndexOf(' ') + 1))).ToArray();
         }
 
         [Fact]
