@@ -955,7 +955,7 @@ namespace ZalleDor
             lblSerialNext.Visible = false;
             lblDialogue.BackColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             lblDialogue.BorderStyle = BorderStyle.FixedSingle;
-            lblDialogue.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold);
+            lblDialogue.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Bold);
             lblDialogue.Location = new Point(490, 28);
             lblDialogue.Name = "lblDialogue";
             lblDialogue.Size = new Size(740, 68);
