@@ -1,23 +1,85 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Security;
+using System.Text;
+
 namespace ZalleDor
 {
+    /// <summary>
+    /// Contacts as TCP logging carries them: every fld* field as &lt;FLDCALL&gt;...&lt;/FLDCALL&gt;, with
+    /// &lt; &gt; &amp; " ' escaped so a field cannot end the record. The server saves what the clients log.
+    /// </summary>
     static class NetworkLogging
     {
         public static bool TCPNetworkLogging;
         public static bool TCPNetworkClient;
 
+        private static readonly FieldInfo[] Fields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
+
         public static string CreateStringRecord(VariablesQSORecord record)
         {
-            return "";
+            StringBuilder text = new StringBuilder();
+            foreach (FieldInfo field in Fields)
+            {
+                object value = field.GetValue(record);
+                string name = field.Name.ToUpperInvariant();
+                text.Append("<" + name + ">");
+                text.Append(SecurityElement.Escape(value is double ? ((double)value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture)));
+                text.Append("</" + name + ">");
+            }
+            return text.ToString();
         }
 
         public static VariablesQSORecord CreateQSORecord(string data)
         {
-            return new VariablesQSORecord();
+            VariablesQSORecord record = new VariablesQSORecord();
+            foreach (FieldInfo field in Fields)
+            {
+                string value = Unescape(StringFunctions.ParseFieldInXMLRecord(data, field.Name.ToUpperInvariant()));
+                if (field.FieldType == typeof(string))
+                {
+                    field.SetValue(record, value);
+                }
+                else if (field.FieldType == typeof(double))
+                {
+                    field.SetValue(record, StringFunctions.TryParseStringToDouble(value));
+                }
+                else
+                {
+                    int key;
+                    int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out key);
+                    field.SetValue(record, key);
+                }
+            }
+            return record;
         }
 
+        /// <summary>
+        /// The server saves a contact a client logged. As the saving thread does: "None" when the
+        /// file gave it the key the list did; otherwise the list is read again from the file, all of
+        /// it ("Open", the file's key is lower) or the records above the last loaded key ("Update").
+        /// </summary>
         public static string CheckFileAndSaveRecord(VariablesQSORecord record)
         {
-            return "None";
+            MainWorker.AddRecord(record, 0);
+            int key = MainWorker.DetermineLastIndexNumberEntered(MainWorker.userPathFile, record.fldCall, record.fldDateStr, record.fldTimeOnStr);
+            if (key == record.fldPrimaryKey)
+            {
+                return "None";
+            }
+            if (key < record.fldPrimaryKey)
+            {
+                MainWorker.OpenLogFile(MainWorker.userPathFile);
+                return "Open";
+            }
+            MainWorker.UpdateLogFile(MainWorker.userPathFile);
+            return "Update";
+        }
+
+        internal static string Unescape(string text)
+        {
+            return text.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'").Replace("&amp;", "&");
         }
     }
 }
