@@ -147,7 +147,7 @@ namespace ZalleDor
             this.chkTCPLogging.Location = new Point(12, 132);
             this.chkTCPLogging.Name = "chkTCPLogging";
             this.chkTCPLogging.Size = new Size(340, 22);
-            this.chkTCPLogging.Text = "Log over TCP (off: every station opens the shared log file)";
+            this.chkTCPLogging.Text = "Log over TCP (off: share the log file)";
             this.btnOK.Location = new Point(365, 130);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(85, 26);
