@@ -50,6 +50,7 @@ namespace ZalleDor.Tests
             settings.UpdateUserPreferences("NetworkStationName", server ? "SERVER" : "CLIENT");
             settings.UpdateUserPreferences("NetworkPort", port.ToString());
             settings.UpdateUserPreferences("TCPNetworkLogging", tcp.ToString());
+            settings.UpdateUserPreferences("userCall", "W5ABC");
             settings.SaveSettingsFile(Path.Combine(MainFormHarness.SettingsFolder, "Settings.xml"));
             QSOList.QSOlist.Clear();
             return new MainFormHarness(false);
@@ -123,6 +124,7 @@ namespace ZalleDor.Tests
                 Assert.Equal("DL1ABC", LogFile()[0].fldCall);
                 Assert.Equal(1, LogFile()[0].fldPrimaryKey);
                 Assert.Equal(new[] { "DL1ABC" }, QSOList.QSOlist.Select(q => q.fldCall));
+                Assert.Equal("DL1ABC", server.Control<ListView>("listView1").Items[0].SubItems[4].Text);
             }
         }
 
