@@ -139,7 +139,7 @@ namespace ZalleDor.Tests
 
                 client.Net.SendFromClientToServer(Transaction("EDIT", NetworkLogging.CreateStringRecord(Contact("DL1ABD", 1))));
                 MainFormHarness.PumpUntil(() => client.Transactions.Contains("EDIT DL1ABD"), 5000);
-                MainFormHarness.PumpUntil(() => QSOList.QSOlist[0].fldCall == "DL1ABD", 5000);
+                MainFormHarness.PumpUntil(() => QSOList.QSOlist[0].fldCall == "DL1ABD" && LogFile()[0].fldCall == "DL1ABD", 5000);
 
                 client.Net.SendFromClientToServer(Transaction("DELETE", "1"));
                 MainFormHarness.PumpUntil(() => client.Transactions.Contains("DELETE 1"), 5000);
