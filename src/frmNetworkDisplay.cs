@@ -59,6 +59,7 @@ namespace ZalleDor
 
         private void btnSend_Click(object sender, EventArgs e)
         {
+            if (txtMessage.TextLength == 0) return;
             string to = cboTo.Text.Length > 0 ? cboTo.Text : "ALL";
             network.SendFromClientToServer("<BOR><MESG><TO>" + to + "</TO><FROM>" + NetworkBandAndChat.thisClientName + "</FROM><MSGTXT>"
                 + SecurityElement.Escape("MESSAGE FROM " + NetworkBandAndChat.thisClientName + ":  " + txtMessage.Text) + "</MSGTXT><EOR>");
