@@ -87,39 +87,39 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.txtConversation = new TextBox();
-            this.txtQuestion = new TextBox();
-            this.btnAsk = new Button();
-            this.SuspendLayout();
-            this.txtConversation.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.txtConversation.Location = new Point(12, 12);
-            this.txtConversation.Multiline = true;
-            this.txtConversation.Name = "txtConversation";
-            this.txtConversation.ReadOnly = true;
-            this.txtConversation.ScrollBars = ScrollBars.Vertical;
-            this.txtConversation.Size = new Size(496, 300);
-            this.txtConversation.Text = "Juliet: Hello! Ask me about your score, your band or your last contacts.\r\n\r\n";
-            this.txtQuestion.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.txtQuestion.Location = new Point(12, 324);
-            this.txtQuestion.Name = "txtQuestion";
-            this.txtQuestion.Size = new Size(404, 20);
-            this.txtQuestion.TabIndex = 0;
-            this.btnAsk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnAsk.Location = new Point(424, 321);
-            this.btnAsk.Name = "btnAsk";
-            this.btnAsk.Size = new Size(84, 26);
-            this.btnAsk.TabIndex = 1;
-            this.btnAsk.Text = "Ask";
-            this.btnAsk.Click += new EventHandler(this.btnAsk_Click);
-            this.AcceptButton = this.btnAsk;
-            this.ClientSize = new Size(520, 358);
-            this.Controls.Add(this.txtConversation);
-            this.Controls.Add(this.txtQuestion);
-            this.Controls.Add(this.btnAsk);
-            this.Name = "Juliet";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Ask Juliet";
-            this.ResumeLayout(false);
+            txtConversation = new TextBox();
+            txtQuestion = new TextBox();
+            btnAsk = new Button();
+            SuspendLayout();
+            txtConversation.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            txtConversation.Location = new Point(12, 12);
+            txtConversation.Multiline = true;
+            txtConversation.Name = "txtConversation";
+            txtConversation.ReadOnly = true;
+            txtConversation.ScrollBars = ScrollBars.Vertical;
+            txtConversation.Size = new Size(496, 300);
+            txtConversation.Text = "Juliet: Hello! Ask me about your score, your band or your last contacts.\r\n\r\n";
+            txtQuestion.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            txtQuestion.Location = new Point(12, 324);
+            txtQuestion.Name = "txtQuestion";
+            txtQuestion.Size = new Size(404, 20);
+            txtQuestion.TabIndex = 0;
+            btnAsk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnAsk.Location = new Point(424, 321);
+            btnAsk.Name = "btnAsk";
+            btnAsk.Size = new Size(84, 26);
+            btnAsk.TabIndex = 1;
+            btnAsk.Text = "Ask";
+            btnAsk.Click += btnAsk_Click;
+            AcceptButton = btnAsk;
+            ClientSize = new Size(520, 358);
+            Controls.Add(txtConversation);
+            Controls.Add(txtQuestion);
+            Controls.Add(btnAsk);
+            Name = "Juliet";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Ask Juliet";
+            ResumeLayout(false);
         }
     }
 }

@@ -139,26 +139,26 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.minuteTimer = new Timer();
-            this.lblTime = new Label();
-            this.SuspendLayout();
-            this.minuteTimer.Interval = 60000;
-            this.minuteTimer.Enabled = true;
-            this.minuteTimer.Tick += new EventHandler(this.minuteTimer_Tick);
-            this.lblTime.Dock = DockStyle.Bottom;
-            this.lblTime.Name = "lblTime";
-            this.lblTime.Size = new Size(720, 22);
-            this.lblTime.TextAlign = ContentAlignment.MiddleLeft;
-            this.ClientSize = new Size(720, 382);
-            this.Controls.Add(this.lblTime);
-            this.DoubleBuffered = true;
-            this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.Name = "SolarTerminatorForm";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Gray Line Map";
-            this.FormClosed += new FormClosedEventHandler(this.SolarTerminatorForm_FormClosed);
-            this.ResumeLayout(false);
+            minuteTimer = new Timer();
+            lblTime = new Label();
+            SuspendLayout();
+            minuteTimer.Interval = 60000;
+            minuteTimer.Enabled = true;
+            minuteTimer.Tick += minuteTimer_Tick;
+            lblTime.Dock = DockStyle.Bottom;
+            lblTime.Name = "lblTime";
+            lblTime.Size = new Size(720, 22);
+            lblTime.TextAlign = ContentAlignment.MiddleLeft;
+            ClientSize = new Size(720, 382);
+            Controls.Add(lblTime);
+            DoubleBuffered = true;
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            Name = "SolarTerminatorForm";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Gray Line Map";
+            FormClosed += SolarTerminatorForm_FormClosed;
+            ResumeLayout(false);
         }
     }
 }

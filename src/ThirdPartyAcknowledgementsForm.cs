@@ -41,33 +41,33 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.lvLibraries = new ListView();
-            this.btnClose = new Button();
-            this.SuspendLayout();
-            this.lvLibraries.Columns.Add("Library", 280);
-            this.lvLibraries.Columns.Add("Licence", 110);
-            this.lvLibraries.Columns.Add("Used for", 250);
-            this.lvLibraries.FullRowSelect = true;
-            this.lvLibraries.Location = new Point(12, 12);
-            this.lvLibraries.Name = "lvLibraries";
-            this.lvLibraries.Size = new Size(660, 210);
-            this.lvLibraries.View = View.Details;
-            this.btnClose.Location = new Point(588, 232);
-            this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new Size(84, 28);
-            this.btnClose.Text = "Close";
-            this.btnClose.Click += new EventHandler(this.btnClose_Click);
-            this.CancelButton = this.btnClose;
-            this.ClientSize = new Size(684, 272);
-            this.Controls.Add(this.lvLibraries);
-            this.Controls.Add(this.btnClose);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "ThirdPartyAcknowledgementsForm";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Third-Party Acknowledgements";
-            this.ResumeLayout(false);
+            lvLibraries = new ListView();
+            btnClose = new Button();
+            SuspendLayout();
+            lvLibraries.Columns.Add("Library", 280);
+            lvLibraries.Columns.Add("Licence", 110);
+            lvLibraries.Columns.Add("Used for", 250);
+            lvLibraries.FullRowSelect = true;
+            lvLibraries.Location = new Point(12, 12);
+            lvLibraries.Name = "lvLibraries";
+            lvLibraries.Size = new Size(660, 210);
+            lvLibraries.View = View.Details;
+            btnClose.Location = new Point(588, 232);
+            btnClose.Name = "btnClose";
+            btnClose.Size = new Size(84, 28);
+            btnClose.Text = "Close";
+            btnClose.Click += btnClose_Click;
+            CancelButton = btnClose;
+            ClientSize = new Size(684, 272);
+            Controls.Add(lvLibraries);
+            Controls.Add(btnClose);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "ThirdPartyAcknowledgementsForm";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Third-Party Acknowledgements";
+            ResumeLayout(false);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace ZalleDor
             btnBackupNow.Name = "btnBackupNow";
             btnBackupNow.Size = new Size(100, 26);
             btnBackupNow.Text = "Backup Now";
-            btnBackupNow.Click += new EventHandler(btnBackupNow_Click);
+            btnBackupNow.Click += btnBackupNow_Click;
             lblResult.Location = new Point(118, 72);
             lblResult.Name = "lblResult";
             lblResult.Size = new Size(412, 40);
@@ -92,7 +92,7 @@ namespace ZalleDor
             btnOK.Name = "btnOK";
             btnOK.Size = new Size(75, 26);
             btnOK.Text = "OK";
-            btnOK.Click += new EventHandler(btnOK_Click);
+            btnOK.Click += btnOK_Click;
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new Point(455, 116);
             btnCancel.Name = "btnCancel";

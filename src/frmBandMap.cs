@@ -63,24 +63,24 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.lstSpots = new ListBox();
-            this.tmrRefresh = new Timer();
-            this.SuspendLayout();
-            this.lstSpots.Dock = DockStyle.Fill;
-            this.lstSpots.Font = new Font(FontFamily.GenericMonospace, 10F);
-            this.lstSpots.IntegralHeight = false;
-            this.lstSpots.Name = "lstSpots";
-            this.lstSpots.Click += new EventHandler(this.lstSpots_Click);
-            this.tmrRefresh.Interval = 1000;
-            this.tmrRefresh.Tick += new EventHandler((s, e) => RefreshSpots());
-            this.tmrRefresh.Enabled = true;
-            this.ClientSize = new Size(420, 560);
-            this.Controls.Add(this.lstSpots);
-            this.Name = "frmBandMap";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Band Map";
-            this.FormClosed += new FormClosedEventHandler((s, e) => this.tmrRefresh.Dispose());
-            this.ResumeLayout(false);
+            lstSpots = new ListBox();
+            tmrRefresh = new Timer();
+            SuspendLayout();
+            lstSpots.Dock = DockStyle.Fill;
+            lstSpots.Font = new Font(FontFamily.GenericMonospace, 10F);
+            lstSpots.IntegralHeight = false;
+            lstSpots.Name = "lstSpots";
+            lstSpots.Click += lstSpots_Click;
+            tmrRefresh.Interval = 1000;
+            tmrRefresh.Tick += new EventHandler((s, e) => RefreshSpots());
+            tmrRefresh.Enabled = true;
+            ClientSize = new Size(420, 560);
+            Controls.Add(lstSpots);
+            Name = "frmBandMap";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Band Map";
+            FormClosed += new FormClosedEventHandler((s, e) => tmrRefresh.Dispose());
+            ResumeLayout(false);
         }
     }
 }

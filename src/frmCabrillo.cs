@@ -155,7 +155,7 @@ namespace ZalleDor
             btnWrite.Name = "btnWrite";
             btnWrite.Size = new Size(75, 26);
             btnWrite.Text = "Write";
-            btnWrite.Click += new EventHandler(btnWrite_Click);
+            btnWrite.Click += btnWrite_Click;
             btnCancel = new Button();
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new Point(345, y + 4);

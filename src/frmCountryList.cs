@@ -108,7 +108,7 @@ namespace ZalleDor
             lblFind.SetBounds(12, 15, 40, 20);
             txtFind.Name = "txtFind";
             txtFind.SetBounds(56, 12, 200, 22);
-            txtFind.TextChanged += new EventHandler(txtFind_TextChanged);
+            txtFind.TextChanged += txtFind_TextChanged;
             lblCount.Name = "lblCount";
             lblCount.SetBounds(270, 15, 300, 20);
 

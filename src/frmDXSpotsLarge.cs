@@ -67,22 +67,22 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.lvSpots = new ListView();
-            this.SuspendLayout();
-            this.lvSpots.Dock = DockStyle.Fill;
-            this.lvSpots.Font = new Font("Microsoft Sans Serif", 14F);
-            this.lvSpots.FullRowSelect = true;
-            this.lvSpots.HideSelection = false;
-            this.lvSpots.Name = "lvSpots";
-            this.lvSpots.View = View.Details;
-            this.lvSpots.Click += new EventHandler(this.lvSpots_Click);
-            this.ClientSize = new Size(1500, 700);
-            this.Controls.Add(this.lvSpots);
-            this.Name = "frmDXSpotsLarge";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "DX Spots";
-            this.FormClosed += new FormClosedEventHandler((s, e) => DXFiltering.SeparateDXForm = null);
-            this.ResumeLayout(false);
+            lvSpots = new ListView();
+            SuspendLayout();
+            lvSpots.Dock = DockStyle.Fill;
+            lvSpots.Font = new Font("Microsoft Sans Serif", 14F);
+            lvSpots.FullRowSelect = true;
+            lvSpots.HideSelection = false;
+            lvSpots.Name = "lvSpots";
+            lvSpots.View = View.Details;
+            lvSpots.Click += lvSpots_Click;
+            ClientSize = new Size(1500, 700);
+            Controls.Add(lvSpots);
+            Name = "frmDXSpotsLarge";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "DX Spots";
+            FormClosed += new FormClosedEventHandler((s, e) => DXFiltering.SeparateDXForm = null);
+            ResumeLayout(false);
         }
     }
 }

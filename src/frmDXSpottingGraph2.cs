@@ -86,23 +86,23 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.pnlGraph = new Panel();
-            this.tmrRefresh = new Timer();
-            this.SuspendLayout();
-            this.pnlGraph.BackColor = Color.White;
-            this.pnlGraph.Dock = DockStyle.Fill;
-            this.pnlGraph.Name = "pnlGraph";
-            this.tmrRefresh.Interval = 10000;
-            this.tmrRefresh.Tick += new EventHandler((s, e) => RefreshCounts());
-            this.tmrRefresh.Enabled = true;
-            this.ClientSize = new Size(900, 400);
-            this.Controls.Add(this.pnlGraph);
-            this.Font = new Font("Microsoft Sans Serif", 10F);
-            this.Name = "frmDXSpottingGraph2";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "DX Spots Summary";
-            this.FormClosed += new FormClosedEventHandler((s, e) => this.tmrRefresh.Dispose());
-            this.ResumeLayout(false);
+            pnlGraph = new Panel();
+            tmrRefresh = new Timer();
+            SuspendLayout();
+            pnlGraph.BackColor = Color.White;
+            pnlGraph.Dock = DockStyle.Fill;
+            pnlGraph.Name = "pnlGraph";
+            tmrRefresh.Interval = 10000;
+            tmrRefresh.Tick += new EventHandler((s, e) => RefreshCounts());
+            tmrRefresh.Enabled = true;
+            ClientSize = new Size(900, 400);
+            Controls.Add(pnlGraph);
+            Font = new Font("Microsoft Sans Serif", 10F);
+            Name = "frmDXSpottingGraph2";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "DX Spots Summary";
+            FormClosed += new FormClosedEventHandler((s, e) => tmrRefresh.Dispose());
+            ResumeLayout(false);
         }
     }
 }

@@ -106,7 +106,7 @@ namespace ZalleDor
             btnSave.Name = "btnSave";
             btnSave.Size = new Size(75, 26);
             btnSave.Text = "Save";
-            btnSave.Click += new EventHandler(btnSave_Click);
+            btnSave.Click += btnSave_Click;
             btnCancel = new Button();
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new Point(495, bottom);

@@ -21,35 +21,35 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.lblTitle = new Label();
-            this.lblVersion = new Label();
-            this.tmrClose = new Timer();
-            this.SuspendLayout();
-            this.lblTitle.Font = new Font("Microsoft Sans Serif", 20F, FontStyle.Bold);
-            this.lblTitle.ForeColor = Color.White;
-            this.lblTitle.Location = new Point(12, 40);
-            this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new Size(576, 80);
-            this.lblTitle.Text = "FENVIDEX's CQ WW DX Contest Log";
-            this.lblTitle.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblVersion.Font = new Font("Microsoft Sans Serif", 12F);
-            this.lblVersion.ForeColor = Color.White;
-            this.lblVersion.Location = new Point(12, 130);
-            this.lblVersion.Name = "lblVersion";
-            this.lblVersion.Size = new Size(576, 30);
-            this.lblVersion.TextAlign = ContentAlignment.MiddleCenter;
-            this.tmrClose.Interval = 2000;
-            this.tmrClose.Enabled = true;
-            this.tmrClose.Tick += new EventHandler(this.tmrClose_Tick);
-            this.BackColor = Color.FromArgb(0, 64, 128);
-            this.ClientSize = new Size(600, 200);
-            this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.lblVersion);
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.Name = "frmFENVIDEXLogo";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.ResumeLayout(false);
+            lblTitle = new Label();
+            lblVersion = new Label();
+            tmrClose = new Timer();
+            SuspendLayout();
+            lblTitle.Font = new Font("Microsoft Sans Serif", 20F, FontStyle.Bold);
+            lblTitle.ForeColor = Color.White;
+            lblTitle.Location = new Point(12, 40);
+            lblTitle.Name = "lblTitle";
+            lblTitle.Size = new Size(576, 80);
+            lblTitle.Text = "FENVIDEX's CQ WW DX Contest Log";
+            lblTitle.TextAlign = ContentAlignment.MiddleCenter;
+            lblVersion.Font = new Font("Microsoft Sans Serif", 12F);
+            lblVersion.ForeColor = Color.White;
+            lblVersion.Location = new Point(12, 130);
+            lblVersion.Name = "lblVersion";
+            lblVersion.Size = new Size(576, 30);
+            lblVersion.TextAlign = ContentAlignment.MiddleCenter;
+            tmrClose.Interval = 2000;
+            tmrClose.Enabled = true;
+            tmrClose.Tick += tmrClose_Tick;
+            BackColor = Color.FromArgb(0, 64, 128);
+            ClientSize = new Size(600, 200);
+            Controls.Add(lblTitle);
+            Controls.Add(lblVersion);
+            FormBorderStyle = FormBorderStyle.None;
+            Name = "frmFENVIDEXLogo";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            ResumeLayout(false);
         }
 
         private void tmrClose_Tick(object sender, EventArgs e)

@@ -45,26 +45,26 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.lblPrompt = new Label();
-            this.txtFrequency = new TextBox();
-            this.SuspendLayout();
-            this.lblPrompt.Location = new Point(8, 10);
-            this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new Size(150, 20);
-            this.lblPrompt.Text = "Frequency (kHz), Enter:";
-            this.txtFrequency.Font = new Font("Microsoft Sans Serif", 12F);
-            this.txtFrequency.Location = new Point(160, 6);
-            this.txtFrequency.Name = "txtFrequency";
-            this.txtFrequency.Size = new Size(110, 26);
-            this.txtFrequency.KeyPress += new KeyPressEventHandler(this.txtFrequency_KeyPress);
-            this.ClientSize = new Size(280, 40);
-            this.Controls.Add(this.lblPrompt);
-            this.Controls.Add(this.txtFrequency);
-            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            this.Name = "frmFrequencyChange";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Frequency Change";
-            this.ResumeLayout(false);
+            lblPrompt = new Label();
+            txtFrequency = new TextBox();
+            SuspendLayout();
+            lblPrompt.Location = new Point(8, 10);
+            lblPrompt.Name = "lblPrompt";
+            lblPrompt.Size = new Size(150, 20);
+            lblPrompt.Text = "Frequency (kHz), Enter:";
+            txtFrequency.Font = new Font("Microsoft Sans Serif", 12F);
+            txtFrequency.Location = new Point(160, 6);
+            txtFrequency.Name = "txtFrequency";
+            txtFrequency.Size = new Size(110, 26);
+            txtFrequency.KeyPress += txtFrequency_KeyPress;
+            ClientSize = new Size(280, 40);
+            Controls.Add(lblPrompt);
+            Controls.Add(txtFrequency);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            Name = "frmFrequencyChange";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Frequency Change";
+            ResumeLayout(false);
         }
     }
 }

@@ -46,23 +46,23 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.rtbPartials = new RichTextBox();
-            this.SuspendLayout();
-            this.rtbPartials.Dock = DockStyle.Fill;
-            this.rtbPartials.Font = new Font("Microsoft Sans Serif", 11.25F);
-            this.rtbPartials.Name = "rtbPartials";
-            this.rtbPartials.ReadOnly = true;
-            this.rtbPartials.TabStop = false;
-            this.ClientSize = new Size(460, 180);
-            this.Controls.Add(this.rtbPartials);
-            this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            this.Name = "frmSCP";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.Manual;
-            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - 480, Screen.PrimaryScreen.WorkingArea.Bottom - 260);
-            this.Text = "Super Check Partial";
-            this.FormClosed += new FormClosedEventHandler(this.frmSCP_FormClosed);
-            this.ResumeLayout(false);
+            rtbPartials = new RichTextBox();
+            SuspendLayout();
+            rtbPartials.Dock = DockStyle.Fill;
+            rtbPartials.Font = new Font("Microsoft Sans Serif", 11.25F);
+            rtbPartials.Name = "rtbPartials";
+            rtbPartials.ReadOnly = true;
+            rtbPartials.TabStop = false;
+            ClientSize = new Size(460, 180);
+            Controls.Add(rtbPartials);
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            Name = "frmSCP";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - 480, Screen.PrimaryScreen.WorkingArea.Bottom - 260);
+            Text = "Super Check Partial";
+            FormClosed += frmSCP_FormClosed;
+            ResumeLayout(false);
         }
     }
 }
