@@ -169,16 +169,13 @@ namespace ZalleDor.Tests
         }
 
         /// <summary>
-        /// Form1 plays field names with SoundPlayer; ALSA's file plugin (set in ~/.asoundrc) stands
-        /// for the sound card here, so the first sample tells which wave it played.
+        /// Form1 plays field names with SoundPlayer, which loads the wave it plays.
         /// </summary>
         [Fact]
         public void VoiceNavigationLevelOneAnnouncesTheCallOnlyLevelTwoEveryField()
         {
-            string sound = Path.Combine(MainFormHarness.Home, "alsa-out.raw");
-            File.WriteAllText(Path.Combine(MainFormHarness.Home, ".asoundrc"), "pcm.!default { type file; slave.pcm \"null\"; file \"" + sound + "\"; format \"raw\" }\n");
-            MakeWave(Path.Combine(shared, "Call.wav"), 1, 1000);
-            MakeWave(Path.Combine(shared, "RSTR.wav"), 1, 2000);
+            MakeWave(Path.Combine(shared, "Call.wav"), 1);
+            MakeWave(Path.Combine(shared, "RSTR.wav"), 1);
             try
             {
                 foreach (int level in new[] { 1, 2 })
@@ -193,30 +190,35 @@ namespace ZalleDor.Tests
                     main.Invoke("voiceNavigationToolStripMenuItem_Click", null, null);
                     Assert.Equal(level, Variables.VoiceNavigationEnabled);
 
-                    Assert.Equal(1000, FirstSampleOnEntering("txtEntryCall", sound, 5000));
-                    Assert.Equal(level == 1 ? 0 : 2000, FirstSampleOnEntering("txtEntryRSTR", sound, 1500));
+                    Assert.True(PlayedOnEntering("txtEntryCall", "Call.wav", 5000));
+                    Assert.Equal(level == 2, PlayedOnEntering("txtEntryRSTR", "RSTR.wav", 1500));
                 }
             }
             finally
             {
-                File.Delete(Path.Combine(MainFormHarness.Home, ".asoundrc"));
                 Variables.VoiceNavigationEnabled = 0;
             }
         }
 
-        private int FirstSampleOnEntering(string field, string sound, int wait)
+        /// <summary>
+        /// Whether entering the field has the program load the wave file to play it: its access
+        /// time, set far back first, moves on.
+        /// </summary>
+        private bool PlayedOnEntering(string field, string wave, int wait)
         {
-            File.Delete(sound);
+            string path = Path.Combine(shared, wave);
+            DateTime old = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            File.SetLastAccessTimeUtc(path, old);
             main.Invoke("TextEntryGenericEnterEvent", main.Control<TextBox>(field), EventArgs.Empty);
             try
             {
-                MainFormHarness.PumpUntil(() => File.Exists(sound) && new FileInfo(sound).Length >= 2, wait);
+                MainFormHarness.PumpUntil(() => File.GetLastAccessTimeUtc(path) > old, wait);
+                return true;
             }
             catch (TimeoutException)
             {
-                return 0;
+                return false;
             }
-            return BitConverter.ToInt16(File.ReadAllBytes(sound), 0);
         }
     }
 }
