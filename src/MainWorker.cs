@@ -58,71 +58,23 @@ namespace ZalleDor
             ContestSecondsElapsed = ReadInt(p, "ContestSecondsElapsed", 0);
             AllowDuplicates = ReadBool(p, "AllowDuplicates", false);
 
-            Variables.userCall = p.GetUserPerferences("userCall", "");
-            Variables.userOperator = p.GetUserPerferences("userOperator", "");
-            Variables.userInitials = p.GetUserPerferences("userInitials", "");
-            Variables.userTransmitterID = p.GetUserPerferences("userTransmitterID", "0");
-            Variables.userCQZone = p.GetUserPerferences("userCQZone", "");
-            Variables.userContinent = p.GetUserPerferences("userContinent", "");
-            Variables.userCountry = p.GetUserPerferences("userCountry", "");
-            Variables.userLatitude = ReadDouble(p, "userLatitude", 0);
-            Variables.userLongitude = ReadDouble(p, "userLongitude", 0);
-            Variables.userShowSettingsFormOnStartup = ReadBool(p, "userShowSettingsFormOnStartup", false);
-            Variables.RegistrationCall = p.GetUserPerferences("RegistrationCall", "");
+            foreach (string name in KeptVariables)
+            {
+                ReadVariable(name);
+            }
+            Variables.ModeForThisContest = p.GetUserPerferences("ModeForThisContest", "CW");
+            Variables.ResetFormWidthandHeight = false;
             // The registered state is never read from the file: the kept call and password are
             // checked again at every start.
             Variables.userPasswordStatus = frmSplash.PasswordIsValid(Variables.RegistrationCall, p.GetUserPerferences("RegistrationPassword", "")) ? "7.8" : "";
-
-            Variables.currentBand = p.GetUserPerferences("currentBand", "20");
-            Variables.currentMode = p.GetUserPerferences("currentMode", "CW");
-            Variables.ModeForThisContest = p.GetUserPerferences("ModeForThisContest", "CW");
-            Variables.RSTDefaultCW = p.GetUserPerferences("RSTDefaultCW", "599");
-            Variables.RSTDefaultPH = p.GetUserPerferences("RSTDefaultPH", "59");
-            Variables.RSTDefaultDIG = p.GetUserPerferences("RSTDefaultDIG", "599");
-            Variables.RecordRST = ReadBool(p, "RecordRST", true);
-            Variables.LeapOverRSTFields = ReadBool(p, "LeapOverRSTFields", false);
-            Variables.ListPreviousMatchesOnCallTab = ReadBool(p, "ListPreviousMatchesOnCallTab", false);
-            Variables.FillFieldsWhenTabbingFromCall = ReadBool(p, "FillFieldsWhenTabbingFromCall", false);
-            Variables.BearingAsCompassPoint = ReadBool(p, "BearingAsCompassPoint", false);
-            Variables.VoiceNavigationEnabled = ReadInt(p, "VoiceNavigationEnabled", 0);
-            Variables.SpotStationsOnEntry = ReadBool(p, "SpotStationsOnEntry", false);
-            Variables.PlayAudioAlertWhenMyCallSpotted = ReadBool(p, "PlayAudioAlertWhenMyCallSpotted", true);
-            Variables.N3FJPTCPEnabled = ReadBool(p, "N3FJPTCPEnabled", false);
-            Variables.ShowBandMapOnStart = ReadBool(p, "ShowBandMapOnStart", false);
-            Variables.ShowFrequencyChangeFormOnStart = ReadBool(p, "ShowFrequencyChangeFormOnStart", false);
-            Variables.ShowSeparateDXFormOnStart = ReadBool(p, "ShowSeparateDXFormOnStart", false);
-            Variables.DisplayDXSpotsSumGraphOnStartUp = ReadBool(p, "DisplayDXSpotsSumGraphOnStartUp", false);
-
-            Variables.userFormSize = ReadDouble(p, "userFormSize", 1);
-            Variables.ResetFormWidthandHeight = false;
-            Variables.FormLocationX = ReadInt(p, "FormLocationX", 0);
-            Variables.FormLocationY = ReadInt(p, "FormLocationY", 0);
-            Variables.FormWidth = ReadInt(p, "FormWidth", 0);
-            Variables.FormHeight = ReadInt(p, "FormHeight", 0);
-
-            Variables.MultiplierColorWorked = ReadColor(p, "MultiplierColorWorked", Color.Blue);
-            Variables.MultiplierColorRemaining = ReadColor(p, "MultiplierColorRemaining", Color.DarkGray);
-            Variables.MultiplierColorNeededSpot = ReadColor(p, "MultiplierColorNeededSpot", Color.Red);
             // Colours and fonts are kept once a set exists (Form1_Load stores the designer's set
             // on the first start); until then MainListFont stays null.
-            Variables.MainListFont = ReadFont(p, "MainListFont");
             if (Variables.MainListFont != null)
             {
-                Variables.FormColor = ReadColor(p, "FormColor", SystemColors.Control);
-                Variables.FormForeColor = ReadColor(p, "FormForeColor", SystemColors.ControlText);
-                Variables.FormFont = ReadFont(p, "FormFont");
-                Variables.LabelBackColor = ReadColor(p, "LabelBackColor", SystemColors.Control);
-                Variables.LabelForeColor = ReadColor(p, "LabelForeColor", SystemColors.ControlText);
-                Variables.LabelFont = ReadFont(p, "LabelFont");
-                Variables.TextBoxBackColor = ReadColor(p, "TextBoxBackColor", SystemColors.Window);
-                Variables.TextBoxForeColor = ReadColor(p, "TextBoxForeColor", SystemColors.WindowText);
-                Variables.TextBoxFont = ReadFont(p, "TextBoxFont");
-                Variables.ActiveTextBoxBackColor = ReadColor(p, "ActiveTextBoxBackColor", SystemColors.Window);
-                Variables.MainListBackcolor = ReadColor(p, "MainListBackcolor", SystemColors.Window);
-                Variables.MainListForecolor = ReadColor(p, "MainListForecolor", SystemColors.WindowText);
-                Variables.DXListBackcolor = ReadColor(p, "DXListBackcolor", SystemColors.Window);
-                Variables.DXListForecolor = ReadColor(p, "DXListForecolor", SystemColors.WindowText);
-                Variables.DXListFont = ReadFont(p, "DXListFont");
+                foreach (string name in KeptAppearance)
+                {
+                    ReadVariable(name);
+                }
             }
 
             if (!ApplicationPath.FileExists(userPathShared + "\\cty.dat"))
@@ -158,65 +110,17 @@ namespace ZalleDor
             p.UpdateUserPreferences("ContestSecondsElapsed", ContestSecondsElapsed.ToString());
             p.UpdateUserPreferences("AllowDuplicates", AllowDuplicates.ToString());
 
-            p.UpdateUserPreferences("userCall", Variables.userCall);
-            p.UpdateUserPreferences("userOperator", Variables.userOperator);
-            p.UpdateUserPreferences("userInitials", Variables.userInitials);
-            p.UpdateUserPreferences("userTransmitterID", Variables.userTransmitterID);
-            p.UpdateUserPreferences("userCQZone", Variables.userCQZone);
-            p.UpdateUserPreferences("userContinent", Variables.userContinent);
-            p.UpdateUserPreferences("userCountry", Variables.userCountry);
-            p.UpdateUserPreferences("userLatitude", Variables.userLatitude.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
-            p.UpdateUserPreferences("userLongitude", Variables.userLongitude.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
-            p.UpdateUserPreferences("userShowSettingsFormOnStartup", Variables.userShowSettingsFormOnStartup.ToString());
-            p.UpdateUserPreferences("RegistrationCall", Variables.RegistrationCall);
-
-            p.UpdateUserPreferences("currentBand", Variables.currentBand);
-            p.UpdateUserPreferences("currentMode", Variables.currentMode);
             p.UpdateUserPreferences("ModeForThisContest", Variables.ModeForThisContest);
-            p.UpdateUserPreferences("RSTDefaultCW", Variables.RSTDefaultCW);
-            p.UpdateUserPreferences("RSTDefaultPH", Variables.RSTDefaultPH);
-            p.UpdateUserPreferences("RSTDefaultDIG", Variables.RSTDefaultDIG);
-            p.UpdateUserPreferences("RecordRST", Variables.RecordRST.ToString());
-            p.UpdateUserPreferences("LeapOverRSTFields", Variables.LeapOverRSTFields.ToString());
-            p.UpdateUserPreferences("ListPreviousMatchesOnCallTab", Variables.ListPreviousMatchesOnCallTab.ToString());
-            p.UpdateUserPreferences("FillFieldsWhenTabbingFromCall", Variables.FillFieldsWhenTabbingFromCall.ToString());
-            p.UpdateUserPreferences("BearingAsCompassPoint", Variables.BearingAsCompassPoint.ToString());
-            p.UpdateUserPreferences("VoiceNavigationEnabled", Variables.VoiceNavigationEnabled.ToString());
-            p.UpdateUserPreferences("SpotStationsOnEntry", Variables.SpotStationsOnEntry.ToString());
-            p.UpdateUserPreferences("PlayAudioAlertWhenMyCallSpotted", Variables.PlayAudioAlertWhenMyCallSpotted.ToString());
-            p.UpdateUserPreferences("N3FJPTCPEnabled", Variables.N3FJPTCPEnabled.ToString());
-            p.UpdateUserPreferences("ShowBandMapOnStart", Variables.ShowBandMapOnStart.ToString());
-            p.UpdateUserPreferences("ShowFrequencyChangeFormOnStart", Variables.ShowFrequencyChangeFormOnStart.ToString());
-            p.UpdateUserPreferences("ShowSeparateDXFormOnStart", Variables.ShowSeparateDXFormOnStart.ToString());
-            p.UpdateUserPreferences("DisplayDXSpotsSumGraphOnStartUp", Variables.DisplayDXSpotsSumGraphOnStartUp.ToString());
-
-            p.UpdateUserPreferences("userFormSize", Variables.userFormSize.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
-            p.UpdateUserPreferences("FormLocationX", Variables.FormLocationX.ToString());
-            p.UpdateUserPreferences("FormLocationY", Variables.FormLocationY.ToString());
-            p.UpdateUserPreferences("FormWidth", Variables.FormWidth.ToString());
-            p.UpdateUserPreferences("FormHeight", Variables.FormHeight.ToString());
-
-            p.UpdateUserPreferences("MultiplierColorWorked", Variables.MultiplierColorWorked.ToArgb().ToString());
-            p.UpdateUserPreferences("MultiplierColorRemaining", Variables.MultiplierColorRemaining.ToArgb().ToString());
-            p.UpdateUserPreferences("MultiplierColorNeededSpot", Variables.MultiplierColorNeededSpot.ToArgb().ToString());
+            foreach (string name in KeptVariables)
+            {
+                WriteVariable(name);
+            }
             if (Variables.MainListFont != null)
             {
-                p.UpdateUserPreferences("FormColor", Variables.FormColor.ToArgb().ToString());
-                p.UpdateUserPreferences("FormForeColor", Variables.FormForeColor.ToArgb().ToString());
-                p.UpdateUserPreferences("FormFont", FontText(Variables.FormFont));
-                p.UpdateUserPreferences("LabelBackColor", Variables.LabelBackColor.ToArgb().ToString());
-                p.UpdateUserPreferences("LabelForeColor", Variables.LabelForeColor.ToArgb().ToString());
-                p.UpdateUserPreferences("LabelFont", FontText(Variables.LabelFont));
-                p.UpdateUserPreferences("TextBoxBackColor", Variables.TextBoxBackColor.ToArgb().ToString());
-                p.UpdateUserPreferences("TextBoxForeColor", Variables.TextBoxForeColor.ToArgb().ToString());
-                p.UpdateUserPreferences("TextBoxFont", FontText(Variables.TextBoxFont));
-                p.UpdateUserPreferences("ActiveTextBoxBackColor", Variables.ActiveTextBoxBackColor.ToArgb().ToString());
-                p.UpdateUserPreferences("MainListBackcolor", Variables.MainListBackcolor.ToArgb().ToString());
-                p.UpdateUserPreferences("MainListForecolor", Variables.MainListForecolor.ToArgb().ToString());
-                p.UpdateUserPreferences("MainListFont", FontText(Variables.MainListFont));
-                p.UpdateUserPreferences("DXListBackcolor", Variables.DXListBackcolor.ToArgb().ToString());
-                p.UpdateUserPreferences("DXListForecolor", Variables.DXListForecolor.ToArgb().ToString());
-                p.UpdateUserPreferences("DXListFont", FontText(Variables.DXListFont));
+                foreach (string name in KeptAppearance)
+                {
+                    WriteVariable(name);
+                }
             }
 
             CW.SaveSettings();
@@ -258,15 +162,41 @@ namespace ZalleDor
             return int.TryParse(p.GetUserPerferences(key, ""), out value) ? Color.FromArgb(value) : defaultValue;
         }
 
-        private static Font ReadFont(UserPreferencesGeneric p, string key)
+        // The Variables kept in the settings file under their own names, and those of the colours
+        // and fonts, kept once a set exists.
+        private static readonly string[] KeptVariables = { "userCall", "userOperator", "userInitials", "userTransmitterID", "userCQZone",
+            "userContinent", "userCountry", "userLatitude", "userLongitude", "userShowSettingsFormOnStartup", "RegistrationCall",
+            "currentBand", "currentMode", "RSTDefaultCW", "RSTDefaultPH", "RSTDefaultDIG", "RecordRST", "LeapOverRSTFields",
+            "ListPreviousMatchesOnCallTab", "FillFieldsWhenTabbingFromCall", "BearingAsCompassPoint", "VoiceNavigationEnabled",
+            "SpotStationsOnEntry", "PlayAudioAlertWhenMyCallSpotted", "N3FJPTCPEnabled", "ShowBandMapOnStart",
+            "ShowFrequencyChangeFormOnStart", "ShowSeparateDXFormOnStart", "DisplayDXSpotsSumGraphOnStartUp", "userFormSize",
+            "FormLocationX", "FormLocationY", "FormWidth", "FormHeight", "MultiplierColorWorked", "MultiplierColorRemaining",
+            "MultiplierColorNeededSpot", "MainListFont" };
+        private static readonly string[] KeptAppearance = { "FormColor", "FormForeColor", "FormFont", "LabelBackColor", "LabelForeColor",
+            "LabelFont", "TextBoxBackColor", "TextBoxForeColor", "TextBoxFont", "ActiveTextBoxBackColor", "MainListBackcolor",
+            "MainListForecolor", "DXListBackcolor", "DXListForecolor", "DXListFont" };
+
+        /// <summary>
+        /// Sets a Variables field from its key, or back to its starting value when the key is
+        /// missing. Colours are kept as ARGB numbers, everything else as its invariant text.
+        /// </summary>
+        private static void ReadVariable(string name)
         {
-            string text = p.GetUserPerferences(key, "");
-            return text.Length > 0 ? (Font)new FontConverter().ConvertFromInvariantString(text) : null;
+            System.Reflection.FieldInfo field = typeof(Variables).GetField(name);
+            string text = Settings.GetUserPerferences(name, "");
+            object value = Variables.Defaults[name];
+            if (text.Length > 0)
+            {
+                value = field.FieldType == typeof(Color) ? Color.FromArgb(int.Parse(text)) : TypeDescriptor.GetConverter(field.FieldType).ConvertFromInvariantString(text);
+            }
+            field.SetValue(null, value);
         }
 
-        private static string FontText(Font font)
+        private static void WriteVariable(string name)
         {
-            return font == null ? "" : new FontConverter().ConvertToInvariantString(font);
+            System.Reflection.FieldInfo field = typeof(Variables).GetField(name);
+            object value = field.GetValue(null);
+            Settings.UpdateUserPreferences(name, value is Color ? ((Color)value).ToArgb().ToString() : TypeDescriptor.GetConverter(field.FieldType).ConvertToInvariantString(value));
         }
 
         /// <summary>

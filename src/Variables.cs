@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 namespace ZalleDor
 {
@@ -80,5 +82,9 @@ namespace ZalleDor
         public static Font RestoreMainListFont;
         public static Font RestoreDXListFont;
         public static Font RestoreLabelFont;
+
+        // The starting values above (this must stay the last field), which a setting missing from
+        // the settings file goes back to.
+        internal static readonly Dictionary<string, object> Defaults = typeof(Variables).GetFields().ToDictionary(f => f.Name, f => f.GetValue(null));
     }
 }
