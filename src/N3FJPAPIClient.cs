@@ -1,27 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// The link to the station's general logbook: a program answering the API's commands (see
+    /// N3FJPTCP) on Host:Port, such as another instance of this program.
+    /// </summary>
     static class N3FJPAPIClient
     {
+        public static string Host = "127.0.0.1";
+        public static int Port = 1101;
+        private const int ConnectTimeout = 300;
+        private const int AnswerTimeout = 500;
+        // After a failed connection the logbook is not asked again for this long.
+        private static readonly TimeSpan RetryAfter = TimeSpan.FromSeconds(60);
+        private static TcpClient logbook;
+        private static StringBuilder received = new StringBuilder();
+        private static DateTime failedAt = DateTime.MinValue;
+        private static bool failureReported;
+
         public static void LoadSettings()
         {
+            Host = MainWorker.Settings.GetUserPerferences("N3FJPAPIClientHost", "127.0.0.1");
+            Port = MainWorker.ReadInt(MainWorker.Settings, "N3FJPAPIClientPort", 1101);
         }
 
         public static void SaveSettings()
         {
+            MainWorker.Settings.UpdateUserPreferences("N3FJPAPIClientHost", Host);
+            MainWorker.Settings.UpdateUserPreferences("N3FJPAPIClientPort", Port.ToString());
         }
 
+        /// <summary>
+        /// Transfer via API (the caller passes "TRUE": the whole log): every contact goes to the
+        /// logbook as an ADIF record, on a thread of its own; the dialogue tells how many it took.
+        /// </summary>
         public static void AddDirect(string all)
         {
+            List<VariablesQSORecord> contacts;
+            lock (QSOList.QSOlist)
+            {
+                contacts = new List<VariablesQSORecord>(QSOList.QSOlist);
+            }
+            string host = Host;
+            int port = Port;
+            new Thread(() =>
+            {
+                int taken = 0;
+                try
+                {
+                    using (TcpClient client = Connect(host, port))
+                    {
+                        StringBuilder answers = new StringBuilder();
+                        foreach (VariablesQSORecord contact in contacts)
+                        {
+                            Send(client, "<CMD><ADDADIFRECORD><VALUE>" + ADIFRecord(contact) + "</VALUE></CMD>");
+                            if (StringFunctions.ParseFieldInXMLRecord(Answer(client, answers, "ADDADIFRECORDRESPONSE", 5000), "VALUE") == "OK") taken++;
+                        }
+                    }
+                    N3FJPTCP.Report("Transfer via API: " + taken + " of " + contacts.Count + " contacts added to the logbook at " + host + ":" + port + ".");
+                }
+                catch (Exception ex)
+                {
+                    N3FJPTCP.Report("Transfer via API: " + taken + " of " + contacts.Count + " contacts added; the logbook at " + host + ":" + port + " did not answer (" + ex.Message + ").");
+                }
+            }) { IsBackground = true, Name = "API transfer" }.Start();
         }
 
+        /// <summary>
+        /// While the API is on, asks the logbook whether the entity has been worked there (field
+        /// as the command CHECKWORKED names it) and says "New one!" in the dialogue when it has
+        /// not. With no logbook answering this is said once, and the logbook is asked again only
+        /// after RetryAfter.
+        /// </summary>
         public static void CheckMasterFileForEntity(string entity, Label dialogue, string field)
         {
+            if (!Variables.N3FJPTCPEnabled || entity.Length == 0 || DateTime.Now - failedAt < RetryAfter) return;
+            string answer;
+            while (true)
+            {
+                // A connection kept from an earlier check may have been dropped by the logbook:
+                // then one new connection is tried.
+                bool fresh = logbook == null;
+                try
+                {
+                    if (fresh)
+                    {
+                        logbook = Connect(Host, Port);
+                        received.Clear();
+                    }
+                    Send(logbook, "<CMD><CHECKWORKED><FIELD>" + field + "</FIELD><VALUE>" + entity + "</VALUE></CMD>");
+                    answer = Answer(logbook, received, "CHECKWORKEDRESPONSE", AnswerTimeout);
+                    break;
+                }
+                catch (Exception)
+                {
+                    CloseClient();
+                    if (!fresh) continue;
+                    failedAt = DateTime.Now;
+                    if (!failureReported)
+                    {
+                        failureReported = true;
+                        dialogue.Text = "Your logbook does not answer at " + Host + ":" + Port + " (Settings > Application Program Interface).";
+                    }
+                    return;
+                }
+            }
+            failureReported = false;
+            if (StringFunctions.ParseFieldInXMLRecord(answer, "WORKED") == "FALSE")
+            {
+                dialogue.Text = "New one!  " + entity + " is not in your logbook.";
+            }
         }
 
         public static void CloseClient()
         {
+            if (logbook != null)
+            {
+                logbook.Close();
+                logbook = null;
+            }
+        }
+
+        /// <summary>
+        /// Forgets a failed connection, so the next check asks the logbook (the settings changed).
+        /// </summary>
+        internal static void Reset()
+        {
+            CloseClient();
+            failedAt = DateTime.MinValue;
+            failureReported = false;
+        }
+
+        private static TcpClient Connect(string host, int port)
+        {
+            TcpClient client = new TcpClient();
+            IAsyncResult connecting = client.BeginConnect(host, port, null, null);
+            if (!connecting.AsyncWaitHandle.WaitOne(ConnectTimeout))
+            {
+                client.Close();
+                throw new TimeoutException("no connection within " + ConnectTimeout + " ms");
+            }
+            client.EndConnect(connecting);
+            return client;
+        }
+
+        private static void Send(TcpClient client, string record)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(record + "\r\n");
+            client.GetStream().Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// Reads until the record of the given answer has come, passing over the others (the
+        /// logbook also sends its CHANGE and KEYPRESS records); what follows it stays in buffer.
+        /// </summary>
+        private static string Answer(TcpClient client, StringBuilder buffer, string name, int timeout)
+        {
+            client.ReceiveTimeout = timeout;
+            byte[] bytes = new byte[4096];
+            while (true)
+            {
+                int end;
+                while ((end = buffer.ToString().IndexOf("</CMD>", StringComparison.Ordinal)) > -1)
+                {
+                    string record = buffer.ToString(0, end);
+                    buffer.Remove(0, end + 6);
+                    if (record.Contains("<CMD><" + name + ">")) return record;
+                }
+                int read = client.GetStream().Read(bytes, 0, bytes.Length);
+                if (read == 0) throw new SocketException((int)SocketError.ConnectionReset);
+                buffer.Append(Encoding.UTF8.GetString(bytes, 0, read));
+            }
+        }
+
+        /// <summary>
+        /// One contact as an ADIF record (the fields a general logbook takes).
+        /// </summary>
+        private static string ADIFRecord(VariablesQSORecord q)
+        {
+            string mode = q.fldMode == "PH" || q.fldMode == "USB" || q.fldMode == "LSB" ? "SSB" : q.fldMode == "DIG" ? "RTTY" : q.fldMode;
+            string[] fields =
+            {
+                "CALL", q.fldCall, "QSO_DATE", q.fldDateStr.Replace("/", ""), "TIME_ON", q.fldTimeOnStr.Replace(":", ""),
+                "BAND", q.fldBand.Length > 0 ? q.fldBand + "M" : "", "MODE", mode, "FREQ", q.fldFrequency,
+                "RST_SENT", q.fldRstS, "RST_RCVD", q.fldRstR, "CQZ", q.fldCQZone, "ITUZ", q.fldITUZone, "CONT", q.fldContinent,
+                "COUNTRY", q.fldCountryWorked, "PFX", q.fldPrefix, "NAME", q.fldNameR, "OPERATOR", q.fldOperator,
+                "CONTEST_ID", q.fldContestID, "STX_STRING", q.fldSerialNoS, "SRX_STRING", q.fldSerialNoR, "COMMENT", q.fldComments,
+            };
+            StringBuilder adif = new StringBuilder();
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                if (fields[i + 1].Length > 0) adif.Append("<" + fields[i] + ":" + fields[i + 1].Length + ">" + fields[i + 1] + " ");
+            }
+            return adif.Append("<EOR>").ToString();
         }
     }
 }

@@ -1,39 +1,331 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// The API for other programs: a TCP server on 127.0.0.1:Port. Each command is one record
+    /// &lt;CMD&gt;&lt;NAME&gt;...&lt;/CMD&gt; (text outside records is ignored, a record may come in pieces):
+    ///   READ (CONTROL)            answered by READRESPONSE (CONTROL, VALUE)
+    ///   UPDATE (CONTROL, VALUE)   the entry box takes the value as if typed
+    ///   CLEAR                     empties the entry boxes, as Esc does
+    ///   ENTER                     logs the contact, as Enter does
+    ///   LISTCALLS (COUNT)         lists the calls in the main list (COUNT as ListCallsAPI takes it)
+    ///   PROGRAM                   answered by PROGRAMRESPONSE (PGM, VER)
+    ///   READBMF                   answered by READBMFRESPONSE (BAND, MODE, FREQ)
+    ///   CHECKWORKED (FIELD, VALUE) answered by CHECKWORKEDRESPONSE (FIELD, VALUE, WORKED TRUE/FALSE)
+    ///   ADDADIFRECORD (VALUE)     adds the ADIF record to the log, answered by ADDADIFRECORDRESPONSE (VALUE OK)
+    /// Anything else is answered by ERROR (VALUE). CONTROL names a watched control (TXTENTRYCALL).
+    /// The server sends CHANGE (CONTROL, VALUE) for each change of a watched control, band or mode,
+    /// and KEYPRESS (KEY, MODIFIERS) for each key when SendKeypressValues is above 0.
+    /// </summary>
     static class N3FJPTCP
     {
         public static int SendKeypressValues;
+        public static int Port = 1100;
+
+        private static Form1 form;
+        private static List<Control> watched = new List<Control>();
+        private static Label dialogue;
+        private static RigInterface rig;
+        private static TcpListener listener;
+        private static readonly List<TcpClient> clients = new List<TcpClient>();
 
         public static void LoadSettings()
         {
+            Port = MainWorker.ReadInt(MainWorker.Settings, "N3FJPTCPPort", 1100);
+            SendKeypressValues = MainWorker.ReadInt(MainWorker.Settings, "N3FJPTCPSendKeypressValues", 0);
         }
 
         public static void SaveSettings()
         {
+            MainWorker.Settings.UpdateUserPreferences("N3FJPTCPPort", Port.ToString());
+            MainWorker.Settings.UpdateUserPreferences("N3FJPTCPSendKeypressValues", SendKeypressValues.ToString());
         }
 
-        public static void Initialize(Form1 f, List<Control> controls, Label dialogue, RigInterface rig)
+        public static void Initialize(Form1 f, List<Control> controls, Label dialogueLabel, RigInterface rigInterface)
         {
+            form = f;
+            watched = controls;
+            dialogue = dialogueLabel;
+            rig = rigInterface;
         }
 
+        /// <summary>
+        /// Starts the server (closing a running one). A port that does not open is told in the
+        /// dialogue.
+        /// </summary>
         public static void Open()
         {
+            Close();
+            TcpListener server = new TcpListener(IPAddress.Loopback, Port);
+            try
+            {
+                // A restart may reopen the port while connections of the last run wait to end.
+                server.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                server.Start();
+            }
+            catch (SocketException ex)
+            {
+                Report("The API could not open port " + Port + ": " + ex.Message);
+                return;
+            }
+            listener = server;
+            new Thread(() => Accept(server)) { IsBackground = true, Name = "API server" }.Start();
         }
 
         public static void Close()
         {
+            if (listener != null)
+            {
+                listener.Stop();
+                listener = null;
+            }
+            lock (clients)
+            {
+                foreach (TcpClient client in clients)
+                {
+                    client.Close();
+                }
+                clients.Clear();
+            }
         }
 
         public static void UpdateAllTextboxChanges(object sender, EventArgs e)
         {
+            Control c = (Control)sender;
+            Send("<CMD><CHANGE><CONTROL>" + c.Name.ToUpperInvariant() + "</CONTROL><VALUE>" + c.Text + "</VALUE></CMD>");
         }
 
         public static void SendKeypress(string key, string modifiers)
         {
+            Send("<CMD><KEYPRESS><KEY>" + key + "</KEY><MODIFIERS>" + modifiers + "</MODIFIERS></CMD>");
+        }
+
+        /// <summary>
+        /// Shows a message in the main form's dialogue, from any thread.
+        /// </summary>
+        internal static void Report(string text)
+        {
+            if (dialogue != null && !dialogue.IsDisposed)
+            {
+                dialogue.BeginInvoke((Action)(() => dialogue.Text = text));
+            }
+        }
+
+        private static void Accept(TcpListener server)
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = server.AcceptTcpClient();
+                    client.SendTimeout = 2000;
+                    lock (clients)
+                    {
+                        clients.Add(client);
+                    }
+                    new Thread(() => Serve(client)) { IsBackground = true, Name = "API client" }.Start();
+                }
+            }
+            catch (Exception)
+            {
+                // Stop() ends the wait.
+            }
+        }
+
+        /// <summary>
+        /// Reads the client's commands until it hangs up; a record is taken once its &lt;/CMD&gt; has come.
+        /// </summary>
+        private static void Serve(TcpClient client)
+        {
+            Decoder decoder = Encoding.UTF8.GetDecoder();
+            byte[] bytes = new byte[4096];
+            char[] chars = new char[4096];
+            StringBuilder buffer = new StringBuilder();
+            try
+            {
+                NetworkStream stream = client.GetStream();
+                int read;
+                while ((read = stream.Read(bytes, 0, bytes.Length)) > 0)
+                {
+                    buffer.Append(chars, 0, decoder.GetChars(bytes, 0, read, chars, 0));
+                    List<string> records = new List<string>();
+                    int end;
+                    while ((end = buffer.ToString().IndexOf("</CMD>", StringComparison.OrdinalIgnoreCase)) > -1)
+                    {
+                        string text = buffer.ToString(0, end);
+                        buffer.Remove(0, end + 6);
+                        int start = text.LastIndexOf("<CMD>", StringComparison.OrdinalIgnoreCase);
+                        if (start > -1)
+                        {
+                            records.Add(text.Substring(start + 5));
+                        }
+                    }
+                    Process(client, records);
+                }
+            }
+            catch (Exception)
+            {
+                // The client hung up or the server closed.
+            }
+            lock (clients)
+            {
+                clients.Remove(client);
+            }
+            client.Close();
+        }
+
+        /// <summary>
+        /// Answers the records of one read. ADIF records go into the file with the file timer
+        /// stopped; then the form's own refresh for contacts other stations saved (the file
+        /// timer's tick) reads them and updates the list, multipliers and score.
+        /// </summary>
+        private static void Process(TcpClient client, List<string> records)
+        {
+            bool adding = false;
+            foreach (string record in records)
+            {
+                string command = record.StartsWith("<") && record.IndexOf('>') > 0 ? record.Substring(1, record.IndexOf('>') - 1).ToUpperInvariant() : "";
+                string control = StringFunctions.ParseFieldInXMLRecord(record, "CONTROL");
+                string value = StringFunctions.ParseFieldInXMLRecord(record, "VALUE");
+                Control target = watched.Find(c => c.Name.Equals(control, StringComparison.OrdinalIgnoreCase));
+                string error = "";
+                switch (command)
+                {
+                    case "READ":
+                        if (target == null) { error = "Unknown control " + control; break; }
+                        string text = "";
+                        form.Invoke((Action)(() => text = target.Text));
+                        Answer(client, "<CMD><READRESPONSE><CONTROL>" + control.ToUpperInvariant() + "</CONTROL><VALUE>" + text + "</VALUE></CMD>");
+                        break;
+                    case "UPDATE":
+                        if (target == null) { error = "Unknown control " + control; break; }
+                        form.BeginInvoke((Action)(() => target.Text = value));
+                        break;
+                    case "CLEAR":
+                        form.BeginInvoke((Action)(() => { FormFunctions.ClearAllEntryTextBoxes(form); form.Controls["txtEntryCall"].Focus(); }));
+                        break;
+                    case "ENTER":
+                        form.BeginInvoke((Action)form.LogTheContact);
+                        break;
+                    case "LISTCALLS":
+                        int count;
+                        if (!int.TryParse(StringFunctions.ParseFieldInXMLRecord(record, "COUNT"), out count)) count = -1;
+                        form.BeginInvoke((Action)(() => form.ListCallsAPI(count)));
+                        break;
+                    case "PROGRAM":
+                        Answer(client, "<CMD><PROGRAMRESPONSE><PGM>" + Constants.FullTitle + "</PGM><VER>" + Constants.ProgramVersion + "</VER></CMD>");
+                        break;
+                    case "READBMF":
+                        Answer(client, "<CMD><READBMFRESPONSE><BAND>" + Variables.currentBand + "</BAND><MODE>" + Variables.currentMode + "</MODE><FREQ>" + RigInterface.strFrequency + "</FREQ></CMD>");
+                        break;
+                    case "CHECKWORKED":
+                        string field = StringFunctions.ParseFieldInXMLRecord(record, "FIELD");
+                        System.Reflection.FieldInfo info = typeof(VariablesQSORecord).GetField("fld" + field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                        if (info == null) { error = "Unknown field " + field; break; }
+                        bool worked;
+                        lock (QSOList.QSOlist)
+                        {
+                            worked = QSOList.QSOlist.Exists(q => string.Equals(Convert.ToString(info.GetValue(q)), value, StringComparison.OrdinalIgnoreCase));
+                        }
+                        Answer(client, "<CMD><CHECKWORKEDRESPONSE><FIELD>" + field + "</FIELD><VALUE>" + value + "</VALUE><WORKED>" + (worked ? "TRUE" : "FALSE") + "</WORKED></CMD>");
+                        break;
+                    case "ADDADIFRECORD":
+                        List<VariablesQSORecord> contacts = RecordsFromADIF(value);
+                        if (contacts.Count == 0) { error = "No ADIF record"; break; }
+                        if (!adding) form.SetFileTimerAPI(false);
+                        adding = true;
+                        try
+                        {
+                            foreach (VariablesQSORecord contact in contacts)
+                            {
+                                MainWorker.AddRecord(contact, 0);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            error = "Not added: " + ex.Message;
+                            break;
+                        }
+                        Answer(client, "<CMD><ADDADIFRECORDRESPONSE><VALUE>OK</VALUE></CMD>");
+                        break;
+                    default:
+                        error = "Unknown command " + command;
+                        break;
+                }
+                if (error.Length > 0)
+                {
+                    Answer(client, "<CMD><ERROR><VALUE>" + error + "</VALUE></CMD>");
+                }
+            }
+            if (adding)
+            {
+                form.SetFileTimerAPI(true);
+                form.BeginInvoke((Action)(() => form.fileTimer_Tick(form, EventArgs.Empty)));
+            }
+        }
+
+        /// <summary>
+        /// The contacts of an ADIF text.
+        /// </summary>
+        private static List<VariablesQSORecord> RecordsFromADIF(string adif)
+        {
+            // TEMPORARY until ADIF's reader is on main.
+            List<VariablesQSORecord> list = new List<VariablesQSORecord>();
+            VariablesQSORecord r = new VariablesQSORecord();
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(adif, "<([A-Za-z_]+)(?::(\\d+))?[^>]*>");
+            while (m.Success)
+            {
+                string name = m.Groups[1].Value.ToUpperInvariant();
+                if (name == "EOR") { list.Add(r); r = new VariablesQSORecord(); }
+                else if (m.Groups[2].Success)
+                {
+                    string v = adif.Substring(m.Index + m.Length, int.Parse(m.Groups[2].Value));
+                    if (name == "CALL") r.fldCall = v;
+                    if (name == "CQZ") r.fldCQZone = v;
+                    if (name == "COUNTRY") r.fldCountryWorked = v;
+                    if (name == "RST_RCVD") r.fldRstR = v;
+                    if (name == "BAND") r.fldBand = v.TrimEnd('M', 'm');
+                    if (name == "MODE") r.fldMode = v;
+                }
+                m = m.NextMatch();
+            }
+            return list;
+        }
+
+        private static void Answer(TcpClient client, string record)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(record + "\r\n");
+            lock (client)
+            {
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        private static void Send(string record)
+        {
+            List<TcpClient> all;
+            lock (clients)
+            {
+                all = new List<TcpClient>(clients);
+            }
+            foreach (TcpClient client in all)
+            {
+                try
+                {
+                    Answer(client, record);
+                }
+                catch (Exception)
+                {
+                    client.Close();
+                }
+            }
         }
     }
 }
