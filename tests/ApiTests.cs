@@ -103,6 +103,7 @@ namespace ZalleDor.Tests
                 return true;
             };
             start.Invoke("applicationProgramInterfaceAPIToolStripMenuItem_Click", null, null);
+            Variables.userCall = "N1ZZ";
             return start;
         }
 
@@ -176,19 +177,24 @@ namespace ZalleDor.Tests
             }
         }
 
+        /// <summary>Types the call and leaves the call box for the received report.</summary>
+        private static string LeaveCall(MainFormHarness start, string call)
+        {
+            start.Control<TextBox>("txtEntryCall").Text = call;
+            start.Form.ActiveControl = start.Control<TextBox>("txtEntryRSTR");
+            start.Invoke("txtEntryCall_Leave", null, EventArgs.Empty);
+            return start.Control<Label>("lblDialogue").Text;
+        }
+
         [Fact]
         public void CountryNeverWorkedInTheLogbookIsReportedNew()
         {
-            // The logbook is this program's own API: it answers from this log.
+            // The logbook is this program's own API, so it answers from this log.
             using (MainFormHarness start = StartWithApi(Port))
             {
-                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC", fldCountryWorked = "Germany" });
-                Label dialogue = start.Control<Label>("lblDialogue");
-                dialogue.Text = "";
-                N3FJPAPIClient.CheckMasterFileForEntity("Germany", dialogue, "COUNTRYWORKED");
-                Assert.Equal("", dialogue.Text);
-                N3FJPAPIClient.CheckMasterFileForEntity("Japan", dialogue, "COUNTRYWORKED");
-                Assert.Equal("New one!  Japan is not in your logbook.", dialogue.Text);
+                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL2XX", fldCountryWorked = "Fed. Rep. of Germany" });
+                Assert.Equal("New one!  Japan is not in your logbook.", LeaveCall(start, "JA1ABC"));
+                Assert.DoesNotContain("New one!", LeaveCall(start, "DL1ABC"));
             }
         }
 
