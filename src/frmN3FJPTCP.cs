@@ -56,60 +56,31 @@ namespace ZalleDor
 
         private void InitializeComponent()
         {
-            this.chkEnabled = new CheckBox();
-            this.numPort = new NumericUpDown();
-            this.chkSendKeypress = new CheckBox();
-            this.txtLogbookHost = new TextBox();
-            this.numLogbookPort = new NumericUpDown();
-            this.btnOK = new Button();
-            this.btnCancel = new Button();
-            this.SuspendLayout();
-            string[] captions = { "Port (on 127.0.0.1):", "Logbook host:", "Logbook port:" };
-            int[] tops = { 45, 105, 135 };
-            for (int i = 0; i < captions.Length; i++)
+            chkEnabled = new CheckBox { Name = "chkEnabled", Location = new Point(12, 12), Size = new Size(330, 22), Text = "Enable the API (and the logbook's \"New one!\" check)" };
+            numPort = new NumericUpDown { Name = "numPort", Location = new Point(150, 45), Size = new Size(90, 20), Minimum = 1, Maximum = 65535 };
+            chkSendKeypress = new CheckBox { Name = "chkSendKeypress", Location = new Point(12, 75), Size = new Size(330, 22), Text = "Send key presses to connected programs" };
+            txtLogbookHost = new TextBox { Name = "txtLogbookHost", Location = new Point(150, 105), Size = new Size(190, 20) };
+            numLogbookPort = new NumericUpDown { Name = "numLogbookPort", Location = new Point(150, 135), Size = new Size(90, 20), Minimum = 1, Maximum = 65535 };
+            btnOK = new Button { Name = "btnOK", Location = new Point(160, 172), Size = new Size(85, 26), Text = "OK" };
+            btnCancel = new Button { Name = "btnCancel", Location = new Point(255, 172), Size = new Size(85, 26), Text = "Cancel" };
+            SuspendLayout();
+            btnOK.Click += new EventHandler(btnOK_Click);
+            btnCancel.Click += new EventHandler(btnCancel_Click);
+            Controls.AddRange(new Control[]
             {
-                this.Controls.Add(new Label { Text = captions[i], Location = new Point(12, tops[i] + 3), Size = new Size(130, 20) });
-            }
-            this.chkEnabled.Location = new Point(12, 12);
-            this.chkEnabled.Name = "chkEnabled";
-            this.chkEnabled.Size = new Size(330, 22);
-            this.chkEnabled.Text = "Enable the API (and the logbook's \"New one!\" check)";
-            this.numPort.Maximum = 65535;
-            this.numPort.Minimum = 1;
-            this.numPort.Location = new Point(150, 45);
-            this.numPort.Name = "numPort";
-            this.numPort.Size = new Size(90, 20);
-            this.chkSendKeypress.Location = new Point(12, 75);
-            this.chkSendKeypress.Name = "chkSendKeypress";
-            this.chkSendKeypress.Size = new Size(330, 22);
-            this.chkSendKeypress.Text = "Send key presses to connected programs";
-            this.txtLogbookHost.Location = new Point(150, 105);
-            this.txtLogbookHost.Name = "txtLogbookHost";
-            this.txtLogbookHost.Size = new Size(190, 20);
-            this.numLogbookPort.Maximum = 65535;
-            this.numLogbookPort.Minimum = 1;
-            this.numLogbookPort.Location = new Point(150, 135);
-            this.numLogbookPort.Name = "numLogbookPort";
-            this.numLogbookPort.Size = new Size(90, 20);
-            this.btnOK.Location = new Point(160, 172);
-            this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new Size(85, 26);
-            this.btnOK.Text = "OK";
-            this.btnOK.Click += new EventHandler(this.btnOK_Click);
-            this.btnCancel.Location = new Point(255, 172);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(85, 26);
-            this.btnCancel.Text = "Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.AcceptButton = this.btnOK;
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(354, 210);
-            this.Controls.AddRange(new Control[] { this.chkEnabled, this.numPort, this.chkSendKeypress, this.txtLogbookHost, this.numLogbookPort, this.btnOK, this.btnCancel });
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Name = "frmN3FJPTCP";
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Application Program Interface";
-            this.ResumeLayout(false);
+                new Label { Text = "Port (on 127.0.0.1):", Location = new Point(12, 48), Size = new Size(130, 20) },
+                new Label { Text = "Logbook host:", Location = new Point(12, 108), Size = new Size(130, 20) },
+                new Label { Text = "Logbook port:", Location = new Point(12, 138), Size = new Size(130, 20) },
+                chkEnabled, numPort, chkSendKeypress, txtLogbookHost, numLogbookPort, btnOK, btnCancel,
+            });
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+            ClientSize = new Size(354, 210);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            Name = "frmN3FJPTCP";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Application Program Interface";
+            ResumeLayout(false);
         }
     }
 }

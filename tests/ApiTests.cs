@@ -128,6 +128,7 @@ namespace ZalleDor.Tests
                 VariablesQSORecord contact = QSOList.QSOlist.Single(q => q.fldCall == "DL1ABC");
                 Assert.Equal(new[] { "599", "579", "14" }, new[] { contact.fldRstS, contact.fldRstR, contact.fldCQZone });
                 Assert.Equal("", start.Control<TextBox>("txtEntryCall").Text);
+                Assert.Equal("DL1ABC", start.Control<ListView>("listView1").Items[0].SubItems[4].Text);
 
                 program.Send("<CMD><PROGRAM></CMD><CMD><READBMF></CMD>");
                 Assert.Contains("<VER>" + Constants.ProgramVersion + "</VER>", program.WaitFor("PROGRAMRESPONSE"));
