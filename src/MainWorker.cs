@@ -563,7 +563,8 @@ namespace ZalleDor
         public static bool CheckCorrectModeSingleModeContest(TextBox mode)
         {
             string contest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
-            string contact = RigInterface.PH_CWorDig(mode.TextLength > 0 ? mode.Text : Variables.currentMode);
+            // The mode logged is the override's when one is set (OverrideMode puts it in the box later).
+            string contact = RigInterface.PH_CWorDig(OverrideModeValue.Length > 0 ? OverrideModeValue : mode.TextLength > 0 ? mode.Text : Variables.currentMode);
             if (contest.Length == 0 || contact == contest) return true;
             FormFunctions.Beep();
             MessageBox.Show("This is a " + Variables.ModeForThisContest + " contest, but this contact is in " + (contact.Length > 0 ? contact : mode.Text) + " mode, so it was not logged.\r\n\r\nPlease change the mode from the Mode menu, or the contest mode in Settings > Setup.", "Wrong Mode for This Contest", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -752,32 +753,135 @@ namespace ZalleDor
 
         #region File menu and upkeep [file]
 
+        /// <summary>
+        /// The time (UTC, "yyyy/MM/dd HH:mm:ss") of the last edit or delete this station has made
+        /// or picked up; fileTimer_Tick reloads when the marker beside the log file says otherwise.
+        /// </summary>
         public static string LastEditDeleteWriteDateString = "";
 
+        /// <summary>
+        /// Writes the record's fields over the file's record with this key, and copies them onto
+        /// the listed record with that key.
+        /// </summary>
         public static void EditExistingRecord(string path, VariablesQSORecord record, int primaryKey)
         {
+            string columns = "";
+            System.Collections.Generic.List<object> values = new System.Collections.Generic.List<object>();
+            foreach (System.Reflection.FieldInfo field in QSOFields)
+            {
+                if (field.Name == "fldPrimaryKey")
+                {
+                    continue;
+                }
+                columns += (columns.Length > 0 ? ", " : "") + field.Name + " = ?";
+                values.Add(field.GetValue(record));
+            }
+            values.Add(primaryKey);
+            AccessDatabaseManager.ExecuteNonQuery(path, "UPDATE tblContacts SET " + columns + " WHERE fldPrimaryKey = ?", values.ToArray());
+            lock (QSOList.QSOlist)
+            {
+                VariablesQSORecord listed = QSOList.QSOlist.Find(q => q.fldPrimaryKey == primaryKey);
+                if (listed != null && listed != record)
+                {
+                    foreach (System.Reflection.FieldInfo field in QSOFields)
+                    {
+                        field.SetValue(listed, field.GetValue(record));
+                    }
+                    listed.fldPrimaryKey = primaryKey;
+                }
+            }
+            Backup.needToBackup = true;
         }
 
+        /// <summary>
+        /// The number of contacts in the log file: -2 when the file is not there, -1 when it cannot
+        /// be read (locked by another station's write, or not a log file).
+        /// </summary>
         public static int CheckQSOCount(string path)
         {
-            return CCounter;
+            if (!ApplicationPath.FileExists(path))
+            {
+                return -2;
+            }
+            try
+            {
+                return Convert.ToInt32(AccessDatabaseManager.ExecuteScalar(path, "SELECT COUNT(*) FROM tblContacts"));
+            }
+            catch
+            {
+                return -1;
+            }
         }
 
+        /// <summary>
+        /// Reads the query's records into QSOListTemp, numbered 1, 2, 3... in the query's order, so
+        /// a file rebuilt from the list (AddRecord mode 1) keeps that order.
+        /// </summary>
         public static void RetrieveTempRecordsQuery(string path, string sql)
         {
+            QSOListTemp.QSOlistTemp = ReadRecords(path, sql);
+            for (int i = 0; i < QSOListTemp.QSOlistTemp.Count; i++)
+            {
+                QSOListTemp.QSOlistTemp[i].fldPrimaryKey = i + 1;
+            }
         }
 
+        /// <summary>
+        /// True once when the edit/delete marker beside the log file holds another time than the
+        /// last one this station wrote or picked up: another station edited or deleted records.
+        /// </summary>
         public static bool CheckForEditDeleteUpdate(string path)
         {
-            return false;
+            string stamp = ReadEditDeleteMarker(path);
+            if (stamp.Length == 0 || stamp == LastEditDeleteWriteDateString)
+            {
+                return false;
+            }
+            LastEditDeleteWriteDateString = stamp;
+            return true;
         }
 
+        /// <summary>
+        /// Writes the current UTC time to the edit/delete marker beside the log file, after this
+        /// station edited or deleted records, so the other stations sharing the file reload it.
+        /// </summary>
         public static void WriteEditDeleteFile(string path, bool unused)
         {
+            LastEditDeleteWriteDateString = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
+            try
+            {
+                File.WriteAllText(EditDeleteMarker(path), LastEditDeleteWriteDateString);
+            }
+            catch (IOException)
+            {
+                // Another station writing the marker at the same moment has told the others.
+            }
+            Backup.needToBackup = true;
         }
 
+        /// <summary>
+        /// Takes the marker's time of the log file just opened as already seen.
+        /// </summary>
         public static void GetEditDeleteDateFromFileAttibute(string path)
         {
+            LastEditDeleteWriteDateString = ReadEditDeleteMarker(path);
+        }
+
+        private static string EditDeleteMarker(string path)
+        {
+            return path + ".lastedit";
+        }
+
+        private static string ReadEditDeleteMarker(string path)
+        {
+            try
+            {
+                return File.Exists(EditDeleteMarker(path)) ? File.ReadAllText(EditDeleteMarker(path)).Trim() : "";
+            }
+            catch (IOException)
+            {
+                return "";
+            }
         }
 
         #endregion
@@ -848,68 +952,291 @@ namespace ZalleDor
 
         #region DX spotting [dx]
 
+        private static int dxRecordCounter;
+
+        /// <summary>
+        /// Puts the newest spot (the last of DXSpotsList) at row index of the spot list, in the
+        /// columns Form1_Load names (Rec, Call, Frequency, QTH, Status, Comments, Prefix, Time,
+        /// Continent, Bearing, Distance); a needed spot in the needed-spot colour. The large spots
+        /// form follows.
+        /// </summary>
         public static void InsertCallInDXList(Form f, ListView lv, int index)
         {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new Action(() => InsertCallInDXList(f, lv, index)));
+                return;
+            }
+            lv.Items.Insert(index, DXListItem(DXSpotsList.DXSpotslist[DXSpotsList.DXSpotslist.Count - 1]));
+            if (DXFiltering.SeparateDXForm != null) DXFiltering.SeparateDXForm.CopySpots();
+        }
+
+        private static ListViewItem DXListItem(VariablesDXSpotRecord s)
+        {
+            ListViewItem item = new ListViewItem(new[] { (++dxRecordCounter).ToString(), s.dxCall, s.dxFrequency, s.dxQTH, s.dxStatus, s.dxComments, s.dxPrefix, s.dxDateTime2, s.dxContinent, s.dxBearing, s.dxDistance });
+            if (s.dxStatus.Length > 0) item.ForeColor = Variables.MultiplierColorNeededSpot;
+            return item;
         }
 
         public static void PlayDXSound()
         {
+            System.Media.SystemSounds.Asterisk.Play();
         }
 
         public static void PlayNeededSpotSound()
         {
+            System.Media.SystemSounds.Exclamation.Play();
         }
 
+        /// <summary>
+        /// Spot Last: sends a spot of the last contact to the cluster and says so.
+        /// </summary>
         public static void SpotLast(Label dialogue)
         {
+            string spot = SpotOfLastContact();
+            if (spot == null)
+            {
+                dialogue.Text = "There is no contact with a frequency to spot yet.";
+            }
+            else
+            {
+                dialogue.Text = MainWorker.telnetWorker.Send(spot) ? "Spotted: " + spot : "Not connected to a DX cluster: Settings > DX Spotting.";
+            }
         }
 
+        /// <summary>
+        /// "DX &lt;kHz&gt; &lt;call&gt; &lt;comment, else mode&gt;" for the last contact; null when
+        /// there is none or it has no frequency.
+        /// </summary>
+        private static string SpotOfLastContact()
+        {
+            VariablesQSORecord last;
+            lock (QSOList.QSOlist)
+            {
+                if (QSOList.QSOlist.Count == 0) return null;
+                last = QSOList.QSOlist[QSOList.QSOlist.Count - 1];
+            }
+            double mhz;
+            if (!double.TryParse(last.fldFrequency, out mhz) || mhz <= 0) return null;
+            return "DX " + (mhz * 1000).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " " + last.fldCall + " " + (last.fldComments.Length > 0 ? last.fldComments : last.fldMode);
+        }
+
+        /// <summary>
+        /// After a contact (on the saving thread): spots it when spot-on-entry is on, and jumps to
+        /// the next spot up from its frequency when jump-on-entry is on.
+        /// </summary>
         public static void PostEnterProcessing(Form f, TextBox call, TextBox frequency)
         {
+            string spot = SpotOfLastContact();
+            if (Variables.SpotStationsOnEntry && spot != null)
+            {
+                MainWorker.telnetWorker.Send(spot);
+            }
+            if (DXFiltering.JumpToNextDXSpotOnEntry)
+            {
+                double from = 0;
+                lock (QSOList.QSOlist)
+                {
+                    if (QSOList.QSOlist.Count > 0) double.TryParse(QSOList.QSOlist[QSOList.QSOlist.Count - 1].fldFrequency, out from);
+                }
+                f.BeginInvoke(new Action(() => DXFiltering.JumpToNextSpot(f, call, frequency, from)));
+            }
         }
 
+        /// <summary>
+        /// The same, when a contact comes back from the network server: only for this station's own.
+        /// </summary>
         public static void PostEnterProcessingTCP(Form f, TextBox call, TextBox frequency)
         {
+            VariablesQSORecord last = QSOList.QSOlist.Count > 0 ? QSOList.QSOlist[QSOList.QSOlist.Count - 1] : null;
+            if (last != null && last.fldStation == NetworkBandAndChat.thisClientName)
+            {
+                PostEnterProcessing(f, call, frequency);
+            }
         }
 
+        /// <summary>
+        /// After a spot was removed: the spot list (and the large spots form) shows DXSpotsList again.
+        /// </summary>
         public static void OnCompletedEnter()
         {
+            ListView lv = ResizeDXSpotting.c;
+            lv.BeginUpdate();
+            lv.Items.Clear();
+            for (int i = DXSpotsList.DXSpotslist.Count - 1; i > -1; i--)
+            {
+                lv.Items.Add(DXListItem(DXSpotsList.DXSpotslist[i]));
+            }
+            lv.EndUpdate();
+            if (DXFiltering.SeparateDXForm != null) DXFiltering.SeparateDXForm.CopySpots();
         }
 
         public static void ToggleSpotStationsOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
         {
+            Variables.SpotStationsOnEntry = !Variables.SpotStationsOnEntry;
+            menuItem.Checked = Variables.SpotStationsOnEntry;
+            dialogue.Text = "Spot stations on entry = " + Variables.SpotStationsOnEntry.ToString();
         }
 
         public static void ToggleJumpToNextDXSpotOnEntry(Form f, Label dialogue, ToolStripMenuItem menuItem)
         {
+            DXFiltering.JumpToNextDXSpotOnEntry = !DXFiltering.JumpToNextDXSpotOnEntry;
+            menuItem.Checked = DXFiltering.JumpToNextDXSpotOnEntry;
+            dialogue.Text = "Jump to next spot on entry = " + DXFiltering.JumpToNextDXSpotOnEntry.ToString();
         }
 
         #endregion
 
         #region Web [web]
 
+        /// <summary>
+        /// Asks for the country file's URL (kept in the settings, AD1C's by default), downloads
+        /// cty.dat into the shared folder and reloads the country list. A download that fails, or
+        /// that does not read as a country file, is reported and the file in use is kept.
+        /// </summary>
         public static void DownloadCountryFilesFromAD1C()
         {
+            string url = Settings.GetUserPerferences("CountryFileURL", "https://www.country-files.com/cty/cty.dat");
+            if (InputBox.Display("Download Country Files", "Download the country file (cty.dat) from this address:", ref url) != DialogResult.OK) return;
+            url = url.Trim();
+            Settings.UpdateUserPreferences("CountryFileURL", url);
+            SaveSettings();
+
+            string countryFile = userPathShared + "\\cty.dat";
+            string download = countryFile + ".download";
+            int before = CountryList.countryCounterUnique;
+            try
+            {
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                {
+                    web.DownloadFile(url, download);
+                }
+                CountryList.OpenCountryFile(download);
+                // The shipped file alone holds a few dozen entities: fewer is not a country file.
+                if (CountryList.countryCounterUnique < 20) throw new InvalidDataException("It is not a country file.");
+                ApplicationPath.CopyFile(download, countryFile);
+            }
+            catch (Exception ex)
+            {
+                CountryList.OpenCountryFile(countryFile);
+                MessageBox.Show("The country file could not be downloaded from " + url + ":\r\n" + ex.Message + "\r\n\r\nThe country file in use is kept (" + CountryList.countryCounterUnique + " entities).", "Download Country Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            finally
+            {
+                if (ApplicationPath.FileExists(download)) ApplicationPath.DeleteFile(download);
+            }
+            CountryList.OpenCountryFile(countryFile);
+            MessageBox.Show("The country file has been downloaded from " + url + ".\r\n\r\nIt knows " + CountryList.countryCounterUnique + " entities (" + before + " before).", "Download Country Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         #endregion
 
         #region View and small commands [view]
 
+        // The keys that Form1_KeyPress and Form1_KeyDown handle, with what each does.
+        private static readonly string[] shortcuts =
+        {
+            "Ctrl+A|Write the Cabrillo file", "Ctrl+B|Backup options", "Ctrl+D|DX spotting",
+            "Ctrl+E|Band map", "Ctrl+F|Change frequency", "Ctrl+G|Contacts per hour graph",
+            "Ctrl+I|Frequency privileges", "Ctrl+K|Keyboard CW", "Ctrl+L|Country list", "Ctrl+M|Map",
+            "Ctrl+N|Network", "Ctrl+P|Phone setup", "Ctrl+Q|Go to the contact list",
+            "Ctrl+R|Rig interface", "Ctrl+S|Setup", "Ctrl+T|Statistics", "Ctrl+W|CW setup",
+            "Ctrl+X|Swap rigs", "Ctrl+Z|Go to the DX spot list",
+            "Ctrl+Shift+C|Bearing as compass point on/off", "Ctrl+Shift+D|Separate DX spots window",
+            "Ctrl+Shift+E|Jump to the next spot on entry on/off", "Ctrl+Shift+F|Frequency column show/hide",
+            "Ctrl+Shift+G|Auto CW on/off", "Ctrl+Shift+M|Mode override",
+            "Ctrl+Shift+N|Check for new on any band on/off", "Ctrl+Shift+R|Rig band and mode tracking on/off",
+            "Ctrl+Shift+S|Speak the next serial number", "Ctrl+Shift+T|Spot stations on entry on/off",
+            "Ctrl+Shift+W|Call check window", "Ctrl+Shift+X|Remove the spot from the spot list",
+            "Ctrl+Shift+Z|Jump to the next spot",
+            "Esc|Stop sending, or clear the entry fields",
+            "F1|CW message 1 (repeats) or voice message 1", "F2|CW or voice message 2", "F3|CW or voice message 3",
+            "F4|CW or voice message 4", "F5|CW or voice message 5", "F6|CW or voice message 6",
+            "F7|CW or voice message 7", "F8|CW or voice message 8", "F9|CW or voice message 9",
+            "F10|CW or voice message 10", "F11|CW or voice message 11", "F12|Keyboard CW on/off",
+            "Up|CW faster", "Down|CW slower",
+        };
+
         public static void DisplayShortcutListForm(Form f)
         {
+            ListView lv = new ListView { Name = "lvShortcuts", View = View.Details, FullRowSelect = true, GridLines = true, Dock = DockStyle.Fill };
+            ListviewManager.SetHeaders(lv, new[] { "Key", "Command" }, true);
+            ListviewManager.SetHeaderWidths(lv, new[] { 110, 320 });
+            foreach (string shortcut in shortcuts)
+            {
+                lv.Items.Add(new ListViewItem(shortcut.Split('|')));
+            }
+            Form list = new Form { Text = "Shortcut List", ClientSize = new Size(460, 780), StartPosition = FormStartPosition.CenterScreen, Owner = f };
+            list.Controls.Add(lv);
+            list.Show();
         }
 
+        /// <summary>
+        /// Shows or hides the main list's Frequency column (19); a width of 0 hides it.
+        /// </summary>
         public static void ShowFrequencyColumn(ListView lv)
         {
+            lv.Columns[19].Width = lv.Columns[19].Width == 0 ? 120 : 0;
         }
 
+        /// <summary>
+        /// True while the bearing label shows the long path. The label keeps the form "Bearing: N"
+        /// (or compass letters) that the compass-point option reads; a tooltip names the path.
+        /// </summary>
+        public static bool BearingLongPath;
+        private static string bearingLongPathText = "";
+        private static ToolTip bearingTip;
+
+        /// <summary>
+        /// Switches the bearing label between the short and the long path (short + 180 modulo 360;
+        /// for compass letters the opposite point).
+        /// </summary>
         public static void LabelBearingLongPath(Label bearing)
         {
+            // A new call puts its short path in the label: the next click gives its long path.
+            if (bearing.Text != bearingLongPathText) BearingLongPath = false;
+            string path = bearing.Text.Length > 9 ? bearing.Text.Substring(9).Trim() : "";
+            double degrees;
+            if (double.TryParse(path, out degrees))
+            {
+                path = ((degrees + 180) % 360).ToString("0");
+            }
+            else if (path.Length > 0 && path.Trim('N', 'E', 'S', 'W').Length == 0)
+            {
+                char[] opposite = path.ToCharArray();
+                for (int i = 0; i < opposite.Length; i++)
+                {
+                    opposite[i] = "SWNE"["NESW".IndexOf(opposite[i])];
+                }
+                path = new string(opposite);
+            }
+            else
+            {
+                return;
+            }
+            BearingLongPath = !BearingLongPath;
+            bearing.Text = "Bearing: " + path;
+            bearingLongPathText = BearingLongPath ? bearing.Text : "";
+            if (bearingTip == null) bearingTip = new ToolTip();
+            bearingTip.SetToolTip(bearing, BearingLongPath ? "Long path: click for the short path." : "Short path: click for the long path.");
         }
 
+        /// <summary>
+        /// Asks for the operating time (H:MM or H:MM:SS, hours may pass 24) and sets the clock to
+        /// it. Cancel or a text that does not parse changes nothing.
+        /// </summary>
         public static void UpdateOpTimeClockToRobotQuestion()
         {
+            string text = StringFunctions.FormatElapsedTime(new TimeSpan(0, 0, ContestSecondsElapsed));
+            if (InputBox.Display("Operating Time", "The operating time so far (H:MM or H:MM:SS):", ref text) != DialogResult.OK) return;
+            string[] parts = text.Trim().Split(':');
+            int hours, minutes, seconds = 0;
+            System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+            System.Globalization.NumberStyles digits = System.Globalization.NumberStyles.None;
+            if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], digits, c, out hours) || !int.TryParse(parts[1], digits, c, out minutes)
+                || (parts.Length == 3 && !int.TryParse(parts[2], digits, c, out seconds)) || minutes > 59 || seconds > 59) return;
+            ContestSecondsElapsed = hours * 3600 + minutes * 60 + seconds;
         }
 
         #endregion

@@ -11,8 +11,14 @@ namespace ZalleDor
             return points[(int)System.Math.Round(((bearing % 360) + 360) % 360 / 22.5) % 16];
         }
 
+        /// <summary>
+        /// The title, the version and whether the program is registered.
+        /// </summary>
         public static void DisplayHelpAbout()
         {
+            string registration = Variables.userPasswordStatus == "7.8" ? "Registered to " + Variables.RegistrationCall : "Unregistered";
+            System.Windows.Forms.MessageBox.Show(Constants.FullTitle + "\r\n\r\nVersion " + Constants.ProgramVersion + "\r\n\r\n" + registration, "About",
+                System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
         }
     }
 }

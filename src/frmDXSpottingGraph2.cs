@@ -1,11 +1,108 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ZalleDor
 {
+    /// <summary>
+    /// View > DX Spots Summary Graph: the spots in the spot list counted per contest band and per
+    /// continent, as two column charts redrawn every ten seconds.
+    /// </summary>
     public class frmDXSpottingGraph2 : Form
     {
+        private static readonly string[][] Labels = { new[] { "160", "80", "40", "20", "15", "10" }, new[] { "AF", "AS", "EU", "NA", "OC", "SA" } };
+        private static readonly string[] Titles = { "Spots per band (m)", "Spots per continent" };
+        private readonly int[][] counts = { new int[6], new int[6] };
+        private Chart chart;
+        private Panel pnlGraph;
+        private Timer tmrRefresh;
+
         public frmDXSpottingGraph2()
         {
+            InitializeComponent();
+            try
+            {
+                Chart c = new Chart { Name = "chart", Dock = DockStyle.Fill };
+                for (int i = 0; i < 2; i++)
+                {
+                    c.ChartAreas.Add(new ChartArea(Titles[i]));
+                    c.Titles.Add(new Title(Titles[i]) { DockedToChartArea = Titles[i], IsDockedInsideChartArea = false });
+                    c.Series.Add(new Series(Titles[i]) { ChartArea = Titles[i], ChartType = SeriesChartType.Column, IsValueShownAsLabel = true });
+                }
+                pnlGraph.Controls.Add(c);
+                chart = c;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's Chart takes no chart area or series (and paints none): the panel draws
+                // the columns itself.
+                pnlGraph.Paint += new PaintEventHandler(pnlGraph_Paint);
+                pnlGraph.Resize += (s, e) => pnlGraph.Invalidate();
+            }
+            RefreshCounts();
+        }
+
+        private void RefreshCounts()
+        {
+            Array.Clear(counts[0], 0, 6);
+            Array.Clear(counts[1], 0, 6);
+            foreach (VariablesDXSpotRecord spot in DXSpotsList.DXSpotslist)
+            {
+                int b = Array.IndexOf(Labels[0], BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
+                if (b > -1) counts[0][b]++;
+                int c = Array.IndexOf(Labels[1], spot.dxContinent);
+                if (c > -1) counts[1][c]++;
+            }
+            if (chart == null)
+            {
+                pnlGraph.Invalidate();
+                return;
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                chart.Series[i].Points.DataBindXY(Labels[i], counts[i]);
+            }
+        }
+
+        private void pnlGraph_Paint(object sender, PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            int half = pnlGraph.Width / 2, top = 30, bottom = pnlGraph.Height - 25;
+            for (int i = 0; i < 2; i++)
+            {
+                int left = i * half, step = (half - 20) / 6, max = Math.Max(1, System.Linq.Enumerable.Max(counts[i]));
+                g.DrawString(Titles[i], Font, Brushes.Black, left + 10, 5);
+                g.DrawLine(Pens.Gray, left + 10, bottom, left + half - 10, bottom);
+                for (int k = 0; k < 6; k++)
+                {
+                    int x = left + 10 + k * step, height = (bottom - top - 20) * counts[i][k] / max;
+                    g.FillRectangle(i == 0 ? Brushes.SteelBlue : Brushes.DarkOrange, x + step / 5, bottom - height, step * 3 / 5, height);
+                    g.DrawString(counts[i][k].ToString(), Font, Brushes.Black, x + step / 5, bottom - height - 18);
+                    g.DrawString(Labels[i][k], Font, Brushes.Black, x + step / 5, bottom + 4);
+                }
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            this.pnlGraph = new Panel();
+            this.tmrRefresh = new Timer();
+            this.SuspendLayout();
+            this.pnlGraph.BackColor = Color.White;
+            this.pnlGraph.Dock = DockStyle.Fill;
+            this.pnlGraph.Name = "pnlGraph";
+            this.tmrRefresh.Interval = 10000;
+            this.tmrRefresh.Tick += new EventHandler((s, e) => RefreshCounts());
+            this.tmrRefresh.Enabled = true;
+            this.ClientSize = new Size(900, 400);
+            this.Controls.Add(this.pnlGraph);
+            this.Font = new Font("Microsoft Sans Serif", 10F);
+            this.Name = "frmDXSpottingGraph2";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "DX Spots Summary";
+            this.FormClosed += new FormClosedEventHandler((s, e) => this.tmrRefresh.Dispose());
+            this.ResumeLayout(false);
         }
     }
 }
