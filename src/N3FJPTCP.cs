@@ -276,27 +276,7 @@ namespace ZalleDor
         /// </summary>
         private static List<VariablesQSORecord> RecordsFromADIF(string adif)
         {
-            // TEMPORARY until ADIF's reader is on main.
-            List<VariablesQSORecord> list = new List<VariablesQSORecord>();
-            VariablesQSORecord r = new VariablesQSORecord();
-            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(adif, "<([A-Za-z_]+)(?::(\\d+))?[^>]*>");
-            while (m.Success)
-            {
-                string name = m.Groups[1].Value.ToUpperInvariant();
-                if (name == "EOR") { list.Add(r); r = new VariablesQSORecord(); }
-                else if (m.Groups[2].Success)
-                {
-                    string v = adif.Substring(m.Index + m.Length, int.Parse(m.Groups[2].Value));
-                    if (name == "CALL") r.fldCall = v;
-                    if (name == "CQZ") r.fldCQZone = v;
-                    if (name == "COUNTRY") r.fldCountryWorked = v;
-                    if (name == "RST_RCVD") r.fldRstR = v;
-                    if (name == "BAND") r.fldBand = v.TrimEnd('M', 'm');
-                    if (name == "MODE") r.fldMode = v;
-                }
-                m = m.NextMatch();
-            }
-            return list;
+            return ADIF.ReadADIF(adif).ConvertAll(ADIF.RecordFromADIF);
         }
 
         private static void Answer(TcpClient client, string record)

@@ -170,11 +170,14 @@ namespace ZalleDor.Tests
             using (MainFormHarness start = StartWithApi())
             using (ApiPeer program = new ApiPeer(Port))
             {
-                program.Send("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <BAND:3>20M <MODE:2>CW <CQZ:2>14 <RST_RCVD:3>599 <EOR></VALUE></CMD>");
+                program.Send("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <BAND:3>20M <MODE:2>CW <CQZ:2>14 <ITUZ:2>28 <RST_RCVD:3>599 <COUNTRY:20>Fed. Rep. of Germany <EOR></VALUE></CMD>");
                 Assert.Equal("<CMD><ADDADIFRECORDRESPONSE><VALUE>OK</VALUE></CMD>", program.WaitFor("ADDADIFRECORDRESPONSE"));
                 MainFormHarness.PumpUntil(() => QSOList.QSOlist.Any(q => q.fldCall == "DL1ABC"), 5000);
                 Assert.Equal(new[] { "20", "CW", "14", "599" }, QSOList.QSOlist.Where(q => q.fldCall == "DL1ABC").Select(q => new[] { q.fldBand, q.fldMode, q.fldCQZone, q.fldRstR }).Single());
                 Assert.Equal(1, MainWorker.CheckQSOCount(MainWorker.userPathFile));
+                // The form's refresh ran: list, contacts and multipliers (zone and country).
+                Assert.Equal("DL1ABC", start.Control<ListView>("listView1").Items[0].SubItems[4].Text);
+                Assert.Equal(new[] { "1", "2" }, new[] { start.Control<Label>("lblQSO1").Text, start.Control<Label>("lblQSO3").Text });
             }
         }
 
