@@ -43,10 +43,7 @@ namespace ZalleDor
         public static void AddDirect(string all)
         {
             List<VariablesQSORecord> contacts;
-            lock (QSOList.QSOlist)
-            {
-                contacts = new List<VariablesQSORecord>(QSOList.QSOlist);
-            }
+            lock (QSOList.QSOlist) contacts = new List<VariablesQSORecord>(QSOList.QSOlist);
             string host = Host;
             int port = Port;
             new Thread(() =>

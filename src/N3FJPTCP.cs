@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -88,10 +89,7 @@ namespace ZalleDor
             }
             lock (clients)
             {
-                foreach (TcpClient client in clients)
-                {
-                    client.Close();
-                }
+                clients.ForEach(c => c.Close());
                 clients.Clear();
             }
         }
@@ -112,10 +110,7 @@ namespace ZalleDor
         /// </summary>
         internal static void Report(string text)
         {
-            if (dialogue != null && !dialogue.IsDisposed)
-            {
-                dialogue.BeginInvoke((Action)(() => dialogue.Text = text));
-            }
+            if (dialogue != null && !dialogue.IsDisposed) dialogue.BeginInvoke((Action)(() => dialogue.Text = text));
         }
 
         private static void Accept(TcpListener server)
@@ -126,10 +121,7 @@ namespace ZalleDor
                 {
                     TcpClient client = server.AcceptTcpClient();
                     client.SendTimeout = 2000;
-                    lock (clients)
-                    {
-                        clients.Add(client);
-                    }
+                    lock (clients) clients.Add(client);
                     new Thread(() => Serve(client)) { IsBackground = true, Name = "API client" }.Start();
                 }
             }
@@ -162,10 +154,7 @@ namespace ZalleDor
                         string text = buffer.ToString(0, end);
                         buffer.Remove(0, end + 6);
                         int start = text.LastIndexOf("<CMD>", StringComparison.OrdinalIgnoreCase);
-                        if (start > -1)
-                        {
-                            records.Add(text.Substring(start + 5));
-                        }
+                        if (start > -1) records.Add(text.Substring(start + 5));
                     }
                     Process(client, records);
                 }
@@ -174,10 +163,7 @@ namespace ZalleDor
             {
                 // The client hung up or the server closed.
             }
-            lock (clients)
-            {
-                clients.Remove(client);
-            }
+            lock (clients) clients.Remove(client);
             client.Close();
         }
 
@@ -227,26 +213,20 @@ namespace ZalleDor
                         break;
                     case "CHECKWORKED":
                         string field = StringFunctions.ParseFieldInXMLRecord(record, "FIELD");
-                        System.Reflection.FieldInfo info = typeof(VariablesQSORecord).GetField("fld" + field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                        FieldInfo info = typeof(VariablesQSORecord).GetField("fld" + field, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                         if (info == null) { error = "Unknown field " + field; break; }
                         bool worked;
-                        lock (QSOList.QSOlist)
-                        {
-                            worked = QSOList.QSOlist.Exists(q => string.Equals(Convert.ToString(info.GetValue(q)), value, StringComparison.OrdinalIgnoreCase));
-                        }
+                        lock (QSOList.QSOlist) worked = QSOList.QSOlist.Exists(q => string.Equals(Convert.ToString(info.GetValue(q)), value, StringComparison.OrdinalIgnoreCase));
                         Answer(client, "<CMD><CHECKWORKEDRESPONSE><FIELD>" + field + "</FIELD><VALUE>" + value + "</VALUE><WORKED>" + (worked ? "TRUE" : "FALSE") + "</WORKED></CMD>");
                         break;
                     case "ADDADIFRECORD":
-                        List<VariablesQSORecord> contacts = RecordsFromADIF(value);
+                        List<VariablesQSORecord> contacts = ADIF.ReadADIF(value).ConvertAll(ADIF.RecordFromADIF);
                         if (contacts.Count == 0) { error = "No ADIF record"; break; }
                         if (!adding) form.SetFileTimerAPI(false);
                         adding = true;
                         try
                         {
-                            foreach (VariablesQSORecord contact in contacts)
-                            {
-                                MainWorker.AddRecord(contact, 0);
-                            }
+                            contacts.ForEach(contact => MainWorker.AddRecord(contact, 0));
                         }
                         catch (Exception ex)
                         {
@@ -271,14 +251,6 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The contacts of an ADIF text.
-        /// </summary>
-        private static List<VariablesQSORecord> RecordsFromADIF(string adif)
-        {
-            return ADIF.ReadADIF(adif).ConvertAll(ADIF.RecordFromADIF);
-        }
-
         private static void Answer(TcpClient client, string record)
         {
             byte[] bytes = Encoding.UTF8.GetBytes(record + "\r\n");
@@ -291,10 +263,7 @@ namespace ZalleDor
         private static void Send(string record)
         {
             List<TcpClient> all;
-            lock (clients)
-            {
-                all = new List<TcpClient>(clients);
-            }
+            lock (clients) all = new List<TcpClient>(clients);
             foreach (TcpClient client in all)
             {
                 try
