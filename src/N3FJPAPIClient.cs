@@ -66,7 +66,7 @@ namespace ZalleDor
                 {
                     N3FJPTCP.Report("Transfer via API: " + taken + " of " + contacts.Count + " contacts added; the logbook at " + host + ":" + port + " did not answer (" + ex.Message + ").");
                 }
-            }) { IsBackground = true, Name = "API transfer" }.Start();
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

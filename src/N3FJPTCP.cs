@@ -77,7 +77,7 @@ namespace ZalleDor
                 return;
             }
             listener = server;
-            new Thread(() => Accept(server)) { IsBackground = true, Name = "API server" }.Start();
+            new Thread(() => Accept(server)) { IsBackground = true }.Start();
         }
 
         public static void Close()
@@ -122,12 +122,11 @@ namespace ZalleDor
                     TcpClient client = server.AcceptTcpClient();
                     client.SendTimeout = 2000;
                     lock (clients) clients.Add(client);
-                    new Thread(() => Serve(client)) { IsBackground = true, Name = "API client" }.Start();
+                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
                 }
             }
             catch (Exception)
             {
-                // Stop() ends the wait.
             }
         }
 
@@ -161,7 +160,6 @@ namespace ZalleDor
             }
             catch (Exception)
             {
-                // The client hung up or the server closed.
             }
             lock (clients) clients.Remove(client);
             client.Close();
