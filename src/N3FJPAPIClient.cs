@@ -81,8 +81,7 @@ namespace ZalleDor
             string answer;
             while (true)
             {
-                // A connection kept from an earlier check may have been dropped by the logbook:
-                // then one new connection is tried.
+                // A kept connection the logbook dropped gets one new try.
                 bool fresh = logbook == null;
                 try
                 {
@@ -124,9 +123,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Forgets a failed connection, so the next check asks the logbook (the settings changed).
-        /// </summary>
+        // Forgets a failed connection (the settings changed).
         internal static void Reset()
         {
             CloseClient();
@@ -153,10 +150,7 @@ namespace ZalleDor
             client.GetStream().Write(bytes, 0, bytes.Length);
         }
 
-        /// <summary>
-        /// Reads until the record of the given answer has come, passing over the others (the
-        /// logbook also sends its CHANGE and KEYPRESS records); what follows it stays in buffer.
-        /// </summary>
+        // Reads up to the named answer, passing over the logbook's CHANGE and KEYPRESS records.
         private static string Answer(TcpClient client, StringBuilder buffer, string name, int timeout)
         {
             client.ReceiveTimeout = timeout;
@@ -176,9 +170,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// One contact as an ADIF record (the fields a general logbook takes).
-        /// </summary>
+        // One contact as an ADIF record (the fields a general logbook takes).
         private static string ADIFRecord(VariablesQSORecord q)
         {
             string mode = q.fldMode == "PH" || q.fldMode == "USB" || q.fldMode == "LSB" ? "SSB" : q.fldMode == "DIG" ? "RTTY" : q.fldMode;
