@@ -170,7 +170,8 @@ namespace ZalleDor
             }
         }
 
-        // One contact as an ADIF record (the fields a general logbook takes).
+        // One contact as an ADIF record: the fields a general logbook takes, and the points
+        // (ADIF's reader here takes APP_FENVIDEX_ fields back).
         private static string ADIFRecord(VariablesQSORecord q)
         {
             string mode = q.fldMode == "PH" || q.fldMode == "USB" || q.fldMode == "LSB" ? "SSB" : q.fldMode == "DIG" ? "RTTY" : q.fldMode;
@@ -181,6 +182,7 @@ namespace ZalleDor
                 "RST_SENT", q.fldRstS, "RST_RCVD", q.fldRstR, "CQZ", q.fldCQZone, "ITUZ", q.fldITUZone, "CONT", q.fldContinent,
                 "COUNTRY", q.fldCountryWorked, "PFX", q.fldPrefix, "NAME", q.fldNameR, "OPERATOR", q.fldOperator,
                 "CONTEST_ID", q.fldContestID, "STX_STRING", q.fldSerialNoS, "SRX_STRING", q.fldSerialNoR, "COMMENT", q.fldComments,
+                "APP_FENVIDEX_POINTS", q.fldPoints.ToString(System.Globalization.CultureInfo.InvariantCulture),
             };
             StringBuilder adif = new StringBuilder();
             for (int i = 0; i < fields.Length; i += 2)

@@ -154,13 +154,13 @@ namespace ZalleDor.Tests
             using (MainFormHarness start = StartWithApi())
             using (ApiPeer logbook = new ApiPeer(Port + 1, true, r => r.EndsWith("</CMD>\r\n") ? "<CMD><CHANGE><CONTROL>LBLDIALOGUE</CONTROL><VALUE></VALUE></CMD><CMD><ADDADIFRECORDRESPONSE><VALUE>OK</VALUE></CMD>" : null))
             {
-                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC", fldBand = "20", fldMode = "PH", fldDateStr = "2024/11/30", fldTimeOnStr = "12:01", fldCQZone = "14" });
+                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC", fldBand = "20", fldMode = "PH", fldDateStr = "2024/11/30", fldTimeOnStr = "12:01", fldCQZone = "14", fldPoints = 3 });
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "JA1ABC", fldBand = "15", fldMode = "CW", fldDateStr = "2024/11/30", fldTimeOnStr = "12:02", fldCQZone = "25" });
                 start.Invoke("transferViaAPIToolStripMenuItem_Click", null, null);
 
                 MainFormHarness.PumpUntil(() => start.Control<Label>("lblDialogue").Text.StartsWith("Transfer via API: 2 of 2"), 5000);
-                Assert.Contains("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1201 <BAND:3>20M <MODE:3>SSB <CQZ:2>14 <EOR></VALUE></CMD>", logbook.Received);
-                Assert.Contains("<CALL:6>JA1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1202 <BAND:3>15M <MODE:2>CW <CQZ:2>25 <EOR>", logbook.Received);
+                Assert.Contains("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1201 <BAND:3>20M <MODE:3>SSB <CQZ:2>14 <APP_FENVIDEX_POINTS:1>3 <EOR></VALUE></CMD>", logbook.Received);
+                Assert.Contains("<CALL:6>JA1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1202 <BAND:3>15M <MODE:2>CW <CQZ:2>25 <APP_FENVIDEX_POINTS:1>0 <EOR>", logbook.Received);
             }
         }
 
