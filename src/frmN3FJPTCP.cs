@@ -64,8 +64,8 @@ namespace ZalleDor
             btnOK = new Button { Name = "btnOK", Location = new Point(160, 172), Size = new Size(85, 26), Text = "OK" };
             btnCancel = new Button { Name = "btnCancel", Location = new Point(255, 172), Size = new Size(85, 26), Text = "Cancel" };
             SuspendLayout();
-            btnOK.Click += new EventHandler(btnOK_Click);
-            btnCancel.Click += new EventHandler(btnCancel_Click);
+            btnOK.Click += btnOK_Click;
+            btnCancel.Click += btnCancel_Click;
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Port (on 127.0.0.1):", Location = new Point(12, 48), Size = new Size(130, 20) },
