@@ -6,10 +6,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The program's shared work: start-up and settings, the log file, the entry rules, the lists
-    /// and the score, and the commands the main form hands on.
-    /// </summary>
+    /// <summary>Shared work: start-up, settings, log file, entry rules, lists, score, commands.</summary>
     static class MainWorker
     {
         #region Start, settings, clocks [start]
@@ -18,17 +15,14 @@ namespace ZalleDor
         public static string userPathShared = "";
         public static string userPathFile = "";
 
-        /// <summary>
-        /// The settings file as loaded at start. Each part of the program reads its keys from it
-        /// in its LoadSettings and writes them back in its SaveSettings.
-        /// </summary>
+        // Loaded at start; each part reads its keys in LoadSettings and writes them in SaveSettings.
         public static UserPreferencesGeneric Settings = new UserPreferencesGeneric();
 
         public static clsTelnet telnetWorker = new clsTelnet();
         public static int RefreshRate = 60000;
         public static int ContestSecondsElapsed;
 
-        // The CQ zone labels of the main form, by index: their text and the label itself.
+        // The main form's CQ zone labels by index: text and label.
         public static string[] lblSecAbbr = new string[40];
         public static Label[] lblSecCtl = new Label[40];
         public static int SectionCounter;
@@ -38,9 +32,6 @@ namespace ZalleDor
             get { return userPathSettings + "\\Settings.xml"; }
         }
 
-        /// <summary>
-        /// Makes the settings and shared folders on the first start and reads the settings file.
-        /// </summary>
         public static void OnStart()
         {
             string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
@@ -64,11 +55,9 @@ namespace ZalleDor
             }
             Variables.ModeForThisContest = p.GetUserPerferences("ModeForThisContest", "CW");
             Variables.ResetFormWidthandHeight = false;
-            // The registered state is never read from the file: the kept call and password are
-            // checked again at every start.
+            // Never read from the file: the kept call and password are checked at every start.
             Variables.userPasswordStatus = frmSplash.PasswordIsValid(Variables.RegistrationCall, p.GetUserPerferences("RegistrationPassword", "")) ? "7.8" : "";
-            // Colours and fonts are kept once a set exists (Form1_Load stores the designer's set
-            // on the first start); until then MainListFont stays null.
+            // Kept once a set exists (Form1_Load stores the designer's at first start); until then MainListFont is null.
             if (Variables.MainListFont != null)
             {
                 foreach (string name in KeptAppearance)
@@ -99,9 +88,6 @@ namespace ZalleDor
             SuperCheckPartial.LoadSettings();
         }
 
-        /// <summary>
-        /// Writes the settings file: the shared settings and every part's own keys.
-        /// </summary>
         public static void SaveSettings()
         {
             UserPreferencesGeneric p = Settings;
@@ -162,8 +148,7 @@ namespace ZalleDor
             return int.TryParse(p.GetUserPerferences(key, ""), out value) ? Color.FromArgb(value) : defaultValue;
         }
 
-        // The Variables kept in the settings file under their own names, and those of the colours
-        // and fonts, kept once a set exists.
+        // Kept under their own names; the appearance ones once a set exists.
         private static readonly string[] KeptVariables = { "userCall", "userOperator", "userInitials", "userTransmitterID", "userCQZone",
             "userContinent", "userCountry", "userLatitude", "userLongitude", "userShowSettingsFormOnStartup", "RegistrationCall",
             "currentBand", "currentMode", "RSTDefaultCW", "RSTDefaultPH", "RSTDefaultDIG", "RecordRST", "LeapOverRSTFields",
@@ -176,10 +161,7 @@ namespace ZalleDor
             "LabelFont", "TextBoxBackColor", "TextBoxForeColor", "TextBoxFont", "ActiveTextBoxBackColor", "MainListBackcolor",
             "MainListForecolor", "DXListBackcolor", "DXListForecolor", "DXListFont" };
 
-        /// <summary>
-        /// Sets a Variables field from its key, or back to its starting value when the key is
-        /// missing. Colours are kept as ARGB numbers, everything else as its invariant text.
-        /// </summary>
+        /// <summary>Colours as ARGB numbers, others as invariant text; no key gives the default.</summary>
         private static void ReadVariable(string name)
         {
             System.Reflection.FieldInfo field = typeof(Variables).GetField(name);
@@ -199,10 +181,6 @@ namespace ZalleDor
             Settings.UpdateUserPreferences(name, value is Color ? ((Color)value).ToArgb().ToString() : TypeDescriptor.GetConverter(field.FieldType).ConvertToInvariantString(value));
         }
 
-        /// <summary>
-        /// Start-up work that runs once the main window and its helper windows are open: the tips
-        /// of the labels that take a click, and the backup timer.
-        /// </summary>
         public static void OnStartAfterLoad(Form f, Label dialogue, Label possibleDupes, Label operatingTime, Label band, Label mode, Label recentContacts, Label score)
         {
             ToolTip tips = new ToolTip();
@@ -216,9 +194,6 @@ namespace ZalleDor
             Backup.StartBackupTimer();
         }
 
-        /// <summary>
-        /// Local time with AM/PM, and UTC time (HH:mm, as the log keeps it) and date.
-        /// </summary>
         public static void UpdateClocks(Label localTime, Label ampm, Label utcTime, Label utcDate)
         {
             DateTime now = DateTime.Now;
@@ -248,10 +223,7 @@ namespace ZalleDor
         public static int PHContactCount;
         public static int DIGContactCount;
 
-        /// <summary>
-        /// Loads tblContacts into QSOList in key order and sets the counters to it; a missing or
-        /// unreadable file leaves an empty list. The score totals are rebuilt from the list.
-        /// </summary>
+        /// <summary>A missing or unreadable file gives an empty list.</summary>
         public static void OpenLogFile(string path)
         {
             System.Collections.Generic.List<VariablesQSORecord> records;
@@ -274,11 +246,8 @@ namespace ZalleDor
             ScoreTotalsRefreshFromRam();
         }
 
-        /// <summary>
-        /// Loads the records above the last loaded key (those other stations added) and scores them.
-        /// Contacts this station listed above that key are in the file by now, maybe under another
-        /// key: the file's records take their place.
-        /// </summary>
+        /// <summary>Loads the records other stations added. Ones listed here above the last key are in
+        /// the file by now, maybe under other keys: the file's replace them.</summary>
         public static void UpdateLogFile(string path)
         {
             System.Collections.Generic.List<VariablesQSORecord> records;
@@ -312,11 +281,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Writes a record to the log file. mode 0, a new contact: the file gives it the next key
-        /// (the AutoNumber), and the saving thread compares that with the key it expected. mode 1,
-        /// a file rebuilt from a list: the record keeps its key.
-        /// </summary>
+        /// <summary>mode 0, new contact: the file gives the key (AutoNumber), which the saving thread
+        /// checks. mode 1, a file rebuilt from a list: the record keeps its key.</summary>
         public static void AddRecord(VariablesQSORecord record, int mode)
         {
             string columns = "";
@@ -335,9 +301,6 @@ namespace ZalleDor
             AccessDatabaseManager.ExecuteNonQuery(userPathFile, "INSERT INTO tblContacts (" + columns + ") VALUES (" + marks + ")", values.ToArray());
         }
 
-        /// <summary>
-        /// Makes a new log file with the empty table tblContacts, replacing any file there.
-        /// </summary>
         public static void CreateNewAccessDatabase(string path)
         {
             AccessDatabaseManager.CloseMDBConnection();
@@ -354,21 +317,15 @@ namespace ZalleDor
             AccessDatabaseManager.ExecuteNonQuery(path, "CREATE TABLE tblContacts (" + columns + ")");
         }
 
-        /// <summary>
-        /// The key the file holds for the contact with this call, date and time (the highest if
-        /// there are several), 0 when there is none.
-        /// </summary>
+        /// <summary>The highest key for this call, date and time; 0 for none.</summary>
         public static int DetermineLastIndexNumberEntered(string path, string call, string date, string time)
         {
             object key = AccessDatabaseManager.ExecuteScalar(path, "SELECT MAX(fldPrimaryKey) FROM tblContacts WHERE fldCall = ? AND fldDateStr = ? AND fldTimeOnStr = ?", call, date, time);
             return key == null || key == DBNull.Value ? 0 : Convert.ToInt32(key);
         }
 
-        /// <summary>
-        /// Gives the saving thread a moment to finish the previous contact (its completion runs on
-        /// this thread, so messages are pumped meanwhile). If it is still busy, the contact about
-        /// to be handed to it cannot be saved, and the dialogue says so.
-        /// </summary>
+        /// <summary>Waits for the previous save (its completion runs on this thread, so messages are
+        /// pumped); if still busy, the next contact cannot be saved and the dialogue says so.</summary>
         public static void CheckStatusOfSavingThread(BackgroundWorker worker, Label dialogue)
         {
             System.Diagnostics.Stopwatch waited = System.Diagnostics.Stopwatch.StartNew();
@@ -383,12 +340,8 @@ namespace ZalleDor
             }
         }
 
-        // The columns of tblContacts: one per fld* field of VariablesQSORecord.
         private static readonly System.Reflection.FieldInfo[] QSOFields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
 
-        /// <summary>
-        /// Runs a query on tblContacts and reads each row into a record.
-        /// </summary>
         internal static System.Collections.Generic.List<VariablesQSORecord> ReadRecords(string path, string sql, params object[] values)
         {
             return AccessDatabaseManager.ReadRows(path, sql, RecordFromRow, values);
@@ -412,9 +365,7 @@ namespace ZalleDor
             return record;
         }
 
-        /// <summary>
-        /// Great-circle bearing in degrees (0 to 360) from the station to the place.
-        /// </summary>
+        /// <summary>Great-circle bearing in degrees.</summary>
         public static double CalculateBearing(double latitude, double longitude, double userLatitude, double userLongitude)
         {
             double f1 = Radians(userLatitude), f2 = Radians(latitude), dl = Radians(longitude - userLongitude);
@@ -422,9 +373,7 @@ namespace ZalleDor
             return (bearing * 180 / Math.PI + 360) % 360;
         }
 
-        /// <summary>
-        /// Great-circle distance in miles from the station to the place.
-        /// </summary>
+        /// <summary>Great-circle distance in miles.</summary>
         public static double CalculateDistance(double latitude, double longitude, double userLatitude, double userLongitude)
         {
             double a = Math.Pow(Math.Sin(Radians(latitude - userLatitude) / 2), 2)
@@ -432,9 +381,7 @@ namespace ZalleDor
             return 2 * 3958.8 * Math.Asin(Math.Sqrt(a));
         }
 
-        /// <summary>
-        /// The checks before Form1's own: the station's call is set and a contest band is chosen.
-        /// </summary>
+        /// <summary>Before Form1's checks: own call set, contest band chosen.</summary>
         public static bool PreLogCheck(TextBox call, Label dialogue, Label possibleDupes)
         {
             string problem = "";
@@ -452,10 +399,7 @@ namespace ZalleDor
             return false;
         }
 
-        /// <summary>
-        /// Leaving the call: it is put in capitals and a call that cannot be complete is pointed
-        /// out, unless the dialogue already shows a dupe (red).
-        /// </summary>
+        /// <summary>Leaving the call: capitals, and an incomplete call is pointed out unless a dupe shows.</summary>
         public static void CallTab(TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
         {
             if (call.TextLength == 0) return;
@@ -463,10 +407,6 @@ namespace ZalleDor
             if (dialogue.BackColor != Color.Red && CallProblem(call.Text).Length > 0) dialogue.Text = CallProblem(call.Text);
         }
 
-        /// <summary>
-        /// Entering the received report: the call is checked as when leaving it, and an empty
-        /// call is asked for.
-        /// </summary>
         public static void SecondFieldEntry(Form f, TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
         {
             string text = FormFunctions.ReadTextBoxTextSafe(f, call);
@@ -486,14 +426,11 @@ namespace ZalleDor
             return (call.Length < 3 || !digit || !letter) ? call + " doesn't look like a complete call sign.  Please check it." : "";
         }
 
-        /// <summary>
-        /// A contact whose mode class (the mode box, else the current mode) is not the contest's
-        /// is refused with a message. No contest mode set means no check.
-        /// </summary>
+        /// <summary>Refuses a contact outside the contest's mode class; no contest mode, no check.</summary>
         public static bool CheckCorrectModeSingleModeContest(TextBox mode)
         {
             string contest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
-            // The mode logged is the override's when one is set (OverrideMode puts it in the box later).
+            // The override's mode is logged when set (OverrideMode puts it in the box later).
             string contact = RigInterface.PH_CWorDig(OverrideModeValue.Length > 0 ? OverrideModeValue : mode.TextLength > 0 ? mode.Text : Variables.currentMode);
             if (contest.Length == 0 || contact == contest) return true;
             FormFunctions.Beep();
@@ -501,26 +438,17 @@ namespace ZalleDor
             return false;
         }
 
-        /// <summary>
-        /// Puts the override mode (OverrideModeValue) into the mode box when one is set.
-        /// </summary>
         public static void OverrideMode(TextBox mode)
         {
             if (OverrideModeValue.Length > 0) mode.Text = OverrideModeValue;
         }
 
-        /// <summary>
-        /// The serial number of the next contact (next), or of the last one.
-        /// </summary>
         public static string DetermineSerialNumberSent(bool next)
         {
             return (QSOList.QSOlist.Count + (next ? 1 : 0)).ToString();
         }
 
-        /// <summary>
-        /// Lists the log newest first: all contacts when listAll, otherwise the last count (20
-        /// for -1); only the current band's when ListCurrentBandOnly.
-        /// </summary>
+        /// <summary>Newest first: all when listAll, else the last count (20 for -1).</summary>
         public static void ListCallsInMainList(Form f, ListView lv, int count = 20)
         {
             if (f.InvokeRequired)
@@ -543,10 +471,6 @@ namespace ZalleDor
             ListingNow = false;
         }
 
-        /// <summary>
-        /// Puts a new contact at the top of the list, keeping the last count (20 for -1) unless
-        /// listAll.
-        /// </summary>
         public static void InsertCallInMainList(Form f, ListView lv, int count, VariablesQSORecord record)
         {
             if (f.InvokeRequired)
@@ -562,9 +486,6 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Adds a contact's points and counts it in its mode class.
-        /// </summary>
         public static void UpdateScoreTotals(VariablesQSORecord record)
         {
             TotalContactPoints += record.fldPoints;
@@ -583,9 +504,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// One contact fewer in the mode class (the caller takes off its points).
-        /// </summary>
+        /// <summary>The caller takes off the points.</summary>
         public static void ReduceScoreTotalsForPartialUpdateFromFile(string modeContest)
         {
             CountModeClass(modeContest, -1);
@@ -601,9 +520,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The contacts in a CQ zone on each band, for the zone label's hover text.
-        /// </summary>
+        /// <summary>Contacts in a CQ zone per band, for the zone label's hover text.</summary>
         public static string SectionContactTotals(string zone)
         {
             string text = "Contacts:";
@@ -624,10 +541,6 @@ namespace ZalleDor
             FormFunctions.Beep();
         }
 
-        /// <summary>
-        /// The last contact as one line: date, time, band, mode, call, reports sent and received,
-        /// zone, country and points.
-        /// </summary>
         public static void CopyLastContactToClipboard()
         {
             if (QSOList.QSOlist.Count == 0) return;
@@ -635,9 +548,7 @@ namespace ZalleDor
             Clipboard.SetText(string.Join(" ", r.fldDateStr, r.fldTimeOnStr, r.fldBand, r.fldMode, r.fldCall, r.fldRstS, r.fldRstR, r.fldCQZone, r.fldCountryWorked, r.fldPoints));
         }
 
-        /// <summary>
-        /// Set by the mode override: the mode every new contact is logged with ("" for none).
-        /// </summary>
+        /// <summary>The mode every new contact is logged with ("" for none).</summary>
         public static string OverrideModeValue = "";
 
         private static double Radians(double degrees)
@@ -645,9 +556,6 @@ namespace ZalleDor
             return degrees * Math.PI / 180;
         }
 
-        /// <summary>
-        /// Shows the contacts in the main list, in the order given.
-        /// </summary>
         public static void MainListShow(ListView lv, System.Collections.Generic.IEnumerable<VariablesQSORecord> records)
         {
             lv.BeginUpdate();
@@ -659,10 +567,7 @@ namespace ZalleDor
             lv.EndUpdate();
         }
 
-        /// <summary>
-        /// One row of the main list: the 65 columns of Form1_Load's header order, the record key
-        /// in column 0.
-        /// </summary>
+        /// <summary>Form1_Load's 65 columns; the record key in column 0.</summary>
         public static ListViewItem MainListRow(VariablesQSORecord r)
         {
             return new ListViewItem(new[]
@@ -683,16 +588,11 @@ namespace ZalleDor
 
         #region File menu and upkeep [file]
 
-        /// <summary>
-        /// The time (UTC, "yyyy/MM/dd HH:mm:ss") of the last edit or delete this station has made
-        /// or picked up; fileTimer_Tick reloads when the marker beside the log file says otherwise.
-        /// </summary>
+        /// <summary>UTC time of the last edit/delete made or picked up here; fileTimer_Tick reloads
+        /// when the marker beside the log file says otherwise.</summary>
         public static string LastEditDeleteWriteDateString = "";
 
-        /// <summary>
-        /// Writes the record's fields over the file's record with this key, and copies them onto
-        /// the listed record with that key.
-        /// </summary>
+        /// <summary>Updates the file's record with this key and the listed one.</summary>
         public static void EditExistingRecord(string path, VariablesQSORecord record, int primaryKey)
         {
             string columns = "";
@@ -723,10 +623,7 @@ namespace ZalleDor
             Backup.needToBackup = true;
         }
 
-        /// <summary>
-        /// The number of contacts in the log file: -2 when the file is not there, -1 when it cannot
-        /// be read (locked by another station's write, or not a log file).
-        /// </summary>
+        /// <summary>-2 when the file is not there, -1 when unreadable (another station's write, or not a log).</summary>
         public static int CheckQSOCount(string path)
         {
             if (!ApplicationPath.FileExists(path))
@@ -743,10 +640,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Reads the query's records into QSOListTemp, numbered 1, 2, 3... in the query's order, so
-        /// a file rebuilt from the list (AddRecord mode 1) keeps that order.
-        /// </summary>
+        /// <summary>Numbered 1, 2, 3... in the query's order, so a file rebuilt from it keeps that order.</summary>
         public static void RetrieveTempRecordsQuery(string path, string sql)
         {
             QSOListTemp.QSOlistTemp = ReadRecords(path, sql);
@@ -756,10 +650,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// True once when the edit/delete marker beside the log file holds another time than the
-        /// last one this station wrote or picked up: another station edited or deleted records.
-        /// </summary>
+        /// <summary>True once when the marker holds another time: another station edited or deleted.</summary>
         public static bool CheckForEditDeleteUpdate(string path)
         {
             string stamp = ReadEditDeleteMarker(path);
@@ -771,10 +662,7 @@ namespace ZalleDor
             return true;
         }
 
-        /// <summary>
-        /// Writes the current UTC time to the edit/delete marker beside the log file, after this
-        /// station edited or deleted records, so the other stations sharing the file reload it.
-        /// </summary>
+        /// <summary>So the other stations sharing the file reload it.</summary>
         public static void WriteEditDeleteFile(string path, bool unused)
         {
             LastEditDeleteWriteDateString = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
@@ -789,9 +677,7 @@ namespace ZalleDor
             Backup.needToBackup = true;
         }
 
-        /// <summary>
-        /// Takes the marker's time of the log file just opened as already seen.
-        /// </summary>
+        /// <summary>The opened file's marker time counts as seen.</summary>
         public static void GetEditDeleteDateFromFileAttibute(string path)
         {
             LastEditDeleteWriteDateString = ReadEditDeleteMarker(path);
@@ -818,10 +704,7 @@ namespace ZalleDor
 
         #region CW [cw]
 
-        /// <summary>
-        /// Auto CW (Ctrl+Shift+G): in CW mode Enter in the call box keys the F2 message (the call and
-        /// the exchange) instead of logging; Enter in the other fields logs as before.
-        /// </summary>
+        /// <summary>Ctrl+Shift+G: in CW mode Enter in the call box sends F2 instead of logging.</summary>
         public static bool AutoCW;
 
         public static void GoAutoCWToggle(Label dialogue)
@@ -830,10 +713,7 @@ namespace ZalleDor
             dialogue.Text = "Auto CW = " + AutoCW.ToString();
         }
 
-        /// <summary>
-        /// Keys beyond Form1's own: in CW mode Page Up/Page Down change the speed (also while a list
-        /// has the focus), and with Auto CW on, Enter in the call box sends F2. Others return false.
-        /// </summary>
+        /// <summary>In CW mode: Page Up/Down change the speed (lists too); Auto CW's Enter sends F2.</summary>
         public static bool KeyDownMainFormAdditionalCommands(Form f, object sender, KeyEventArgs e)
         {
             if (Variables.currentMode != "CW" || CW.KeyingOption < 1) return false;
@@ -859,9 +739,7 @@ namespace ZalleDor
 
         #region Rig [rig]
 
-        /// <summary>
-        /// Ctrl+F: shows the frequency change form (one at a time) with the focus in its box.
-        /// </summary>
+        /// <summary>Ctrl+F: one form at a time, focus in its box.</summary>
         public static void DisplayFreqChangeForm(Form f, TextBox call)
         {
             frmFrequencyChange form = null;
@@ -884,12 +762,7 @@ namespace ZalleDor
 
         private static int dxRecordCounter;
 
-        /// <summary>
-        /// Puts the newest spot (the last of DXSpotsList) at row index of the spot list, in the
-        /// columns Form1_Load names (Rec, Call, Frequency, QTH, Status, Comments, Prefix, Time,
-        /// Continent, Bearing, Distance); a needed spot in the needed-spot colour. The large spots
-        /// form follows.
-        /// </summary>
+        /// <summary>The newest spot at row index, in Form1_Load's columns; the large form follows.</summary>
         public static void InsertCallInDXList(Form f, ListView lv, int index)
         {
             if (f.InvokeRequired)
@@ -918,9 +791,6 @@ namespace ZalleDor
             System.Media.SystemSounds.Exclamation.Play();
         }
 
-        /// <summary>
-        /// Spot Last: sends a spot of the last contact to the cluster and says so.
-        /// </summary>
         public static void SpotLast(Label dialogue)
         {
             string spot = SpotOfLastContact();
@@ -934,10 +804,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// "DX &lt;kHz&gt; &lt;call&gt; &lt;comment, else mode&gt;" for the last contact; null when
-        /// there is none or it has no frequency.
-        /// </summary>
+        /// <summary>"DX kHz call comment-or-mode"; null without a contact with a frequency.</summary>
         private static string SpotOfLastContact()
         {
             VariablesQSORecord last;
@@ -951,10 +818,7 @@ namespace ZalleDor
             return "DX " + (mhz * 1000).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " " + last.fldCall + " " + (last.fldComments.Length > 0 ? last.fldComments : last.fldMode);
         }
 
-        /// <summary>
-        /// After a contact (on the saving thread): spots it when spot-on-entry is on, and jumps to
-        /// the next spot up from its frequency when jump-on-entry is on.
-        /// </summary>
+        /// <summary>Runs on the saving thread: spot on entry, jump to the next spot up.</summary>
         public static void PostEnterProcessing(Form f, TextBox call, TextBox frequency)
         {
             string spot = SpotOfLastContact();
@@ -973,9 +837,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The same, when a contact comes back from the network server: only for this station's own.
-        /// </summary>
+        /// <summary>For a contact back from the network server: only this station's own.</summary>
         public static void PostEnterProcessingTCP(Form f, TextBox call, TextBox frequency)
         {
             VariablesQSORecord last = QSOList.QSOlist.Count > 0 ? QSOList.QSOlist[QSOList.QSOlist.Count - 1] : null;
@@ -985,9 +847,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// After a spot was removed: the spot list (and the large spots form) shows DXSpotsList again.
-        /// </summary>
+        /// <summary>After a spot was removed: relists DXSpotsList.</summary>
         public static void OnCompletedEnter()
         {
             ListView lv = ResizeDXSpotting.c;
@@ -1019,11 +879,8 @@ namespace ZalleDor
 
         #region Web [web]
 
-        /// <summary>
-        /// Asks for the country file's URL (kept in the settings, AD1C's by default), downloads
-        /// cty.dat into the shared folder and reloads the country list. A download that fails, or
-        /// that does not read as a country file, is reported and the file in use is kept.
-        /// </summary>
+        /// <summary>URL kept in the settings (AD1C's by default). A failed download, or one that does not
+        /// read as a country file, is reported and the file in use is kept.</summary>
         public static void DownloadCountryFilesFromAD1C()
         {
             string url = Settings.GetUserPerferences("CountryFileURL", "https://www.country-files.com/cty/cty.dat");
@@ -1064,7 +921,7 @@ namespace ZalleDor
 
         #region View and small commands [view]
 
-        // The keys that Form1_KeyPress and Form1_KeyDown handle, with what each does.
+        // The keys Form1_KeyPress and Form1_KeyDown handle.
         private static readonly string[] shortcuts =
         {
             "Ctrl+A|Write the Cabrillo file", "Ctrl+B|Backup options", "Ctrl+D|DX spotting",
@@ -1102,26 +959,17 @@ namespace ZalleDor
             list.Show();
         }
 
-        /// <summary>
-        /// Shows or hides the main list's Frequency column (19); a width of 0 hides it.
-        /// </summary>
         public static void ShowFrequencyColumn(ListView lv)
         {
             lv.Columns[19].Width = lv.Columns[19].Width == 0 ? 120 : 0;
         }
 
-        /// <summary>
-        /// True while the bearing label shows the long path. The label keeps the form "Bearing: N"
-        /// (or compass letters) that the compass-point option reads; a tooltip names the path.
-        /// </summary>
+        /// <summary>The label keeps "Bearing: N" (or compass letters), which the compass option reads.</summary>
         public static bool BearingLongPath;
         private static string bearingLongPathText = "";
         private static ToolTip bearingTip;
 
-        /// <summary>
-        /// Switches the bearing label between the short and the long path (short + 180 modulo 360;
-        /// for compass letters the opposite point).
-        /// </summary>
+        /// <summary>Long path: short + 180 modulo 360, or the opposite compass point.</summary>
         public static void LabelBearingLongPath(Label bearing)
         {
             // A new call puts its short path in the label: the next click gives its long path.
@@ -1152,10 +1000,7 @@ namespace ZalleDor
             bearingTip.SetToolTip(bearing, BearingLongPath ? "Long path: click for the short path." : "Short path: click for the long path.");
         }
 
-        /// <summary>
-        /// Asks for the operating time (H:MM or H:MM:SS, hours may pass 24) and sets the clock to
-        /// it. Cancel or a text that does not parse changes nothing.
-        /// </summary>
+        /// <summary>H:MM or H:MM:SS, hours may pass 24; Cancel or bad text changes nothing.</summary>
         public static void UpdateOpTimeClockToRobotQuestion()
         {
             string text = StringFunctions.FormatElapsedTime(new TimeSpan(0, 0, ContestSecondsElapsed));
