@@ -4,10 +4,7 @@ namespace ZalleDor
 {
     static class ADIF
     {
-        /// <summary>
-        /// The last check before a contact is stored: the call trimmed and in capitals, and the
-        /// band taken from the frequency when it is missing.
-        /// </summary>
+        /// <summary>Call trimmed, capitals; a missing band from the frequency.</summary>
         public static void FinalCheckBeforeAdding(ref VariablesQSORecord record)
         {
             record.fldCall = record.fldCall.Trim().ToUpper();
@@ -17,11 +14,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// File > Import ADIF: each record of the .adi file is added to the log file as a new
-        /// contact. Fields with no column are ignored; this program's own APP_ fields bring back
-        /// what the standard fields cannot hold.
-        /// </summary>
+        /// <summary>Fields with no column are ignored; this program's APP_ fields bring back what the
+        /// standard ones cannot hold.</summary>
         public static void ImportADIFFile(string path, ProgressBar progress, Label status)
         {
             System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> records = ReadADIF(System.IO.File.ReadAllText(path));
@@ -36,9 +30,7 @@ namespace ZalleDor
             progress.Visible = false;
         }
 
-        /// <summary>
-        /// File > Export ADIF: the log (as listed in QSOList) to an ADIF 3 file with a header.
-        /// </summary>
+        /// <summary>The log as in QSOList, ADIF 3 with a header.</summary>
         public static void ExportADIFFile(string path, ProgressBar progress, bool wholeLog, bool unused)
         {
             System.Text.StringBuilder adif = new System.Text.StringBuilder();
@@ -85,9 +77,8 @@ namespace ZalleDor
 
         private const string AppPrefix = "APP_FENVIDEX_";
 
-        // ADIF fields and the record's fields they fill. Export writes the first tag of a record
-        // field; the other fields go as APP_FENVIDEX_<name>, and so does a value that a standard
-        // field does not give back unchanged (the mode "PH" goes as SSB and APP_FENVIDEX_MODE).
+        // ADIF fields and the record fields they fill. Export writes a field's first tag; the others go as
+        // APP_FENVIDEX_<name>, as does a value a standard field does not give back (mode "PH": SSB + APP_FENVIDEX_MODE).
         private static readonly string[][] Tags =
         {
             new[] { "CALL", "fldCall" }, new[] { "BAND", "fldBand" }, new[] { "MODE", "fldMode" }, new[] { "FREQ", "fldFrequency" },
@@ -115,10 +106,7 @@ namespace ZalleDor
             return "<" + name + ":" + value.Length + ">" + value + " ";
         }
 
-        /// <summary>
-        /// A record's value as the ADIF field holds it: the band "20" as "20M", dates without
-        /// slashes, times without the colon, the mode classes as ADIF modes.
-        /// </summary>
+        /// <summary>Band "20" as "20M", dates without slashes, times without colon, mode classes as ADIF modes.</summary>
         private static string ToADIF(string tag, string value)
         {
             switch (tag)
@@ -130,8 +118,7 @@ namespace ZalleDor
                     string mode = value.ToUpperInvariant();
                     return mode == "PH" || mode == "USB" || mode == "LSB" ? "SSB" : mode == "DIG" || mode == "FSK" ? "RTTY" : value;
                 case "FREQ":
-                    // In MHz as a plain number: a frequency written with the culture's separators
-                    // ("1,296.00000") is rewritten.
+                    // Plain MHz: one written with the culture's separators ("1,296.00000") is rewritten.
                     double mhz;
                     if (!double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mhz) && double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out mhz))
                     {
@@ -164,11 +151,8 @@ namespace ZalleDor
             return value;
         }
 
-        /// <summary>
-        /// The records of an ADIF file, each as its fields (name in capitals, value). The header,
-        /// when the file does not start with a field, runs to &lt;EOH&gt;; a field is
-        /// &lt;NAME:length&gt; or &lt;NAME:length:type&gt; followed by length characters.
-        /// </summary>
+        /// <summary>Fields by capital name. A header (file not starting with a field) runs to &lt;EOH&gt;;
+        /// a field is &lt;NAME:length&gt; or &lt;NAME:length:type&gt; then length characters.</summary>
         internal static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> ReadADIF(string text)
         {
             System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> records = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>();
@@ -203,10 +187,7 @@ namespace ZalleDor
             return records;
         }
 
-        /// <summary>
-        /// A contact from an ADIF record: the standard fields first, then this program's APP_
-        /// fields over them. A record with no contest mode takes the mode class of its mode.
-        /// </summary>
+        /// <summary>Standard fields, then the APP_ fields over them; no contest mode: its mode's class.</summary>
         internal static VariablesQSORecord RecordFromADIF(System.Collections.Generic.Dictionary<string, string> fields)
         {
             VariablesQSORecord record = new VariablesQSORecord();

@@ -5,10 +5,8 @@ using System.Data.OleDb;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Keeps one OleDb connection open to the log file and runs the program's SQL on it. The saving
-    /// thread and the form both use it, so each use holds the lock.
-    /// </summary>
+    /// <summary>One OleDb connection kept open to the log file; the saving thread and the form both use
+    /// it, so each use holds the lock.</summary>
     static class AccessDatabaseManager
     {
         private static readonly object sync = new object();
@@ -20,10 +18,7 @@ namespace ZalleDor
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path;
         }
 
-        /// <summary>
-        /// Opens the connection to the log file. A file that cannot be opened (not made yet, or
-        /// gone) leaves it closed; the next command tries again.
-        /// </summary>
+        /// <summary>A file that cannot be opened leaves it closed; the next command tries again.</summary>
         public static void OpenAccessPersistentConnection(string path)
         {
             lock (sync)
@@ -51,11 +46,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Runs a command (a delete) on the log file. The file's key counter is reset with it: the
-        /// next contact takes the key after the highest one left, which the stand-in's file does by
-        /// itself. The callers bring the in-memory counters in line (they reload the file).
-        /// </summary>
+        /// <summary>A delete; the key counter resets with it (the next key follows the highest left, as the
+        /// stand-in's file does by itself). Callers reload the file for the in-memory counters.</summary>
         public static void SendSQLCommandResetCounter(string path, string sql)
         {
             ExecuteNonQuery(path, sql);
@@ -83,9 +75,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Runs a query and turns each row into a T with read; all rows are read under the lock.
-        /// </summary>
+        /// <summary>All rows are read under the lock.</summary>
         internal static List<T> ReadRows<T>(string path, string sql, Func<OleDbDataReader, T> read, params object[] values)
         {
             lock (sync)

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Copies of the log file in the backup folder: a timer copies the log to
-    /// "&lt;log name&gt;_backup.mdb" every few minutes when it has changed (needToBackup, or the
-    /// file written since the last copy), and again on close; PrimaryBackup, taken before a job
-    /// that removes records, keeps a copy of its own named with the time.
-    /// </summary>
+    /// <summary>A timer copies the log to "&lt;log name&gt;_backup.mdb" every few minutes when changed
+    /// (needToBackup, or written since), and on close. PrimaryBackup, before a job that removes
+    /// records, keeps its own copy named with the time.</summary>
     static class Backup
     {
         public static bool needToBackup;
@@ -32,9 +29,7 @@ namespace ZalleDor
             MainWorker.Settings.UpdateUserPreferences("BackupMinutes", BackupMinutes.ToString());
         }
 
-        /// <summary>
-        /// Starts (or restarts, after the interval changed) the timer of the periodic backup.
-        /// </summary>
+        /// <summary>Restarts it after the interval changed.</summary>
         public static void StartBackupTimer()
         {
             StopBackupTimer();
@@ -53,9 +48,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// A copy of the log taken now, named with the time, that later backups do not replace.
-        /// </summary>
+        /// <summary>Named with the time; later backups do not replace it.</summary>
         public static void PrimaryBackup()
         {
             CopyLog(Path.GetFileNameWithoutExtension(MainWorker.userPathFile) + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".mdb");
@@ -66,10 +59,7 @@ namespace ZalleDor
             BackupIfChanged();
         }
 
-        /// <summary>
-        /// The periodic backup: copies the log when it changed since the last copy, or when this
-        /// log (another one opened or archived to) has no backup yet.
-        /// </summary>
+        /// <summary>When the log changed since the last copy, or this log has no backup yet.</summary>
         internal static void BackupIfChanged()
         {
             if (!ApplicationPath.FileExists(MainWorker.userPathFile))

@@ -14,10 +14,7 @@ namespace ZalleDor
             { 2300.0, 2450.0, "13" }, { 3300.0, 3500.0, "9" }, { 5650.0, 5925.0, "6cm" }, { 10000.0, 10500.0, "3" }
         };
 
-        /// <summary>
-        /// The band of a frequency in MHz, as the callers write it ("14.0250", "1,296.00000" in
-        /// the current culture); "" when it is in no band or is no number.
-        /// </summary>
+        /// <summary>MHz as the callers write it ("14.0250", "1,296.00000" in the culture); "" for no band.</summary>
         public static string BandFromFrequency(string frequency)
         {
             double mhz;

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// CW keying: the CW Setup settings, the F-key messages and their macros, and the keying itself
-    /// (1 the serial port's DTR line, 2 its RTS line, 3 a Winkey keyer, 4 the rig's KY command).
-    /// Macros: * the station's call, @ the call field's call, # the RST sent (the CW default when
-    /// the field is empty), % the station's CQ zone, ! log the contact once the message is sent
-    /// (not keyed). CompletedSending is raised on the thread of the first SendBuffer (the window's).
+    /// CW keying: 1 the serial port's DTR, 2 its RTS, 3 a Winkey, 4 the rig's KY command. Macros:
+    /// * own call, @ the call field, # RST sent (CW default if empty), % own CQ zone, ! log the contact
+    /// once sent. CompletedSending is raised on the thread of the first SendBuffer (the window's).
     /// </summary>
     static class CW
     {
@@ -58,8 +56,7 @@ namespace ZalleDor
             {'/', "-..-."}, {'?', "..--.."}, {'.', ".-.-.-"}, {',', "--..--"}, {'=', "-...-"}, {'-', "-....-"}, {'+', ".-.-."}
         };
 
-        // The keying worker: the texts waiting, and a generation that StopSendingNow moves on so a
-        // worker from before the stop keys nothing more.
+        // StopSendingNow moves generation on, so a worker from before the stop keys nothing more.
         private static readonly object sync = new object();
         private static readonly Queue<string> toKey = new Queue<string>();
         private static int generation;
@@ -108,9 +105,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Opens the port for keying options 1 and 2 (line off), or the Winkey for option 3.
-        /// </summary>
+        /// <summary>Options 1 and 2: the port, line off; option 3: the Winkey.</summary>
         public static void OpenPort()
         {
             if (KeyingOption == 3)
@@ -137,10 +132,7 @@ namespace ZalleDor
             comPort.Close();
         }
 
-        /// <summary>
-        /// The text with its macros replaced, upper case. The log mark sets NeedToEnterContact except
-        /// on the Winkey, where Form1 logs the contact itself when the F-key is pressed.
-        /// </summary>
+        /// <summary>"!" sets NeedToEnterContact, except on the Winkey (Form1 logs when the F-key is pressed).</summary>
         public static string ExpandMacros(string text)
         {
             if (text.IndexOf('!') > -1)
@@ -152,10 +144,7 @@ namespace ZalleDor
             return text.Replace("*", Variables.userCall).Replace("@", CallField).Replace("#", rst).Replace("%", Variables.userCQZone).ToUpper();
         }
 
-        /// <summary>
-        /// Expands and keys a message (or one typed character), and shows it in the small dialogue:
-        /// texts that come while keying is still going on are queued and their text added.
-        /// </summary>
+        /// <summary>Texts that come while keying are queued and added to the small dialogue.</summary>
         public static void SendBuffer(string text, Label smallDialogue)
         {
             if (KeyingOption < 1) return;
@@ -196,9 +185,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Stops keying at once: the line goes off, the queue is emptied, a pending log is dropped.
-        /// </summary>
+        /// <summary>Line off, queue emptied, a pending log dropped.</summary>
         public static void StopSendingNow()
         {
             lock (sync)
@@ -224,18 +211,13 @@ namespace ZalleDor
             SetSpeed(WordsPerMinute - 1, option);
         }
 
-        /// <summary>
-        /// Option 1 also sets the Winkey's speed; other values change only the program's speed.
-        /// </summary>
+        /// <summary>Option 1 also sets the Winkey's speed.</summary>
         private static void SetSpeed(int wpm, int option)
         {
             WordsPerMinute = Math.Max(MinimumWPM, Math.Min(MaximumWPM, wpm));
             if (option == 1 && Winkey.WinkeyOpen) Winkey.SetSpeed(WordsPerMinute);
         }
 
-        /// <summary>
-        /// Adds a character the Winkey has keyed to the small dialogue.
-        /// </summary>
         public static void DisplayWinkeyText(byte letter, Form f, Label smallDialogue)
         {
             string text = "";
@@ -244,9 +226,7 @@ namespace ZalleDor
             FormFunctions.SetControlVisibility(f, smallDialogue, true);
         }
 
-        /// <summary>
-        /// "RI:" then one or more CAT commands, each ending in ";", sent to the rig one by one.
-        /// </summary>
+        /// <summary>"RI:" then CAT commands, each ending in ";".</summary>
         public static void APIProcessCWCommands(string text)
         {
             foreach (string command in text.Substring(3).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
@@ -255,11 +235,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// In CW mode an F1..F11 message that begins with "RI:" goes to the rig as CAT commands, not
-        /// as CW. F1 repeats after the repeat delay through the loop timer when a rig is polled
-        /// (CWtimerDelay_Tick sends it again).
-        /// </summary>
+        /// <summary>In CW mode an F-key message beginning "RI:" goes to the rig as CAT commands. F1
+        /// repeats through the loop timer when a rig is polled (CWtimerDelay_Tick sends it again).</summary>
         public static bool CWFKeyRigMessages(KeyEventArgs e, Label smallDialogue, System.Windows.Forms.Timer loopTimer, Form f)
         {
             int index = e.KeyCode - Keys.F1;
@@ -291,9 +268,7 @@ namespace ZalleDor
             else comPort.DtrEnable = on;
         }
 
-        /// <summary>
-        /// Sets the line and holds it for the given number of dits; false when a stop came.
-        /// </summary>
+        /// <summary>False when a stop came.</summary>
         private static bool Hold(int gen, bool on, int dits)
         {
             lock (sync)
@@ -310,10 +285,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The worker: keys the queued texts with Morse timing (dit 1200/WPM ms, dah 3, 1 between
-        /// elements, 3 between letters, 7 between words), then raises CompletedSending.
-        /// </summary>
+        /// <summary>Dit 1200/WPM ms, dah 3, gaps 1 between elements, 3 between letters, 7 between words.</summary>
         private static void KeyQueue(int gen)
         {
             int gap = 0;

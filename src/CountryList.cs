@@ -7,11 +7,8 @@ using System.Text.RegularExpressions;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The country file (AD1C's cty.dat format) as parallel arrays: one slot per prefix or exact
-    /// call ("=CALL", kept with its "=" in countryPrefix). Zones are two-digit text, latitude and
-    /// longitude are degrees with North and East positive.
-    /// </summary>
+    /// <summary>AD1C's cty.dat as parallel arrays: one slot per prefix or exact call ("=CALL", kept
+    /// with its "="). Zones as two-digit text; degrees North and East positive.</summary>
     static class CountryList
     {
         public static string[] countryName = new string[0];
@@ -25,12 +22,10 @@ namespace ZalleDor
         public static string[] countryNameUnique = new string[0];
         public static int countryCounterUnique;
 
-        // Suffixes that say how a station operates, not where: they do not change the country.
+        // Say how a station operates, not where: they do not change the country.
         private static readonly string[] operatingSuffixes = { "P", "M", "MM", "AM", "QRP", "A", "R", "B", "LH", "J" };
 
-        /// <summary>
-        /// Reads the country file; a missing file leaves the arrays empty.
-        /// </summary>
+        /// <summary>A missing file leaves the arrays empty.</summary>
         public static void OpenCountryFile(string path)
         {
             List<string> name = new List<string>(), prefix = new List<string>(), continent = new List<string>();
@@ -38,8 +33,7 @@ namespace ZalleDor
             List<double> latitude = new List<double>(), longitude = new List<double>();
             if (File.Exists(path))
             {
-                // Each entity is a header line of colon-separated fields followed by its prefixes,
-                // comma-separated, up to a semicolon.
+                // An entity: a header line of colon-separated fields, then its prefixes comma-separated up to ";".
                 string[] entities = File.ReadAllText(path).Split(';');
                 foreach (string entity in entities)
                 {
@@ -100,11 +94,8 @@ namespace ZalleDor
             return double.Parse(text.Trim(), CultureInfo.InvariantCulture);
         }
 
-        /// <summary>
-        /// Finds the slot for a call: its exact-call entry first, else the longest prefix that
-        /// the call (with a portable designator applied, see LookupCall) starts with. found is 1
-        /// and index the slot when one matches; count is the number of slots that matched.
-        /// </summary>
+        /// <summary>The exact call first, else the longest prefix the call (see LookupCall) starts with.
+        /// found 1 and index the slot on a match; count: slots that matched.</summary>
         public static void CountryLookup(string call, string[] prefixes, int counter, ref int index, ref int count, ref byte found)
         {
             found = 0;
@@ -137,11 +128,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The call's prefix: for a plain call the letters and digits up to its last digit
-        /// (DL1ABC gives DL1); for a portable call the part that names the country (F/K1ABC gives
-        /// F, K1ABC/4 gives K4, K1ABC/P gives K1).
-        /// </summary>
+        /// <summary>Plain call: up to its last digit (DL1ABC: DL1); portable: the country part (F/K1ABC: F,
+        /// K1ABC/4: K4, K1ABC/P: K1).</summary>
         public static string DeterminePrefix(string call)
         {
             string key = LookupCall(call);
@@ -149,12 +137,8 @@ namespace ZalleDor
             return lastDigit > 0 ? key.Substring(0, lastDigit + 1) : key;
         }
 
-        /// <summary>
-        /// The text the prefixes are matched against: the call itself, or for a portable call the
-        /// country part. An operating suffix (/P, /MM, /QRP, ...) is dropped, a single digit
-        /// replaces the call's own (K1ABC/4 becomes K4ABC), and otherwise the shorter part is
-        /// the country prefix (F/K1ABC and K1ABC/F both give F).
-        /// </summary>
+        /// <summary>Portable calls: an operating suffix (/P, /MM, ...) is dropped, a single digit replaces
+        /// the call's (K1ABC/4: K4ABC), else the shorter part is the country (F/K1ABC, K1ABC/F: F).</summary>
         private static string LookupCall(string call)
         {
             List<string> parts = call.Trim().ToUpper().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).ToList();

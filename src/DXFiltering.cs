@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The spots that passed the filters, for the band map and for jumping from spot to spot, and
-    /// the rules that drop a spot: a repeat, or a continent the spotting form does not show.
-    /// </summary>
+    /// <summary>The spots that passed the filters (for the band map and jumping), and the filters:
+    /// a repeat, or a continent the spotting form does not show.</summary>
     static class DXFiltering
     {
         public delegate void ClickComplete();
@@ -18,9 +16,7 @@ namespace ZalleDor
         public static bool JumpToNextDXSpotOnEntry;
         public static frmDXSpotsLarge SeparateDXForm;
 
-        /// <summary>
-        /// One spot on the band map: frequency in MHz.
-        /// </summary>
+        // Frequency in MHz.
         public class BandMapSpot
         {
             public string Call;
@@ -37,10 +33,7 @@ namespace ZalleDor
         private const int BandMapMinutes = 60;
         private static double lastJumpFrequency;
 
-        /// <summary>
-        /// A SHOW/DX listing line ("14025.0 DL1ABC 6-Jan-2025 1234Z CQ <W1AW>") in the "DX de"
-        /// form the cluster sends spots in; any other line comes back as it is.
-        /// </summary>
+        /// <summary>A SHOW/DX line ("14025.0 DL1ABC 6-Jan-2025 1234Z CQ <W1AW>") as a "DX de" line; others unchanged.</summary>
         public static string ConvertShowDXToDX(string line)
         {
             Match m = Regex.Match(line, @"^\s*(\d+\.?\d*)\s+(\S+)\s+\d{1,2}-\w{3}-\d{4}\s+(\d{4}Z)\s?(.*?)\s*<([^>]*)>\s*$");
@@ -48,10 +41,7 @@ namespace ZalleDor
             return DXLine(m.Groups[5].Value, m.Groups[1].Value, m.Groups[2].Value, m.Groups[4].Value, m.Groups[3].Value);
         }
 
-        /// <summary>
-        /// A "DX de" line in the cluster's fixed columns: frequency (kHz) ending at column 23, call
-        /// at 26, comment at 39, time (HHMMZ) at 70.
-        /// </summary>
+        /// <summary>The cluster's columns: frequency (kHz) ends at 23, call at 26, comment 39, HHMMZ 70.</summary>
         public static string DXLine(string spotter, string frequency, string call, string comment, string time)
         {
             string line = ("DX de " + spotter + ":").PadRight(24 - frequency.Length) + frequency;
@@ -59,10 +49,7 @@ namespace ZalleDor
             return line + (comment.Length > 30 ? comment.Substring(0, 30) : comment).PadRight(31) + time;
         }
 
-        /// <summary>
-        /// False for a continent the spotting form does not show, and for a repeat: the same call
-        /// within 1 kHz of a spot kept in the last few minutes.
-        /// </summary>
+        /// <summary>Repeat: the same call within 1 kHz of a spot kept in the last few minutes.</summary>
         public static bool PassFilter(DateTime utc, string call, string frequency, string qth, string status, string comments, string from, string prefix, string time, string continent, string bearing, string distance, string cqZone, string ituZone, string extra1, string extra2)
         {
             clsTelnet t = MainWorker.telnetWorker;
@@ -78,10 +65,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Puts a spot on the band map, in place of an earlier spot of the call within 1 kHz, and
-        /// drops spots older than an hour.
-        /// </summary>
+        /// <summary>Replaces the call's spot within 1 kHz; drops spots older than an hour.</summary>
         public static void AddDXSpotToArray(string call, string prefix, string frequency, DateTime utc, string status, string extra1, string extra2, string extra3, string extra4)
         {
             double mhz = Mhz(frequency);
@@ -92,10 +76,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Removes the call's spots within 1 kHz of frequency (MHz; 0: all its spots) from the band
-        /// map and the spot list.
-        /// </summary>
+        /// <summary>Within 1 kHz of frequency (MHz; 0: all the call's spots), from band map and list.</summary>
         public static void RemoveSpotFromList(string call, double frequency)
         {
             call = call.Trim().ToUpper();
@@ -107,9 +88,7 @@ namespace ZalleDor
             DXSpotsList.DXSpotslist.RemoveAll(s => s.dxCall == call && near(Mhz(s.dxFrequency)));
         }
 
-        /// <summary>
-        /// The spots of the current band, lowest frequency first.
-        /// </summary>
+        /// <summary>Lowest frequency first.</summary>
         public static List<BandMapSpot> CurrentBandSpots()
         {
             lock (BandMapSpots)
@@ -120,11 +99,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Puts the next spot up the current band from the frequency (from; else the frequency box,
-        /// the rig's frequency or the last spot jumped to) into the call and frequency boxes, and
-        /// tunes the rig when it is polled. Past the top spot it starts again at the bottom.
-        /// </summary>
+        /// <summary>From "from", else the frequency box, the rig or the last spot jumped to; tunes a polled
+        /// rig; past the top spot it wraps to the bottom.</summary>
         public static void JumpToNextSpot(Form f, TextBox call, TextBox frequency, double from = 0)
         {
             if (from <= 0 && !double.TryParse(frequency.Text, out from) && !(RigInterface.PollingRig && double.TryParse(RigInterface.strFrequency, out from)))
@@ -144,9 +120,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Raised by the band map and the large spots form after a click has filled the boxes.
-        /// </summary>
+        /// <summary>Raised by the band map and the large spots form after a click filled the boxes.</summary>
         public static void RaiseCompletedClicking()
         {
             if (CompletedClicking != null) CompletedClicking();

@@ -5,29 +5,22 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Applies the colours and fonts kept in Variables to the main form, and the light and dark
-    /// theme sets.
-    /// </summary>
+    /// <summary>Applies Variables' colours and fonts to the main form; the light and dark sets.</summary>
     static class DarkMode
     {
-        // Bars with a background of their own take the label colours; the current band's header is
-        // marked Crimson by Form1 and keeps it.
+        // Bars with their own background take the label colours; Form1 marks the band header Crimson.
         private static readonly string[] HeadingLabels = { "lblScore", "lblRecentContacts", "labelSectionTop", "label19", "lblDXList", "lbl160", "lbl80", "lbl40", "lbl20", "lbl15", "lbl10" };
-        // The white value boxes (band, mode, score figures) follow the text boxes.
+        // The white value boxes follow the text boxes.
         private static readonly string[] ValueLabels = { "lblBand", "lblMode", "lblQSO1", "lblQSO2", "lblQSO3", "lblQSO4" };
-        // Colours Form1 sets itself (dialogue cyan/red, the yellow "New!" marks); the zone labels
-        // (lblSec*) are coloured by OtherMultiplierLists.
+        // Form1 colours these itself; the zone labels (lblSec*) OtherMultiplierLists does.
         private static readonly string[] OwnColourLabels = { "lblDialogue", "lblNew", "lblNew2" };
 
-        // Each control's font as first seen (the size scaled at load), so repeated changes do not
-        // compound.
+        // Fonts as first seen (scaled at load), so repeated changes do not compound.
         private static readonly ConditionalWeakTable<Control, Font> baseFonts = new ConditionalWeakTable<Control, Font>();
 
         public static void ColorContestConfigurable(Form f, ListView mainList, ListView dxList, bool adjustFonts)
         {
-            // The controls first: those that inherit the form's font and colours are seen as they
-            // were designed.
+            // The controls first: those inheriting the form's font and colours are seen as designed.
             ColorControls(f, f.Controls, adjustFonts);
             f.BackColor = Variables.FormColor;
             f.ForeColor = Variables.FormForeColor;
@@ -95,11 +88,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The chosen font's family, at the control's own size scaled by chosen/reference (the
-        /// reference is the font Form1_Load captured), and the control's own style unless a
-        /// different style was chosen.
-        /// </summary>
+        /// <summary>The chosen family at the control's size scaled by chosen/reference (Form1_Load's font),
+        /// in the control's style unless another was chosen.</summary>
         private static Font ScaledFont(Control c, Font chosen, Font reference)
         {
             Font own = baseFonts.GetValue(c, k => k.Font);
@@ -141,9 +131,6 @@ namespace ZalleDor
             MainWorker.SaveSettings();
         }
 
-        /// <summary>
-        /// Asks before the colours are replaced; the dialogue label says what was done.
-        /// </summary>
         public static bool VerifyResetMessage(Label dialogue)
         {
             bool reset = MessageBox.Show("Reset all colours to the chosen theme?  Fonts stay as they are.", "Reset Colors", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;

@@ -6,10 +6,7 @@ namespace ZalleDor
 {
     static class DupeCheck
     {
-        /// <summary>
-        /// The dupe message when the call was already worked on the current band in this contest's
-        /// mode class, otherwise "".
-        /// </summary>
+        /// <summary>Worked on the current band in the contest's mode class: the dupe message, else "".</summary>
         public static string DupeCheckFromList(string call)
         {
             string modeContest = RigInterface.PH_CWorDig(Variables.ModeForThisContest);
@@ -24,10 +21,7 @@ namespace ZalleDor
             return "";
         }
 
-        /// <summary>
-        /// The calls in the log that start with the text (or contain it, with anyPortion), newest
-        /// first, each followed by a space; at most 30.
-        /// </summary>
+        /// <summary>Log calls starting with (anyPortion: containing) the text, newest first, space after each; at most 30.</summary>
         public static string PossibleDupesFromList(string call, bool anyPortion)
         {
             List<string> calls = new List<string>();
@@ -42,27 +36,18 @@ namespace ZalleDor
             return string.Concat(calls.Select(c => c + " "));
         }
 
-        /// <summary>
-        /// The main list shows only the contacts with this call.
-        /// </summary>
         public static void ListPrevousContacts(string call, ListView lv)
         {
             MainWorker.MainListShow(lv, QSOList.QSOlist.Where(r => r.fldCall == call).Reverse());
         }
 
-        /// <summary>
-        /// The main list shows only the contacts whose call holds the text anywhere.
-        /// </summary>
         public static void ListPrevousContactsIncludingPartials(string call, ListView lv)
         {
             MainWorker.MainListShow(lv, QSOList.QSOlist.Where(r => r.fldCall.Contains(call)).Reverse());
         }
 
-        /// <summary>
-        /// Settings > Remove Duplicates: in key order, a contact with a call already worked on
-        /// the same band (in the same contest mode) is deleted from the log file; the first one
-        /// stays, and the same call on another band is no dupe.
-        /// </summary>
+        /// <summary>In key order, a later contact with a call worked on the same band (same contest mode)
+        /// is deleted; the first stays.</summary>
         public static void RemoveAllDuplicatesFromFile(ProgressBar progress)
         {
             System.Collections.Generic.List<VariablesQSORecord> records = MainWorker.ReadRecords(MainWorker.userPathFile, "SELECT * FROM tblContacts ORDER BY fldPrimaryKey");

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Control helpers that may be called from any thread: each one runs on the form's thread.
-    /// </summary>
+    /// <summary>Control helpers callable from any thread: each runs on the form's thread.</summary>
     static class FormFunctions
     {
         private static void OnFormThread(Form f, Action action)
@@ -22,9 +20,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The callers pass 0 and true: the text replaces what the control held.
-        /// </summary>
+        /// <summary>Callers pass 0 and true: the text replaces the control's.</summary>
         public static void SetTextToControl(Form f, Control c, string text, int position, bool replace)
         {
             OnFormThread(f, () => c.Text = text);
@@ -79,9 +75,6 @@ namespace ZalleDor
             OnFormThread(f, () => { if (index < lv.Items.Count) lv.Items.RemoveAt(index); });
         }
 
-        /// <summary>
-        /// Empties every entry box (txtEntry...) of the form.
-        /// </summary>
         public static void ClearAllEntryTextBoxes(Form f)
         {
             foreach (Control c in f.Controls)
@@ -99,10 +92,7 @@ namespace ZalleDor
             c.Parent.SelectNextControl(c, true, true, false, true);
         }
 
-        /// <summary>
-        /// Key rules for every field: the angle brackets are refused, because the log's network
-        /// and ADIF records use them to mark their fields.
-        /// </summary>
+        /// <summary>Angle brackets are refused: the network and ADIF records mark fields with them.</summary>
         public static void formGlobalKeypressGeneric(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '<' || e.KeyChar == '>')

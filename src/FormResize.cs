@@ -5,20 +5,15 @@ using System.Xml.Linq;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Scales a form's controls with the form: from the design size to the screen at load, and
-    /// from the last laid-out size whenever the user resizes, maximizes or restores the window.
-    /// </summary>
+    /// <summary>Scales a form's controls: design size to screen at load, then from the last laid-out
+    /// size on each resize, maximize or restore.</summary>
     static class FormResize
     {
         // The client size each form's controls are laid out for now.
         private static readonly Dictionary<Form, Size> layoutSize = new Dictionary<Form, Size>();
         private static Size resizeBeginSize;
 
-        /// <summary>
-        /// Lays the form out on screenFraction of the primary screen's working area (less margin
-        /// pixels each side), scaling the controls from the design size.
-        /// </summary>
+        /// <summary>On screenFraction of the working area, less margin pixels each side.</summary>
         public static void Resize(Form f, double screenFraction, int margin, int designWidth, int designHeight, bool center)
         {
             layoutSize[f] = new Size(designWidth, designHeight);
@@ -36,10 +31,7 @@ namespace ZalleDor
             if (center) CenterOnScreen(f);
         }
 
-        /// <summary>
-        /// Restores the place and size kept by SaveFormLocationAndSize. False when nothing was kept
-        /// for this form size.
-        /// </summary>
+        /// <summary>False when nothing was kept for this form size.</summary>
         public static bool OpenFormLocationAndSize(Form f, string path, bool locationOnly, bool scaleFonts, bool center, bool keepOnScreen, double formSize)
         {
             if (!ApplicationPath.FileExists(path)) return false;
@@ -56,10 +48,7 @@ namespace ZalleDor
             return true;
         }
 
-        /// <summary>
-        /// Keeps the place and size of a normal window; a minimized one, or one whose size is to be
-        /// reset, keeps nothing so the next start lays it out anew.
-        /// </summary>
+        /// <summary>A minimized window, or one to reset, keeps nothing: the next start lays it out anew.</summary>
         public static void SaveFormLocationAndSize(Form f, string path, bool reset)
         {
             if (reset || f.WindowState == FormWindowState.Minimized)
@@ -97,10 +86,7 @@ namespace ZalleDor
             if (refresh) f.Refresh();
         }
 
-        /// <summary>
-        /// Follows a maximize or restore (a size change made with no mouse button held down, so
-        /// not a drag of the border, which UserManualResizeEnd handles).
-        /// </summary>
+        /// <summary>A size change with no mouse button down: not a border drag (UserManualResizeEnd).</summary>
         public static void FormMaximizeButtonEvent(Form f, MouseButtons buttons, bool scaleControls, bool scaleFonts, bool keepOnScreen)
         {
             if (buttons != MouseButtons.None || f.WindowState == FormWindowState.Minimized) return;
@@ -108,9 +94,6 @@ namespace ZalleDor
             if (keepOnScreen) KeepOnScreen(f);
         }
 
-        /// <summary>
-        /// A double click on the title bar maximizes the window, or restores a maximized one.
-        /// </summary>
         public static void FormDoubleClickEvent(Form f, bool scaleFonts)
         {
             f.WindowState = f.WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
@@ -122,9 +105,6 @@ namespace ZalleDor
             c.Top = anchor.Top + offset + (centerOnAnchor ? (anchor.Height - c.Height) / 2 : 0);
         }
 
-        /// <summary>
-        /// Shrinks the menu font until the top-level items fit the strip's width.
-        /// </summary>
         public static void ScaleDownFontToContrlSize(MenuStrip m)
         {
             while (m.Font.Size > 6 && ItemsWidth(m) > m.Width)
@@ -143,10 +123,7 @@ namespace ZalleDor
             return width;
         }
 
-        /// <summary>
-        /// Scales every control of the form (and their children) from the client size they were laid
-        /// out for to the form's present client size.
-        /// </summary>
+        /// <summary>From the client size they were laid out for to the present one, children too.</summary>
         private static void ScaleTo(Form f, bool scaleFonts)
         {
             Size from;

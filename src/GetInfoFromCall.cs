@@ -4,11 +4,8 @@ namespace ZalleDor
 {
     static class GetInfoFromCall
     {
-        /// <summary>
-        /// Fills the boxes from the country file for the call as it is typed. With onlyEmptyBoxes
-        /// a box that already holds text keeps it; with showBearing the labels get "Bearing: N"
-        /// and "Miles: N" from the station's place. A call the file does not know empties them.
-        /// </summary>
+        /// <summary>onlyEmptyBoxes: a box with text keeps it; showBearing: "Bearing: N" and "Miles: N" from
+        /// the station. A call the country file does not know empties them.</summary>
         public static void GetInfoMainForm(string call, TextBox continent, TextBox country, TextBox cqZone, TextBox ituZone, TextBox prefix, Label bearing, Label miles, bool onlyEmptyBoxes, bool showBearing)
         {
             int index = 0;

@@ -7,14 +7,12 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// The call history file: what earlier logs knew of each call, offered when the call is typed
-    /// again. A text file in the style of N1MM's call history files:
+    /// The call history file: what earlier logs knew of each call. Text, in the style of N1MM's:
     ///   # comment lines start with #
     ///   !!Order!!,Call,CQZone,ITUZone,Country,Continent,Prefix,Name,State,County,Section,Grid,Age,Power,Class,Check,SPC,IOTA,TenTen
     ///   DL1ABC,14,28,Fed. Rep. of Germany,EU,DL,Hans,,,,,,,,,,,
-    /// One line per call, values separated by commas in the order the !!Order!! line names (fields
-    /// it does not know are skipped; without that line the order above is taken). The 17 fields
-    /// after Call are, in that order, the 17 boxes LookupCall fills (the name is the sixth).
+    /// One line per call, in the !!Order!! line's order (unknown fields skipped; without it, the above).
+    /// The 17 fields after Call go to LookupCall's 17 boxes in that order (name is the sixth).
     /// </summary>
     static class HistoryFile
     {
@@ -24,7 +22,7 @@ namespace ZalleDor
         public static bool HistoryFileEnabled;
         public static string HistoryFilePath = "";
 
-        /// <summary>The lines read from the file: the call, then its 17 values in the order of Fields.</summary>
+        // The call, then its 17 values in the order of Fields.
         private static Dictionary<string, string[]> calls = new Dictionary<string, string[]>();
 
         public static void LoadSettings()
@@ -39,17 +37,13 @@ namespace ZalleDor
             MainWorker.Settings.UpdateUserPreferences("HistoryFilePath", HistoryFilePath);
         }
 
-        /// <summary>
-        /// Reads the file into memory when the history file is used; a missing file gives no calls.
-        /// </summary>
+        /// <summary>A missing file gives no calls.</summary>
         public static void OpenHistoryFile()
         {
             calls = HistoryFileEnabled ? Read(HistoryFilePath) : new Dictionary<string, string[]>();
         }
 
-        /// <summary>
-        /// On close, when the history file is used: writes it from the log (see Write).
-        /// </summary>
+        /// <summary>On close, when used: writes it from the log (see Write).</summary>
         public static void CreateHistoryFile()
         {
             if (!HistoryFileEnabled) return;
@@ -63,11 +57,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Writes the file at path: the lines already there, with each call of the log put in
-        /// (the newest contact's value of each field that the log holds replaces the file's), sorted
-        /// by call. What is written is then what the look-ups use. Returns the number of calls.
-        /// </summary>
+        /// <summary>The lines already there plus each call of the log (its newest values replace the
+        /// file's), sorted by call; the look-ups then use it. Returns the number of calls.</summary>
         public static int Write(string path)
         {
             Dictionary<string, string[]> merged = Read(path);
@@ -99,11 +90,7 @@ namespace ZalleDor
             return merged.Count;
         }
 
-        /// <summary>
-        /// Fills the boxes that are still empty from the call's line (box n takes field n of
-        /// Fields: t1 the CQ zone, ..., name the name, ..., t17 the 10-10 number). Form1 passes 0 as
-        /// option; it selects nothing else here.
-        /// </summary>
+        /// <summary>Fills the empty boxes: box n takes field n of Fields. Form1 passes option 0.</summary>
         public static void LookupCall(string call, Label dialogue, TextBox t1, TextBox t2, TextBox t3, TextBox t4, TextBox t5, TextBox name, TextBox t7, TextBox t8, TextBox t9, TextBox t10, TextBox t11, TextBox t12, TextBox t13, TextBox t14, TextBox t15, TextBox t16, TextBox t17, int option)
         {
             string[] values;
@@ -115,10 +102,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// When the name box holds a name, the dialogue names him: "Name: Hans", after any message
-        /// already there (a dupe warning stays readable), and only once.
-        /// </summary>
+        /// <summary>"Name: Hans" after any message there (a dupe warning stays readable), once.</summary>
         public static void NameForDialogue(TextBox name, Label dialogue, string call)
         {
             if (name.TextLength == 0) return;
@@ -131,7 +115,7 @@ namespace ZalleDor
         {
             Dictionary<string, string[]> read = new Dictionary<string, string[]>();
             if (!File.Exists(path)) return read;
-            // column[i]: the Fields index of the file's column i after Call, -1 for a field not kept
+            // column[i]: the Fields index of the file's column i after Call, -1 if not kept
             int[] column = Enumerable.Range(0, Fields.Length).ToArray();
             foreach (string line in File.ReadAllLines(path))
             {

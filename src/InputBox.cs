@@ -5,9 +5,7 @@ namespace ZalleDor
 {
     static class InputBox
     {
-        /// <summary>
-        /// Asks for one line of text. OK puts the typed text into value, Cancel leaves it empty.
-        /// </summary>
+        /// <summary>OK puts the text into value, Cancel leaves it empty.</summary>
         public static DialogResult Display(string title, string prompt, ref string value)
         {
             Form form = new Form();

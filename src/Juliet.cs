@@ -9,10 +9,8 @@ using Newtonsoft.Json.Linq;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > Ask Juliet: a chat window. Each question goes with the contest's state as JSON to the
-    /// chatbot service whose URL is the setting "JulietURL"; the service answers {"answer": "..."}.
-    /// </summary>
+    /// <summary>View > Ask Juliet: each question goes with the contest state as JSON to the chatbot
+    /// service at setting "JulietURL", which answers {"answer": "..."}.</summary>
     public class Juliet : Form
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -33,9 +31,7 @@ namespace ZalleDor
             get { return MainWorker.Settings.GetUserPerferences("JulietURL", "http://127.0.0.1:41650/juliet"); }
         }
 
-        /// <summary>
-        /// The question and what the service needs to answer it: score, band, mode, last calls.
-        /// </summary>
+        /// <summary>The question with score, band, mode, last calls.</summary>
         private static string Request(string question)
         {
             int points = (int)MainWorker.TotalContactPoints;

@@ -22,9 +22,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Puts the listed rows on the clipboard, tab-separated, headers first.
-        /// </summary>
+        /// <summary>Tab-separated, headers first.</summary>
         public static void CopyListViewToClipboard(ListView lv)
         {
             StringBuilder sb = new StringBuilder();

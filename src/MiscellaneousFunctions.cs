@@ -2,18 +2,13 @@ namespace ZalleDor
 {
     static class MiscellaneousFunctions
     {
-        /// <summary>
-        /// The nearest of the 16 compass points to a bearing in degrees.
-        /// </summary>
+        /// <summary>The nearest of the 16 compass points.</summary>
         public static string ConvertBearingToLetters(double bearing)
         {
             string[] points = { "N", "NNE", "NE", "ENE", "E", "ESE", "SE", "SSE", "S", "SSW", "SW", "WSW", "W", "WNW", "NW", "NNW" };
             return points[(int)System.Math.Round(((bearing % 360) + 360) % 360 / 22.5) % 16];
         }
 
-        /// <summary>
-        /// The title, the version and whether the program is registered.
-        /// </summary>
         public static void DisplayHelpAbout()
         {
             string registration = Variables.userPasswordStatus == "7.8" ? "Registered to " + Variables.RegistrationCall : "Unregistered";

@@ -7,10 +7,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The link to the station's general logbook: a program answering the API's commands (see
-    /// N3FJPTCP) on Host:Port, such as another instance of this program.
-    /// </summary>
+    /// <summary>The link to the general logbook: a program answering the API (see N3FJPTCP) on Host:Port.</summary>
     static class N3FJPAPIClient
     {
         public static string Host = "127.0.0.1";
@@ -36,10 +33,7 @@ namespace ZalleDor
             MainWorker.Settings.UpdateUserPreferences("N3FJPAPIClientPort", Port.ToString());
         }
 
-        /// <summary>
-        /// Transfer via API (the caller passes "TRUE": the whole log): every contact goes to the
-        /// logbook as an ADIF record, on a thread of its own; the dialogue tells how many it took.
-        /// </summary>
+        /// <summary>"TRUE": the whole log, as ADIF records on a thread of its own; the dialogue tells how many.</summary>
         public static void AddDirect(string all)
         {
             List<VariablesQSORecord> contacts;
@@ -69,12 +63,8 @@ namespace ZalleDor
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>
-        /// While the API is on, asks the logbook whether the entity has been worked there (field
-        /// as the command CHECKWORKED names it) and says "New one!" in the dialogue when it has
-        /// not. With no logbook answering this is said once, and the logbook is asked again only
-        /// after RetryAfter.
-        /// </summary>
+        /// <summary>"New one!" when the logbook has not worked it (field as CHECKWORKED names it). No logbook
+        /// answering is said once, and asked again only after RetryAfter.</summary>
         public static void CheckMasterFileForEntity(string entity, Label dialogue, string field)
         {
             if (!Variables.N3FJPTCPEnabled || entity.Length == 0 || DateTime.Now - failedAt < RetryAfter) return;
@@ -123,7 +113,7 @@ namespace ZalleDor
             }
         }
 
-        // Forgets a failed connection (the settings changed).
+        // The settings changed.
         internal static void Reset()
         {
             CloseClient();
@@ -150,7 +140,7 @@ namespace ZalleDor
             client.GetStream().Write(bytes, 0, bytes.Length);
         }
 
-        // Reads up to the named answer, passing over the logbook's CHANGE and KEYPRESS records.
+        // Passes over the logbook's CHANGE and KEYPRESS records.
         private static string Answer(TcpClient client, StringBuilder buffer, string name, int timeout)
         {
             client.ReceiveTimeout = timeout;
@@ -170,8 +160,7 @@ namespace ZalleDor
             }
         }
 
-        // One contact as an ADIF record: the fields a general logbook takes, and the points
-        // (ADIF's reader here takes APP_FENVIDEX_ fields back).
+        // The fields a general logbook takes, and the points (ADIF's reader takes APP_FENVIDEX_ back).
         private static string ADIFRecord(VariablesQSORecord q)
         {
             string mode = q.fldMode == "PH" || q.fldMode == "USB" || q.fldMode == "LSB" ? "SSB" : q.fldMode == "DIG" ? "RTTY" : q.fldMode;

@@ -10,20 +10,20 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// The API for other programs: a TCP server on 127.0.0.1:Port. Each command is one record
-    /// &lt;CMD&gt;&lt;NAME&gt;...&lt;/CMD&gt; (text outside records is ignored, a record may come in pieces):
-    ///   READ (CONTROL)            answered by READRESPONSE (CONTROL, VALUE)
+    /// The API for other programs: TCP on 127.0.0.1:Port. A command is one record
+    /// &lt;CMD&gt;&lt;NAME&gt;...&lt;/CMD&gt; (text outside ignored; may come in pieces):
+    ///   READ (CONTROL)            -> READRESPONSE (CONTROL, VALUE)
     ///   UPDATE (CONTROL, VALUE)   the entry box takes the value as if typed
-    ///   CLEAR                     empties the entry boxes, as Esc does
-    ///   ENTER                     logs the contact, as Enter does
+    ///   CLEAR                     empties the entry boxes, as Esc
+    ///   ENTER                     logs the contact, as Enter
     ///   LISTCALLS (COUNT)         lists the calls in the main list (COUNT as ListCallsAPI takes it)
-    ///   PROGRAM                   answered by PROGRAMRESPONSE (PGM, VER)
-    ///   READBMF                   answered by READBMFRESPONSE (BAND, MODE, FREQ)
-    ///   CHECKWORKED (FIELD, VALUE) answered by CHECKWORKEDRESPONSE (FIELD, VALUE, WORKED TRUE/FALSE)
-    ///   ADDADIFRECORD (VALUE)     adds the ADIF record to the log, answered by ADDADIFRECORDRESPONSE (VALUE OK)
-    /// Anything else is answered by ERROR (VALUE). CONTROL names a watched control (TXTENTRYCALL).
-    /// The server sends CHANGE (CONTROL, VALUE) for each change of a watched control, band or mode,
-    /// and KEYPRESS (KEY, MODIFIERS) for each key when SendKeypressValues is above 0.
+    ///   PROGRAM                   -> PROGRAMRESPONSE (PGM, VER)
+    ///   READBMF                   -> READBMFRESPONSE (BAND, MODE, FREQ)
+    ///   CHECKWORKED (FIELD, VALUE) -> CHECKWORKEDRESPONSE (FIELD, VALUE, WORKED TRUE/FALSE)
+    ///   ADDADIFRECORD (VALUE)     adds the ADIF record -> ADDADIFRECORDRESPONSE (VALUE OK)
+    /// Else ERROR (VALUE). CONTROL names a watched control (TXTENTRYCALL). Sent: CHANGE (CONTROL,
+    /// VALUE) per change of a watched control, band or mode; KEYPRESS (KEY, MODIFIERS) per key when
+    /// SendKeypressValues is above 0.
     /// </summary>
     static class N3FJPTCP
     {
@@ -57,10 +57,7 @@ namespace ZalleDor
             rig = rigInterface;
         }
 
-        /// <summary>
-        /// Starts the server (closing a running one). A port that does not open is told in the
-        /// dialogue.
-        /// </summary>
+        /// <summary>Closes a running server first; a port that does not open is told in the dialogue.</summary>
         public static void Open()
         {
             Close();
@@ -105,9 +102,7 @@ namespace ZalleDor
             Send("<CMD><KEYPRESS><KEY>" + key + "</KEY><MODIFIERS>" + modifiers + "</MODIFIERS></CMD>");
         }
 
-        /// <summary>
-        /// Shows a message in the main form's dialogue, from any thread.
-        /// </summary>
+        /// <summary>From any thread.</summary>
         internal static void Report(string text)
         {
             if (dialogue != null && !dialogue.IsDisposed) dialogue.BeginInvoke((Action)(() => dialogue.Text = text));
@@ -130,9 +125,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Reads the client's commands until it hangs up; a record is taken once its &lt;/CMD&gt; has come.
-        /// </summary>
+        /// <summary>A record is taken once its &lt;/CMD&gt; has come.</summary>
         private static void Serve(TcpClient client)
         {
             Decoder decoder = Encoding.UTF8.GetDecoder();
@@ -165,11 +158,8 @@ namespace ZalleDor
             client.Close();
         }
 
-        /// <summary>
-        /// Answers the records of one read. ADIF records go into the file with the file timer
-        /// stopped; then the form's own refresh for contacts other stations saved (the file
-        /// timer's tick) reads them and updates the list, multipliers and score.
-        /// </summary>
+        /// <summary>ADIF records go into the file with the file timer stopped; its tick then reads them
+        /// as contacts other stations saved and updates list, multipliers and score.</summary>
         private static void Process(TcpClient client, List<string> records)
         {
             bool adding = false;

@@ -10,11 +10,10 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// The logging stations of one contest on a network. The station whose host name is ServerName
-    /// listens on Port; the others connect to it, and again whenever it comes back. A message is one
-    /// "&lt;BOR&gt;...&lt;EOR&gt;" record (a record sent without &lt;EOR&gt; gets one). The server applies
-    /// what a client sends and sends it on to every station. The events are raised on the thread that
-    /// made this instance (Form1's), as its handlers touch controls and lists.
+    /// The stations of one contest on a network. The one whose host name is ServerName listens on Port;
+    /// the others connect (again whenever it comes back). A message is one "&lt;BOR&gt;...&lt;EOR&gt;"
+    /// record (&lt;EOR&gt; added if missing); the server applies a client's and sends it on to every
+    /// station. Events are raised on the thread that made this instance (Form1's): handlers touch controls.
     /// </summary>
     public class NetworkBandAndChat
     {
@@ -26,9 +25,6 @@ namespace ZalleDor
         public event DXSpotUpdate NewDXSpot;
         public delegate void NetworkTransaction(string transactionFrom, string transaction, string data);
         public event NetworkTransaction NewNetworkTransaction;
-        /// <summary>
-        /// NetworkList changed (the network window shows it).
-        /// </summary>
         public event Action StationsChanged;
 
         public static bool NetworkFunctionsEnabled;
@@ -60,9 +56,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// One start of the service; StopService ends its threads.
-        /// </summary>
+        /// <summary>One start of the service; StopService ends its threads.</summary>
         private class Session
         {
             public volatile bool Running = true;
@@ -74,15 +68,12 @@ namespace ZalleDor
         private volatile Connection server;
         private Session session;
         private bool isServer;
-        // This instance's name and server, fixed when the service starts.
+        // Fixed when the service starts.
         private string stationName = thisClientName;
         private string serverAddress;
         private int port;
 
-        /// <summary>
-        /// Form1 makes this after MainWorker.OnStart has loaded the settings, so the service starts
-        /// here when the network is on.
-        /// </summary>
+        /// <summary>Form1 makes this after MainWorker.OnStart loaded the settings.</summary>
         public NetworkBandAndChat()
         {
             IntPtr handle = uiThread.Handle;
@@ -114,9 +105,6 @@ namespace ZalleDor
             p.UpdateUserPreferences("TCPNetworkLogging", NetworkLogging.TCPNetworkLogging.ToString());
         }
 
-        /// <summary>
-        /// Starts (or restarts) the server or the client with the settings as they are now.
-        /// </summary>
         public void StartService()
         {
             StopService();
@@ -144,9 +132,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// A transaction goes to every station, this one included.
-        /// </summary>
+        /// <summary>To every station, this one included.</summary>
         public void SendFromServerToClients(string message)
         {
             Post(() => NewNetworkTransaction?.Invoke(Field(message, "FROM"), Field(message, "TRANSACTION"), Field(message, "XMLDATA")));
@@ -160,10 +146,7 @@ namespace ZalleDor
             else if (server != null) server.Send(record);
         }
 
-        /// <summary>
-        /// Tells the others this station's band and mode (the server tells its clients, a client its
-        /// server, which passes it on).
-        /// </summary>
+        /// <summary>A client tells its server, which passes it on.</summary>
         public void UpdateNetworkforBandAndMode()
         {
             string record = StatusRecord(stationName, Variables.currentBand, Variables.currentMode);
@@ -267,9 +250,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Reads records from one connection until it closes; each is handled on the UI thread.
-        /// </summary>
+        /// <summary>Until the connection closes; each record is handled on the UI thread.</summary>
         private void Read(Connection c, Session s)
         {
             try
@@ -322,9 +303,7 @@ namespace ZalleDor
             });
         }
 
-        /// <summary>
-        /// One record from a connection (null: the server's own), on the UI thread.
-        /// </summary>
+        /// <summary>from null: the server's own. On the UI thread.</summary>
         private void Receive(Connection from, string record)
         {
             if (record.StartsWith("<BOR><NTWK>"))
@@ -382,10 +361,7 @@ namespace ZalleDor
             if (isServer) SendToClients(record, from);
         }
 
-        /// <summary>
-        /// Keeps a station's band and mode in NetworkList (an empty band: the station left) and warns
-        /// when another station is on this station's band.
-        /// </summary>
+        /// <summary>An empty band: the station left. Warns when another station is on this band.</summary>
         private void ApplyStatus(string record)
         {
             string station = Field(record, "STATION");

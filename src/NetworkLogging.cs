@@ -6,10 +6,8 @@ using System.Text;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Contacts as TCP logging carries them: every fld* field as &lt;FLDCALL&gt;...&lt;/FLDCALL&gt;, with
-    /// &lt; &gt; &amp; " ' escaped so a field cannot end the record. The server saves what the clients log.
-    /// </summary>
+    /// <summary>Contacts as TCP logging carries them: every fld* field as &lt;FLDCALL&gt;...&lt;/FLDCALL&gt;,
+    /// &lt; &gt; &amp; " ' escaped so a field cannot end the record.</summary>
     static class NetworkLogging
     {
         public static bool TCPNetworkLogging;
@@ -55,11 +53,8 @@ namespace ZalleDor
             return record;
         }
 
-        /// <summary>
-        /// The server saves a contact a client logged. As the saving thread does: "None" when the
-        /// file gave it the key the list did; otherwise the list is read again from the file, all of
-        /// it ("Open", the file's key is lower) or the records above the last loaded key ("Update").
-        /// </summary>
+        /// <summary>As the saving thread does: "None" when the file gave the key the list did; else
+        /// "Open" (the file's key is lower: reread all) or "Update" (records above the last key).</summary>
         public static string CheckFileAndSaveRecord(VariablesQSORecord record)
         {
             MainWorker.AddRecord(record, 0);

@@ -6,11 +6,8 @@ using NAudio.Wave;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Phone messages: F1 to F12 each play a wave file on the sound card while the transmitter is
-    /// keyed (PTT) by the RTS or DTR line of a serial port. F1 plays again after RepeatDelay seconds
-    /// while RepeatOn (the main form clears it on the next key).
-    /// </summary>
+    /// <summary>Phone messages: F1 to F12 play a wave file while the transmitter is keyed (PTT) by a
+    /// serial port's RTS or DTR. F1 repeats after RepeatDelay s while RepeatOn (the next key clears it).</summary>
     static class PhoneWaves
     {
         public static bool PlayingAudioNow;
@@ -55,9 +52,7 @@ namespace ZalleDor
             p.UpdateUserPreferences("PhoneRepeatDelay", RepeatDelay.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
         }
 
-        /// <summary>
-        /// F1 to F12 play their message, cutting off one that is playing; other keys do nothing.
-        /// </summary>
+        /// <summary>Cuts off a message playing; other keys do nothing.</summary>
         public static void ProcessPHFKeys(string fKey, Form f, Label smallDialogue)
         {
             int key;
@@ -72,9 +67,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Stops the message playing or waiting to repeat and unkeys the transmitter.
-        /// </summary>
+        /// <summary>Also a message waiting to repeat; unkeys the transmitter.</summary>
         public static void NAudioStop()
         {
             if (output != null || repeatTimer.Enabled)

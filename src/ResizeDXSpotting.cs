@@ -2,10 +2,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The main window's lower part: with DX spotting on, the spot list (c) is shown and the main
-    /// list ends just above it; with spotting off, the main list takes the spot list's room too.
-    /// </summary>
+    /// <summary>With spotting on, the spot list (c) shows and the main list ends above it; off, the
+    /// main list takes its room.</summary>
     static class ResizeDXSpotting
     {
         public static Form f;

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// Follows a rig that speaks Kenwood-style CAT: polls "FA;" and "MD;" every PollingInterval
-    /// ms, raises FrequencyData when the frequency or the mode changes, and tunes the rig with
-    /// "FA&lt;11 digits Hz&gt;;". A second rig on ComPortName2 can be swapped in.
+    /// A Kenwood-style CAT rig: polls "FA;" and "MD;" every PollingInterval ms, raises FrequencyData on a
+    /// change, tunes with "FA&lt;11 digits Hz&gt;;". A second rig on ComPortName2 can be swapped in.
     /// </summary>
     public class RigInterface
     {
@@ -28,14 +27,13 @@ namespace ZalleDor
         public static int PollingInterval = 500;
         public static int RigInUse = 1;
 
-        // Kenwood MD answers by code; codes 0 and 8 name no mode.
+        // Kenwood MD codes; 0 and 8 name no mode.
         private static readonly string[] KenwoodModes = { "", "LSB", "USB", "CW", "FM", "AM", "RTTY", "CW-R", "", "RTTY-R" };
         private const string NoAnswer = "No answer";
 
-        // The instance that is polling; the static commands go to its port.
+        // The polling instance; the static commands go to its port.
         private static RigInterface live;
-        // Set while FrequencyData is handled: a band change the rig itself reported does not
-        // send the rig to the band's default frequency.
+        // Set while FrequencyData is handled: a band change the rig reported does not retune it.
         private static bool reporting;
 
         private SerialPort port;
@@ -76,10 +74,7 @@ namespace ZalleDor
             get { return RigInUse == 2 ? ComPortName2 : ComPortName; }
         }
 
-        /// <summary>
-        /// Opens the port of the rig in use (closing any open one) and starts polling. False when
-        /// the port does not open.
-        /// </summary>
+        /// <summary>Closes any open port first; false when the port does not open.</summary>
         public bool OpenPort()
         {
             ClosePort();
@@ -133,9 +128,6 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Reads the answers to the last poll, reports a change, and polls again.
-        /// </summary>
         private void pollTimer_Tick(object sender, EventArgs e)
         {
             answers += port.ReadExisting();
@@ -166,11 +158,8 @@ namespace ZalleDor
             if (port != null) Send("FA;MD;");
         }
 
-        /// <summary>
-        /// Takes the complete answers ("FA00014025000;", "MD3;") off the front of the text read:
-        /// frequency becomes MHz text ("14.02500"), mode the rig's mode name. True when any was
-        /// an answer to the poll.
-        /// </summary>
+        /// <summary>Takes the complete answers ("FA00014025000;", "MD3;") off the front of text: frequency
+        /// as MHz text ("14.02500"), mode as its name. True when any answered the poll.</summary>
         internal static bool Decode(ref string text, ref string frequency, ref string mode)
         {
             bool answered = false;
@@ -209,28 +198,20 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Tunes the rig in use to frequency (MHz).
-        /// </summary>
+        /// <summary>frequency in MHz.</summary>
         public static void ChangeFrequency(double frequency, bool setBand, bool unused)
         {
             if (live == null || reporting) return;
             live.Send("FA" + ((long)Math.Round(frequency * 1000000)).ToString("D11") + ";");
         }
 
-        /// <summary>
-        /// Sends a raw CAT command (e.g. "KY CQ TEST;") to the rig in use, as CW's keying option 4
-        /// and its "RI:" messages need.
-        /// </summary>
+        /// <summary>A raw CAT command (e.g. "KY CQ TEST;"), for CW option 4 and "RI:" messages.</summary>
         public static void SendRigCommand(string command)
         {
             if (live != null) live.Send(command);
         }
 
-        /// <summary>
-        /// Makes the other rig the one in use. Its frequency box and label are emptied until its
-        /// first answer fills the boxes and labels again through FrequencyData.
-        /// </summary>
+        /// <summary>The boxes are emptied until the other rig's first answer fills them (FrequencyData).</summary>
         public static void SwapRigs(RigInterface rig, TextBox band, TextBox mode, TextBox frequency, Label bandLabel, Label modeLabel, Label frequencyLabel, Label dialogue)
         {
             if (RigName == "None" || ComPortName2.Length == 0)
@@ -251,9 +232,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The mode class of a mode: "CW", "PH" (voice) or "DIG" (data); "" for anything else.
-        /// </summary>
+        /// <summary>"CW", "PH" (voice), "DIG" (data) or "".</summary>
         public static string PH_CWorDig(string mode)
         {
             string m = mode.Trim().ToUpper();
@@ -266,10 +245,7 @@ namespace ZalleDor
             return "";
         }
 
-        /// <summary>
-        /// "CW" for a frequency (MHz) in the CW segment of a band (IARU band plan), otherwise
-        /// defaultMode.
-        /// </summary>
+        /// <summary>"CW" in a band's CW segment (IARU band plan), else defaultMode.</summary>
         public static string DetermineMode(double frequency, string defaultMode, bool unused)
         {
             double[] cwSegments = { 1.8, 1.84, 3.5, 3.57, 7.0, 7.04, 10.1, 10.13, 14.0, 14.07, 18.068, 18.095, 21.0, 21.07, 24.89, 24.915, 28.0, 28.07, 50.0, 50.1, 144.0, 144.15 };

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > Gray Line Map: the world by latitude and longitude with the day and night sides for
-    /// the current UTC time, the gray line between them, the sun's point and the station. Redrawn
-    /// each minute.
-    /// </summary>
+    /// <summary>View > Gray Line Map: day, night and the gray line for the UTC time, the sun's point and
+    /// the station; redrawn each minute.</summary>
     public class SolarTerminatorForm : Form
     {
         // Continents roughly, as longitude/latitude pairs.
@@ -36,10 +33,7 @@ namespace ZalleDor
             Show(mainForm);
         }
 
-        /// <summary>
-        /// The subsolar point for a UTC time, in degrees (latitude north, longitude east), from the
-        /// sun's declination and the equation of time (NOAA's series in the fractional year).
-        /// </summary>
+        /// <summary>Degrees north and east, from the declination and equation of time (NOAA's series).</summary>
         public static void SunPosition(DateTime utc, out double latitude, out double longitude)
         {
             double hours = utc.TimeOfDay.TotalHours;
@@ -95,8 +89,7 @@ namespace ZalleDor
             double sunLatitude, sunLongitude;
             SunPosition(DateTime.UtcNow, out sunLatitude, out sunLongitude);
             double d = (Math.Abs(sunLatitude) < 0.01 ? 0.01 : sunLatitude) * Math.PI / 180;
-            // One cell a degree: night below -6 degrees of sun altitude, the gray line (civil
-            // twilight) between -6 and 0.
+            // One cell a degree: night below -6 degrees sun altitude, gray line (civil twilight) -6 to 0.
             using (Bitmap shade = new Bitmap(360, 180))
             {
                 for (int x = 0; x < 360; x++)

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Orders list rows by the text of one column, as numbers when NumericSort is set.
-    /// </summary>
+    /// <summary>By one column's text, as numbers when NumericSort.</summary>
     class Sorter : IComparer
     {
         public int Column;

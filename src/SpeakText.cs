@@ -4,9 +4,7 @@ namespace ZalleDor
 {
     class SpeakText
     {
-        /// <summary>
-        /// Speaks the text on the default audio device and returns at once.
-        /// </summary>
+        /// <summary>On the default audio device; returns at once.</summary>
         public void SpeakASynchronously(string text)
         {
             SpeechSynthesizer synthesizer = new SpeechSynthesizer();

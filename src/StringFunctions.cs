@@ -22,9 +22,7 @@ namespace ZalleDor
             return DateTime.TryParse(s, out result);
         }
 
-        /// <summary>
-        /// Hours, minutes and seconds, the hours counting past 24: "27:05:09".
-        /// </summary>
+        /// <summary>Hours past 24 too: "27:05:09".</summary>
         public static string FormatElapsedTime(TimeSpan ts)
         {
             return ((int)ts.TotalHours).ToString("00") + ":" + ts.Minutes.ToString("00") + ":" + ts.Seconds.ToString("00");
@@ -35,11 +33,8 @@ namespace ZalleDor
             return ex.ToString();
         }
 
-        /// <summary>
-        /// Completes the typed text from the first of the first count entries of list that starts
-        /// with it (case ignored), selecting the completed part so typing goes on over it. A key
-        /// that gives no match is left to the box.
-        /// </summary>
+        /// <summary>Completes the text from the first of list's first count entries starting with it,
+        /// selecting the added part; a key with no match is left to the box.</summary>
         public static void InStringKeyPressLookup(KeyPressEventArgs e, TextBox t, string[] list, int count)
         {
             if (char.IsControl(e.KeyChar) || list == null) return;
@@ -58,19 +53,13 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// True when word stands in s as a whole word: at the start or after a space, and at the
-        /// end or before a space.
-        /// </summary>
+        /// <summary>word stands in s between spaces or the ends.</summary>
         public static bool InStringSpaceBeginningEndCheck(string s, string word)
         {
             return (" " + s + " ").IndexOf(" " + word + " ", StringComparison.Ordinal) > -1;
         }
 
-        /// <summary>
-        /// Lets digits and control keys through, and the decimal point when allowed; any other key
-        /// is dropped, with a beep when beep is set.
-        /// </summary>
+        /// <summary>Digits, control keys and an allowed decimal point pass.</summary>
         public static void NumberForce(KeyPressEventArgs e, bool beep, bool allowDecimalPoint)
         {
             if (char.IsDigit(e.KeyChar) || char.IsControl(e.KeyChar) || (allowDecimalPoint && e.KeyChar == '.')) return;
@@ -79,18 +68,14 @@ namespace ZalleDor
             e.Handled = true;
         }
 
-        /// <summary>
-        /// The same for dates and times: digits, control keys and the separators / - : pass.
-        /// </summary>
+        /// <summary>Digits, control keys and / - : pass.</summary>
         public static void NumberForceDateTime(KeyPressEventArgs e, bool beep)
         {
             if (e.KeyChar == '/' || e.KeyChar == '-' || e.KeyChar == ':') return;
             NumberForce(e, beep, false);
         }
 
-        /// <summary>
-        /// The text between &lt;FIELD&gt; and &lt;/FIELD&gt;, or "" when the field is missing.
-        /// </summary>
+        /// <summary>"" when the field is missing.</summary>
         public static string ParseFieldInXMLRecord(string record, string field)
         {
             int start = record.IndexOf("<" + field + ">", StringComparison.Ordinal);
@@ -100,9 +85,7 @@ namespace ZalleDor
             return end < 0 ? "" : record.Substring(start, end - start);
         }
 
-        /// <summary>
-        /// Reads a number written with a decimal point; 0 when it does not parse.
-        /// </summary>
+        /// <summary>Decimal point; 0 when it does not parse.</summary>
         public static double TryParseStringToDouble(string s)
         {
             double result;

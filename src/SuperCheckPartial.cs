@@ -6,11 +6,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Super Check Partial: the calls of a MASTER.SCP file (one call a line, # lines are comments)
-    /// that contain the two or more characters typed in the call field, listed as they are typed.
-    /// Calls already in the log come first, in bold blue.
-    /// </summary>
+    /// <summary>Super Check Partial: the calls of MASTER.SCP (one a line, # comments) containing the
+    /// two or more characters typed. Calls in the log come first, bold blue.</summary>
     static class SuperCheckPartial
     {
         public static bool SCPEnabled;
@@ -18,8 +15,7 @@ namespace ZalleDor
         public static bool currentlyShowingForm;
         public static string SCPFilePath;
 
-        // About what the box over the possible-dupes label shows in its two lines (Mono's box is slow
-        // to lay out many more on every key).
+        // About the box's two lines (Mono's box is slow to lay out many more on every key).
         private const int MaxCalls = 40;
         private static string[] scpCalls = new string[0];
 
@@ -37,21 +33,15 @@ namespace ZalleDor
             MainWorker.Settings.UpdateUserPreferences("SCPFilePath", SCPFilePath);
         }
 
-        /// <summary>
-        /// Reads the file's calls; a missing file gives none.
-        /// </summary>
+        /// <summary>A missing file gives none.</summary>
         public static void OpenSCPFile()
         {
             scpCalls = File.Exists(SCPFilePath) ? File.ReadAllLines(SCPFilePath).Select(l => l.Trim().ToUpperInvariant()).Where(l => l.Length > 0 && l[0] != '#').Distinct().ToArray() : new string[0];
         }
 
-        /// <summary>
-        /// Form1's call field changed. The results box lies over the possible-dupes label: when it
-        /// has calls to list it is shown in front and the label hidden, otherwise it is cleared and
-        /// hidden and the label shows again. It lists nothing while the separate form shows the
-        /// results. The logged calls it lists include every call the label would show, whichever
-        /// way anyPortion is set; the caption ("Possible dupes / partials:") fits both.
-        /// </summary>
+        /// <summary>The results box lies over the possible-dupes label: shown in front when it lists calls,
+        /// else cleared and hidden. Nothing while the separate form shows results. Its logged calls include
+        /// all the label would show, whatever anyPortion; the caption fits both.</summary>
         public static void ListPartials(string call, RichTextBox results, Label possibleDupes, bool anyPortion, Label possibleDupesCaption, Color backColor)
         {
             bool listed = Fill(results, showResultsOnSeperateForm && currentlyShowingForm ? "" : call);
@@ -61,12 +51,8 @@ namespace ZalleDor
             if (listed) results.BringToFront();
         }
 
-        /// <summary>
-        /// Lists the partials of call in the box (Form1's or frmSCP's): nothing when Super Check
-        /// Partial is off or fewer than two characters are typed. The logged calls that contain
-        /// the text come first (newest first), marked, then the file's other calls; at most
-        /// MaxCalls, then how many more there are. True when something is listed.
-        /// </summary>
+        /// <summary>Box of Form1 or frmSCP; nothing when off or under two characters. Logged calls first
+        /// (newest first), then the file's; at most MaxCalls, then how many more. True when any.</summary>
         public static bool Fill(RichTextBox box, string call)
         {
             box.Clear();

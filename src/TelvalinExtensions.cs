@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The menu items of the extension windows (gray line map, Juliet, acknowledgements).
-    /// </summary>
+    /// <summary>The extension windows' menu items (gray line map, Juliet, acknowledgements).</summary>
     static class TelvalinExtensions
     {
         private static readonly (string Name, string Text, Action<Form1> Open)[] Items =
@@ -15,10 +13,7 @@ namespace ZalleDor
             ("thirdPartyAcknowledgementsToolStripMenuItem", "&Third-Party Acknowledgements", f => new ThirdPartyAcknowledgementsForm(f)),
         };
 
-        /// <summary>
-        /// Appends to the menu each extension item it does not already hold (by Name), after a
-        /// separator, so an item the designer placed is never doubled.
-        /// </summary>
+        /// <summary>Adds, after a separator, each item the menu lacks (by Name): a designer's item is not doubled.</summary>
         public static void AppendMenuItems(ToolStripMenuItem menu)
         {
             foreach (var item in Items)

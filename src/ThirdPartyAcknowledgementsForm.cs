@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > Third-Party Acknowledgements: the libraries the program uses and their licences.
-    /// </summary>
+    /// <summary>View > Third-Party Acknowledgements: the libraries used and their licences.</summary>
     public class ThirdPartyAcknowledgementsForm : Form
     {
         private static readonly string[][] Libraries =

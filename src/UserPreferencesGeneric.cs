@@ -5,9 +5,7 @@ using System.Xml.Linq;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// A settings file of key/value pairs kept as XML: &lt;Settings&gt;&lt;Setting Key=".." Value=".." /&gt;...
-    /// </summary>
+    /// <summary>Key/value pairs as XML: &lt;Settings&gt;&lt;Setting Key=".." Value=".." /&gt;...</summary>
     public class UserPreferencesGeneric
     {
         private readonly Dictionary<string, string> preferences = new Dictionary<string, string>();
@@ -23,9 +21,7 @@ namespace ZalleDor
             return preferences.TryGetValue(key, out value) ? value : defaultValue;
         }
 
-        /// <summary>
-        /// A missing file leaves the preferences as they are.
-        /// </summary>
+        /// <summary>A missing file leaves the preferences as they are.</summary>
         public void LoadSettingsFile(string path)
         {
             if (!File.Exists(path)) return;

@@ -4,10 +4,7 @@ using System.Linq;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings and state shared by the whole program. MainWorker.OnStart reads them from the
-    /// settings file and MainWorker.SaveSettings writes them back.
-    /// </summary>
+    /// <summary>Shared settings and state; MainWorker.OnStart reads them, SaveSettings writes them.</summary>
     static class Variables
     {
         // Station and registration

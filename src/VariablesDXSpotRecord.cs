@@ -2,9 +2,7 @@ using System;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// One DX cluster spot as TCPDataHasArrived reads it from a "DX de" line.
-    /// </summary>
+    /// <summary>One spot as TCPDataHasArrived reads it from a "DX de" line.</summary>
     public class VariablesDXSpotRecord
     {
         public string dxCall = "";

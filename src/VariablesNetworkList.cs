@@ -1,8 +1,6 @@
 namespace ZalleDor
 {
-    /// <summary>
-    /// The band and mode one station of the network last reported.
-    /// </summary>
+    /// <summary>The band and mode a network station last reported.</summary>
     public class VariablesNetworkList
     {
         public string fldStationName = "";

@@ -1,8 +1,6 @@
 namespace ZalleDor
 {
-    /// <summary>
-    /// One contact. Each fld* field is one column of tblContacts.
-    /// </summary>
+    /// <summary>One contact; each fld* field is a column of tblContacts.</summary>
     public class VariablesQSORecord
     {
         public int fldPrimaryKey;

@@ -8,11 +8,8 @@ using System.Xml.Linq;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Posts the contest status to an online score site as a &lt;dynamicresults&gt; XML document:
-    /// every Interval minutes from the main form's minute tick when enabled, and at once from
-    /// frmWebContestUploaderOther's Upload Now. The post runs on a worker thread.
-    /// </summary>
+    /// <summary>Posts the status to an online score site as &lt;dynamicresults&gt; XML, on a worker
+    /// thread: every Interval minutes (the main form's minute tick) when enabled, and on Upload Now.</summary>
     static class WebContestStatusUploader
     {
         public static string LabelScore1 = "";
@@ -28,7 +25,7 @@ namespace ZalleDor
 
         public static bool Enabled;
         public static string URL = "";
-        // The call to report; blank reports Variables.userCall.
+        // Blank reports Variables.userCall.
         public static string StationCall = "";
         public static string Club = "";
         // The category, as Cabrillo names it.
@@ -68,10 +65,7 @@ namespace ZalleDor
             p.UpdateUserPreferences("WebUploadInterval", Interval.ToString());
         }
 
-        /// <summary>
-        /// Called once a minute: uploads when enabled and Interval minutes have passed since the
-        /// last upload (or the start).
-        /// </summary>
+        /// <summary>Once a minute: uploads when enabled and Interval minutes have passed.</summary>
         public static void MinuteTick()
         {
             if (!Enabled || URL.Length == 0) return;
@@ -82,10 +76,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// Posts the current status; the task's result (also kept in LastResult) is the reply or
-        /// the error.
-        /// </summary>
+        /// <summary>The result (also in LastResult) is the reply or the error.</summary>
         public static Task<string> Upload()
         {
             string url = URL;
@@ -129,7 +120,7 @@ namespace ZalleDor
             return total;
         }
 
-        // The labels show numbers with group separators ("1,234"): the sites take digits only.
+        // The labels show group separators ("1,234"): the sites take digits only.
         private static string Number(string text)
         {
             string digits = new string(text.Where(char.IsDigit).ToArray());

@@ -8,11 +8,10 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// A Winkey keyer on CW.comPortName at 1200 baud (keying option 3). Host commands: open 0x00 0x02
-    /// (the keyer answers its version), close 0x00 0x03, speed 0x02 n, speed pot range 0x05 min range 0,
-    /// clear buffer 0x0A, text as ASCII. The keyer sends status bytes 0xC0 | bits (0x04 busy), speed
-    /// pot bytes 0x80 | (WPM - min) and echoes each character as it is keyed. The events are raised
-    /// on the thread that opened the keyer.
+    /// A Winkey keyer on CW.comPortName at 1200 baud (option 3). Host commands: open 0x00 0x02 (answers
+    /// its version), close 0x00 0x03, speed 0x02 n, pot range 0x05 min range 0, clear 0x0A, text as ASCII.
+    /// Keyer sends status 0xC0 | bits (0x04 busy), pot bytes 0x80 | (WPM - min), and echoes each character
+    /// keyed. Events are raised on the thread that opened it.
     /// </summary>
     static class Winkey
     {
@@ -33,9 +32,7 @@ namespace ZalleDor
         private static bool sawBusy;
         private static bool notifyWhenIdle;
 
-        /// <summary>
-        /// Opens the keyer in host mode; false (with a message) when it does not answer.
-        /// </summary>
+        /// <summary>False (with a message) when it does not answer.</summary>
         public static bool Open()
         {
             if (invoker == null)
@@ -83,9 +80,7 @@ namespace ZalleDor
             port.Write(new byte[] { 0x02, (byte)wpm }, 0, 2);
         }
 
-        /// <summary>
-        /// Hands text to the keyer; it counts as busy from here until the keyer reports idle.
-        /// </summary>
+        /// <summary>Busy from here until the keyer reports idle.</summary>
         public static void SendText(string text)
         {
             if (text.Length == 0) return;
@@ -100,9 +95,7 @@ namespace ZalleDor
             port.Write(new byte[] { 0x0A }, 0, 1);
         }
 
-        /// <summary>
-        /// CompletedWKSending is raised once, when the keyer next goes idle after a message.
-        /// </summary>
+        /// <summary>CompletedWKSending is raised once, when the keyer next goes idle.</summary>
         public static void StartTimerForCompleteNotification()
         {
             notifyWhenIdle = true;

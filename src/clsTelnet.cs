@@ -5,11 +5,8 @@ using System.Threading;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The DX cluster link (MainWorker.telnetWorker): its settings, kept in the settings file and
-    /// set on the DX spotting form, and a TCP connection that logs in with the call and hands each
-    /// line it receives to the subscribed callback on the UI thread.
-    /// </summary>
+    /// <summary>The DX cluster link (MainWorker.telnetWorker): settings, and a TCP connection that logs
+    /// in with the call and hands each line to the subscriber on the UI thread.</summary>
     public class clsTelnet
     {
         public delegate void UpdateLogCallback(string line);
@@ -31,9 +28,7 @@ namespace ZalleDor
         private frmDXSpotting form;
         private static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
 
-        /// <summary>
-        /// The main form's handler for cluster lines (one subscriber: a new one replaces it).
-        /// </summary>
+        /// <summary>One subscriber: a new one replaces it.</summary>
         public void Subscribe(UpdateLogCallback callback)
         {
             this.callback = callback;
@@ -83,11 +78,8 @@ namespace ZalleDor
             p.UpdateUserPreferences("JumpToNextDXSpotOnEntry", DXFiltering.JumpToNextDXSpotOnEntry.ToString());
         }
 
-        /// <summary>
-        /// With spotting on and the cluster as data source, connects (on a background thread, so a
-        /// slow host does not hold the window), answers the login prompt with the call and reads
-        /// lines until CloseTelnet. Call it on the UI thread: lines are handed on to it.
-        /// </summary>
+        /// <summary>With spotting on and the cluster as source: connects on a background thread (a slow host
+        /// does not hold the window), logs in, reads until CloseTelnet. Call on the UI thread.</summary>
         public void OpenTelnet()
         {
             CloseTelnet();
@@ -154,10 +146,7 @@ namespace ZalleDor
             return t.EndsWith("login:") || t.EndsWith("call:");
         }
 
-        /// <summary>
-        /// Shows a line in the spotting form's raw text and, for the cluster's lines, hands it to
-        /// the subscriber, both on the UI thread.
-        /// </summary>
+        /// <summary>To the spotting form's raw text and, for the cluster's lines, the subscriber.</summary>
         private void ToUI(string line, bool fromCluster)
         {
             SendOrPostCallback deliver = s =>
@@ -169,9 +158,7 @@ namespace ZalleDor
             else deliver(null);
         }
 
-        /// <summary>
-        /// Sends a line (a cluster command) to the cluster; false when there is no connection.
-        /// </summary>
+        /// <summary>False when there is no connection.</summary>
         public bool Send(string line)
         {
             TcpClient c = client;
@@ -215,10 +202,7 @@ namespace ZalleDor
             keepAliveCounter = 0;
         }
 
-        /// <summary>
-        /// Called each minute: after the set minutes without a line from the cluster, sends an
-        /// empty line so the link is not dropped as idle.
-        /// </summary>
+        /// <summary>Each minute: after the set minutes of silence, an empty line keeps the link alive.</summary>
         public void IncrementKeepAliveCounter()
         {
             keepAliveCounter++;
@@ -246,9 +230,7 @@ namespace ZalleDor
             form.ShowSettings();
         }
 
-        /// <summary>
-        /// Makes the spotting form without showing it, so the raw text is gathered from the start.
-        /// </summary>
+        /// <summary>So the raw text is gathered from the start.</summary>
         public void StartDXSpottingFormInvisibly()
         {
             if (form == null || form.IsDisposed)

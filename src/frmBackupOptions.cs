@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Backup Options: the backup folder, how often the log is copied there, and a
-    /// backup taken now. OK keeps the settings and restarts the backup timer.
-    /// </summary>
+    /// <summary>Settings > Backup Options: folder, interval, backup now. OK saves and restarts the timer.</summary>
     public class frmBackupOptions : Form
     {
         private Label lblFolder;
@@ -26,9 +23,7 @@ namespace ZalleDor
             numMinutes.Value = Math.Min(Math.Max(Backup.BackupMinutes, 1), 240);
         }
 
-        /// <summary>
-        /// Copies the log now to the folder typed; the kept folder changes only with OK.
-        /// </summary>
+        /// <summary>To the folder typed; the kept folder changes only with OK.</summary>
         private void btnBackupNow_Click(object sender, EventArgs e)
         {
             string kept = Backup.BackupFolder;

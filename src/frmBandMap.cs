@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > Band Map: the current band's spots by frequency, refreshed each second. A click puts
-    /// the spot's call, frequency, band and mode into the main form's boxes, tunes a polled rig and
-    /// raises DXFiltering.CompletedClicking.
-    /// </summary>
+    /// <summary>View > Band Map: the band's spots, refreshed each second. A click fills the main form's
+    /// boxes, tunes a polled rig and raises DXFiltering.CompletedClicking.</summary>
     public class frmBandMap : Form
     {
         private readonly TextBox call, frequency, band, mode;

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > CW Setup: the port, the keying option, the speed, the F1..F11 messages, the repeat
-    /// delay and whether the CW mini window opens at start. OK keeps them in the settings file.
-    /// </summary>
+    /// <summary>Settings > CW Setup: port, keying option, speed, F1..F11, repeat delay, mini window at start.</summary>
     public class frmCW : Form
     {
         private TextBox txtPort;

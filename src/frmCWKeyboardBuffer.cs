@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Keyboard CW: each character typed is keyed as it is typed; Esc stops the keying.
-    /// </summary>
+    /// <summary>Keyboard CW: each character is keyed as typed; Esc stops.</summary>
     public class frmCWKeyboardBuffer : Form
     {
         private readonly Label smallDialogue;

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// A small CW window: F1..F11 send their messages as the F-keys do (F1 without repeat), Stop
-    /// stops keying, - and + change the speed. The call box gets the focus back after each click.
-    /// </summary>
+    /// <summary>F1..F11 send as the F-keys do (F1 without repeat), Stop, - and + for speed; the call
+    /// box gets the focus back after each click.</summary>
     public class frmCWMini : Form
     {
         private readonly TextBox call;
@@ -66,8 +64,7 @@ namespace ZalleDor
                 else
                 {
                     CW.SendBuffer(message, smallDialogue);
-                    // On the Winkey the log mark is kept here and the contact logged when the
-                    // keyer goes idle (Form1 logs it at once only for its own F-keys).
+                    // On the Winkey the contact is logged when the keyer goes idle (Form1 logs at once only for its F-keys).
                     if (CW.KeyingOption == 3 && message.IndexOf('!') > -1)
                     {
                         CW.NeedToEnterContact = true;

@@ -7,14 +7,11 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// File > Write Cabrillo: the header fields (kept in the settings) and a Cabrillo 3.0 file of
-    /// the log for CQ-WW-CW or CQ-WW-SSB, "&lt;call&gt;.log" in the settings folder.
-    /// </summary>
+    /// <summary>File > Write Cabrillo: header fields (kept in the settings) and a Cabrillo 3.0 file for
+    /// CQ-WW-CW or CQ-WW-SSB, "&lt;call&gt;.log" in the settings folder.</summary>
     public class frmCabrillo : Form
     {
-        // The header fields: the box, the Cabrillo tag, the label and the choices (a text box when
-        // there are none).
+        // Box, Cabrillo tag, label, choices (none: a text box).
         private static readonly string[][] Header =
         {
             new[] { "Callsign", "CALLSIGN", "Call sign" },
@@ -45,9 +42,7 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>
-        /// The station's call, the contest and mode of Settings > Setup, otherwise the first choice.
-        /// </summary>
+        /// <summary>Own call, Setup's contest and mode, else the first choice.</summary>
         private static string Default(string[] h)
         {
             bool ssb = Variables.ModeForThisContest == "SSB";
@@ -90,11 +85,8 @@ namespace ZalleDor
             Close();
         }
 
-        /// <summary>
-        /// "QSO: freq mo date time call rst zone call rst zone t": the frequency in kHz (the lower
-        /// band edge when none was logged), the mode CW, PH or RY, the sent then the received
-        /// call, report and CQ zone, and the transmitter ID.
-        /// </summary>
+        /// <summary>"QSO: freq mo date time call rst zone call rst zone t": kHz (band edge if none logged),
+        /// CW/PH/RY, sent then received, transmitter ID.</summary>
         private static string QSOLine(VariablesQSORecord r, string call)
         {
             double mhz;

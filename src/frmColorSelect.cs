@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Appearance > Colors: the colours and fonts of the main form, its labels, text
-    /// boxes, the two lists and the multiplier colours. OK keeps them in Variables and the settings.
-    /// </summary>
+    /// <summary>Settings > Appearance > Colors: the main form's colours and fonts. OK keeps them in Variables and the settings.</summary>
     public class frmColorSelect : Form
     {
         // Colour slots, in the order of the buttons.

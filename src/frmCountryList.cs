@@ -7,11 +7,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The country file's entities with prefix, continent and zones, and an X on each contest
-    /// band the log holds a contact with the entity on. Typing in the find box selects the first
-    /// entity whose name or prefix starts with the text.
-    /// </summary>
+    /// <summary>Entities with prefix, continent, zones and an X on each band worked; the find box
+    /// selects the first whose name or prefix starts with the text.</summary>
     public class frmCountryList : Form
     {
         private static readonly string[] bands = { "160", "80", "40", "20", "15", "10" };
@@ -30,8 +27,7 @@ namespace ZalleDor
         {
             HashSet<string> worked = new HashSet<string>(QSOList.QSOlist.Select(r => r.fldBand + "|" + r.fldCountryWorked.Trim()), StringComparer.OrdinalIgnoreCase);
             int workedCount = 0;
-            // The country file's header line of each entity names its main prefix (a leading "*"
-            // marks an entity of the WAE list only).
+            // Each entity's header line names its main prefix ("*": an entity of the WAE list only).
             Dictionary<string, string> mainPrefix = new Dictionary<string, string>();
             string file = MainWorker.userPathShared + "\\cty.dat";
             if (File.Exists(file))
@@ -41,8 +37,7 @@ namespace ZalleDor
                     mainPrefix[fields[0].Trim()] = fields[7].Trim().TrimStart('*');
                 }
             }
-            // The entity's slot for its main prefix, else its first slot that is a prefix and not
-            // an exact call ("=CALL"), gives the prefix, continent and zones shown.
+            // The main prefix's slot, else the first slot that is no exact call ("=CALL"), gives what is shown.
             Dictionary<string, int> slot = new Dictionary<string, int>();
             for (int k = 0; k < CountryList.countryCounter; k++)
             {

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > Large DX Spots Form: the main window's spot list in a large window. A click fills the
-    /// main form's boxes as a click on the spot list there does. Closing it clears
-    /// DXFiltering.SeparateDXForm.
-    /// </summary>
+    /// <summary>View > Large DX Spots Form: the spot list in a large window; a click acts as on the
+    /// main list's. Closing clears DXFiltering.SeparateDXForm.</summary>
     public class frmDXSpotsLarge : Form
     {
         private readonly ListView spots;
@@ -30,9 +27,6 @@ namespace ZalleDor
             CopySpots();
         }
 
-        /// <summary>
-        /// Shows the main spot list's rows again.
-        /// </summary>
         public void CopySpots()
         {
             lvSpots.BeginUpdate();

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > DX Spotting: the cluster link's settings, the cluster's raw text and a box to send
-    /// it commands. Made hidden at start; closing it hides it. OK saves, reconnects and resizes the
-    /// main window's spot list.
-    /// </summary>
+    /// <summary>Settings > DX Spotting: the link's settings, raw text, a command box. Made hidden at
+    /// start; closing hides it. OK saves, reconnects and resizes the spot list.</summary>
     public class frmDXSpotting : Form
     {
         private readonly clsTelnet telnet;
@@ -36,9 +33,6 @@ namespace ZalleDor
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Fills the boxes from the link's settings and shows the form.
-        /// </summary>
         public void ShowSettings()
         {
             chkEnabled.Checked = telnet.Enabled;

@@ -5,10 +5,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > DX Spots Summary Graph: the spots in the spot list counted per contest band and per
-    /// continent, as two column charts redrawn every ten seconds.
-    /// </summary>
+    /// <summary>View > DX Spots Summary Graph: spots per band and per continent, redrawn every 10 s.</summary>
     public class frmDXSpottingGraph2 : Form
     {
         private static readonly string[][] Labels = { new[] { "160", "80", "40", "20", "15", "10" }, new[] { "AF", "AS", "EU", "NA", "OC", "SA" } };
@@ -35,8 +32,7 @@ namespace ZalleDor
             }
             catch (NotImplementedException)
             {
-                // Mono's Chart takes no chart area or series (and paints none): the panel draws
-                // the columns itself.
+                // Mono's Chart takes no chart area or series (and paints none): the panel draws the columns.
                 pnlGraph.Paint += new PaintEventHandler(pnlGraph_Paint);
                 pnlGraph.Resize += (s, e) => pnlGraph.Invalidate();
             }

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Edit (or a right click on a listed contact): that record's fields. Save writes them to the
-    /// log file and the listed record, and sets the edit/delete marker so the stations sharing the
-    /// file reload; a TCP client only changes its listed record, which Form1 sends to the server.
-    /// Cancel changes nothing.
-    /// </summary>
+    /// <summary>Edit (or right click on a contact). Save writes the log file and the listed record and
+    /// sets the edit/delete marker so sharing stations reload; a TCP client only changes its listed
+    /// record, which Form1 sends to the server.</summary>
     public class frmEditContestSpecific : Form
     {
-        // The fields shown: the record's field and its label.
+        // The record's field and its label.
         private static readonly string[,] Shown =
         {
             { "fldCall", "Call" }, { "fldBand", "Band" }, { "fldMode", "Mode" }, { "fldFrequency", "Frequency" },

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The start-up logo: the program's title and version, closing itself after two seconds.
-    /// </summary>
+    /// <summary>The start-up logo; closes itself after two seconds.</summary>
     public class frmFENVIDEXLogo : Form
     {
         private Label lblTitle;

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Show File Locations: where the settings, the log, the shared files and the
-    /// backups are, in read-only boxes that can be copied from.
-    /// </summary>
+    /// <summary>Settings > Show File Locations, in read-only boxes that can be copied from.</summary>
     public class frmFileLocations : Form
     {
         private Button btnClose;

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Ctrl+F: a frequency typed in kHz and Enter send the rig there; the focus goes back to the
-    /// call box.
-    /// </summary>
+    /// <summary>Ctrl+F: kHz and Enter tune the rig; the focus goes back to the call box.</summary>
     public class frmFrequencyChange : Form
     {
         private readonly TextBox call;
@@ -20,9 +17,6 @@ namespace ZalleDor
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Puts the focus in the frequency box, ready for a new frequency.
-        /// </summary>
         public void FocusFrequency()
         {
             Activate();

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The US amateur HF band segments (FCC Part 97) from 160 to 10 m and the licence classes
-    /// that may use each: X for all the segment's modes, or the modes the class is limited to.
-    /// </summary>
+    /// <summary>US HF segments (FCC Part 97), 160 to 10 m, by licence class: X for all the segment's
+    /// modes, else the modes the class is limited to.</summary>
     public class frmFrequencyPrivileges : Form
     {
         // Band | kHz | modes | Extra | Advanced | General | Technician | Novice

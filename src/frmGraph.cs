@@ -7,10 +7,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Contacts per UTC hour of the contest, from the hour of the first contact to the hour of
-    /// the last, as a column chart.
-    /// </summary>
+    /// <summary>Contacts per UTC hour, first contact's hour to the last's, as columns.</summary>
     public class frmGraph : Form
     {
         private Label lblSummary;
@@ -68,8 +65,7 @@ namespace ZalleDor
             }
             catch (NotImplementedException)
             {
-                // Mono's Chart takes no chart area or series (and paints none): the panel draws
-                // the columns itself.
+                // Mono's Chart takes no chart area or series (and paints none): the panel draws the columns.
                 pnlGraph.Paint += new PaintEventHandler(pnlGraph_Paint);
                 pnlGraph.Resize += (s, e) => pnlGraph.Invalidate();
             }

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// View > History File: whether the call history file is used, which file, and writing it from
-    /// the log now (it is written on every close when used). OK saves and reads the file again.
-    /// </summary>
+    /// <summary>View > History File: used or not, the file, write it now (it is written on every close
+    /// when used). OK saves and rereads it.</summary>
     public class frmHistoryFile : Form
     {
         private CheckBox chkEnabled;

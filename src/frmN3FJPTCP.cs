@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Application Program Interface: the API on or off, its port, whether key presses
-    /// are sent, and the general logbook's host and port. OK saves, then opens (or reopens) or
-    /// closes the API's server.
-    /// </summary>
+    /// <summary>Settings > Application Program Interface: on/off, port, key presses sent, logbook host and
+    /// port. OK saves, then (re)opens or closes the server.</summary>
     public class frmN3FJPTCP : Form
     {
         private CheckBox chkEnabled;

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Network and Ctrl+N: the network settings (OK saves them and restarts the
-    /// service), every station's band and mode, and the chat. Closing only hides it.
-    /// </summary>
+    /// <summary>Settings > Network and Ctrl+N: settings (OK saves and restarts the service), stations'
+    /// bands and modes, chat. Closing only hides it.</summary>
     public class frmNetworkDisplay : Form
     {
         private readonly NetworkBandAndChat network;
@@ -95,11 +93,8 @@ namespace ZalleDor
             base.OnFormClosing(e);
         }
 
-        /// <summary>
-        /// Form1 creates this window hidden (Show, Hide, then ShowInTaskbar back to true). Under Mono
-        /// the ShowInTaskbar change recreates the window and maps it although the form is hidden, so a
-        /// hidden form asks for a window that is not visible.
-        /// </summary>
+        /// <summary>Form1 makes this hidden (Show, Hide, ShowInTaskbar true). Under Mono that ShowInTaskbar
+        /// change recreates and maps the window although hidden, so a hidden form asks for no WS_VISIBLE.</summary>
         protected override CreateParams CreateParams
         {
             get

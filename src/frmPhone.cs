@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Phone Setup: the wave file of each F key, the serial port and line that key the transmitter,
-    /// and the seconds between repeats of F1.
-    /// </summary>
+    /// <summary>Phone Setup: each F key's wave file, the PTT port and line, seconds between F1 repeats.</summary>
     public class frmPhone : Form
     {
         private TextBox[] txtWave;
@@ -33,7 +30,7 @@ namespace ZalleDor
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The port is closed so the next message opens the port and line chosen here.
+            // Closed so the next message opens the port and line chosen here.
             PhoneWaves.NAudioStop();
             PhoneWaves.ClosePort();
             for (int i = 0; i < 12; i++)

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Rig Interface: the rig, its port and speed, the polling interval, whether the
-    /// rig's mode is used, whether band changes retune the rig, and the second rig's port. OK saves
-    /// and reopens the rig's port.
-    /// </summary>
+    /// <summary>Settings > Rig Interface: rig, port, speed, polling, use the rig's mode, retune on band
+    /// change, second rig's port. OK saves and reopens the port.</summary>
     public class frmRigInterface : Form
     {
         private static readonly object[] Speeds = { "4800", "9600", "19200", "38400", "57600", "115200" };

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Super Check Partial's results in a window of their own, following each key typed in the
-    /// call box. While it is open SuperCheckPartial.currentlyShowingForm is set and Form1's box
-    /// lists nothing.
-    /// </summary>
+    /// <summary>Super Check Partial's results in their own window; while open,
+    /// SuperCheckPartial.currentlyShowingForm is set and Form1's box lists nothing.</summary>
     public class frmSCP : Form
     {
         private readonly TextBox call;
@@ -29,9 +26,7 @@ namespace ZalleDor
             SuperCheckPartial.Fill(rtbPartials, call.Text);
         }
 
-        /// <summary>
-        /// Closes with the call box's form (Mono does not close owned forms with their owner).
-        /// </summary>
+        /// <summary>Mono does not close owned forms with their owner.</summary>
         private void call_Disposed(object sender, EventArgs e)
         {
             Close();

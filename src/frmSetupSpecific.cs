@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Setup: the station (call, operator, initials, transmitter, CQ zone, continent,
-    /// country, latitude and longitude, the last five filled from the country file when the call
-    /// is typed) and the contest mode. OK saves the settings, Cancel keeps the old ones.
-    /// </summary>
+    /// <summary>Settings > Setup: the station (the last five filled from the country file when the call
+    /// is typed) and the contest mode. OK saves, Cancel keeps the old.</summary>
     public class frmSetupSpecific : Form
     {
         private TextBox txtCall;
@@ -153,9 +150,7 @@ namespace ZalleDor
             ResumeLayout(false);
         }
 
-        /// <summary>
-        /// One row of the form: a caption on the left, the box on the right.
-        /// </summary>
+        /// <summary>Caption on the left, box on the right.</summary>
         private void AddRow(string name, string caption, Control box, int row)
         {
             Label label = new Label();

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The registration reminder of an unregistered copy. Register checks the password for the call
-    /// sign, Continue goes on unregistered, Exit returns DialogResult.Abort and the program ends.
-    /// </summary>
+    /// <summary>The registration reminder: Register checks the call's password, Continue goes on
+    /// unregistered, Exit returns DialogResult.Abort and the program ends.</summary>
     public class frmSplash : Form
     {
         // The password of a registered call sign is the vendor's RSA signature (SHA-256) of the

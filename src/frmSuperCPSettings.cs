@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Settings > Super Check Partial: on or off, results on a separate form, the file. OK saves
-    /// the settings and reads the file again.
-    /// </summary>
+    /// <summary>Settings > Super Check Partial: on/off, separate form, file. OK saves and rereads it.</summary>
     public class frmSuperCPSettings : Form
     {
         private CheckBox chkEnabled;

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// Voice Navigation: entering a field plays its name from a wave file in the shared folder,
-    /// off (0), for the call field only (1, Call.wav) or for every field (2, e.g. RSTR.wav).
-    /// </summary>
+    /// <summary>Entering a field plays its name's wave from the shared folder: off (0), call field only
+    /// (1, Call.wav) or every field (2, e.g. RSTR.wav).</summary>
     public class frmVoiceNavigation : Form
     {
         private Label lblFiles;

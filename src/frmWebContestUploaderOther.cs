@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    /// <summary>
-    /// The settings of the contest status upload to an online score site, and the result of the
-    /// last upload. Upload Now posts at once with what the form shows; OK keeps the settings.
-    /// </summary>
+    /// <summary>Score site upload settings and last result. Upload Now posts what the form shows; OK saves.</summary>
     public class frmWebContestUploaderOther : Form
     {
         private CheckBox chkEnabled;
