@@ -1,6 +1,5 @@
-// Stand-in for ADOX (Microsoft ADO Ext. for DDL and Security), the COM library a Windows build uses
-// to make a new, empty .mdb file. Like the System.Data.OleDb stand-in (stubs/OleDb.cs), the file is
-// an SQLite database: Create makes an empty one at the connection string's Data Source.
+// Stand-in for ADOX (the COM library that makes a new, empty .mdb). As in stubs/OleDb.cs the file
+// is an SQLite database: Create makes an empty one at the connection string's Data Source.
 using System.Data.OleDb;
 using Mono.Data.Sqlite;
 

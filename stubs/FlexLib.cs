@@ -1,5 +1,5 @@
-// Stand-in for FlexLib (FlexRadio's rig control library), which no registry here serves. The
-// program names its namespace in a using directive but calls nothing in it.
+// Stand-in for FlexLib (FlexRadio's rig library), which no registry here serves: the program only
+// names its namespace in a using.
 namespace FlexLib
 {
     internal static class NamespacePlaceholder

@@ -1,9 +1,7 @@
-// Stand-in for System.Data.OleDb with the Jet provider (Microsoft.Jet.OLEDB.4.0): Mono has no OleDb
-// and there is no Jet engine. The .mdb file named by the connection string's Data Source is kept as
-// an SQLite database through Mono.Data.Sqlite, and the program's Jet SQL runs on it. Only the members
-// AccessDatabaseManager calls are here. Positional "?" parameters bind in the order they are added.
-// Jet-only syntax is translated where the program uses it: COUNTER (AutoNumber) in CREATE TABLE.
-// Opening a missing file fails, as with Jet; Jet's Long values (32-bit) come back as int.
+// Stand-in for System.Data.OleDb with Jet (Microsoft.Jet.OLEDB.4.0): Mono has no OleDb, and there is
+// no Jet. The .mdb of the Data Source is an SQLite database (Mono.Data.Sqlite) running the program's
+// SQL; only AccessDatabaseManager's members. "?" parameters bind in the order added. COUNTER
+// (AutoNumber) is translated. A missing file fails to open, as with Jet; Long comes back as int.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -59,9 +57,7 @@ namespace System.Data.OleDb
     {
         internal readonly List<object> values = new List<object>();
 
-        /// <summary>
-        /// OleDb binds by position: the name is not used.
-        /// </summary>
+        // OleDb binds by position: the name is not used.
         public void AddWithValue(string parameterName, object value)
         {
             values.Add(value);

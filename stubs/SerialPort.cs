@@ -1,7 +1,6 @@
-// Stand-in for System.IO.Ports.SerialPort: Mono's own cannot open a pseudo-terminal. This one opens
-// PortName as a file (a pty that socat makes stands for the device), reads it on a background
-// thread, and appends each DTR or RTS change, with its time in milliseconds, to PortName.lines.
-// It holds the members CW, Winkey, RigInterface and PhoneWaves call.
+// Stand-in for System.IO.Ports.SerialPort (Mono's cannot open a pty): opens PortName as a file (a
+// socat pty stands for the device), reads it on a background thread, and appends each DTR/RTS change
+// with its time in ms to PortName.lines. Only the members CW, Winkey, RigInterface, PhoneWaves call.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -99,9 +98,7 @@ namespace System.IO.Ports
             writer.Flush();
         }
 
-        /// <summary>
-        /// Waits up to ReadTimeout for at least one byte, then returns what has come.
-        /// </summary>
+        /// <summary>Waits up to ReadTimeout for at least one byte.</summary>
         public int Read(byte[] buffer, int offset, int count)
         {
             WaitForData();

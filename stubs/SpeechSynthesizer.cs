@@ -1,6 +1,5 @@
-// Stand-in for System.Speech.Synthesis.SpeechSynthesizer (Windows' speech engine), which does not
-// work under Mono. It speaks through Debian's espeak-ng into a WAV file: the default audio device is
-// a new file in the sound card's folder (see WaveOutEvent). SpeakCompleted comes on the speaking thread.
+// Stand-in for System.Speech.Synthesis.SpeechSynthesizer (no Windows speech under Mono): espeak-ng
+// writes a new WAV in the sound card's folder (see WaveOutEvent). SpeakCompleted comes on the speaking thread.
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
@@ -45,7 +44,7 @@ namespace System.Speech.Synthesis
                         espeak.StandardInput.Close();
                         espeak.WaitForExit();
                     }
-                    // Nothing to say (an empty text) leaves no file.
+                    // An empty text leaves no file.
                     if (IO.File.Exists(file + ".part")) IO.File.Move(file + ".part", file);
                 }
                 catch (Exception e)

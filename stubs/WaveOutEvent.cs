@@ -1,7 +1,6 @@
-// Stand-in for NAudio.Wave.WaveOutEvent (NAudio.WinMM, the sound card's output), which needs Windows.
-// It plays what it is given into a new WAV file in the folder that the setting "SoundCardFolder"
-// names (default: "SoundCard" in the settings folder), in real time, so Stop cuts the message short,
-// then raises PlaybackStopped on the creating thread's context, as NAudio does.
+// Stand-in for NAudio.Wave.WaveOutEvent (NAudio.WinMM needs Windows): plays into a new WAV file in
+// the "SoundCardFolder" setting's folder (default "SoundCard" in the settings folder) in real time,
+// so Stop cuts it short, then raises PlaybackStopped on the creating thread's context, as NAudio does.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -32,9 +31,7 @@ namespace NAudio.Wave
             get { return source.WaveFormat; }
         }
 
-        /// <summary>
-        /// A new file name in the sound card's folder; the names sort in the order they were made.
-        /// </summary>
+        /// <summary>In the sound card's folder; the names sort in the order made.</summary>
         internal static string NewOutputFile()
         {
             string folder = MainWorker.Settings.GetUserPerferences("SoundCardFolder", MainWorker.userPathSettings + "\\SoundCard");

@@ -1,11 +1,10 @@
 #!/usr/bin/env python3
-"""Stands in for a DX cluster node (telnet-style, like DX Spider) on 127.0.0.1, port from argv
-(default 7300). A client is asked "login:" and then "Please enter your call:"; its first answer is
-its call. Each "DX <freq kHz> <call> <comment>" a client posts goes to every logged-in client as a
-"DX de <spotter>:" line in the cluster's fixed columns (frequency ending at column 23, call at 26,
-comment at 39, time HHMMZ at 70). "SH/DX" (SHOW/DX) lists the last spots, newest first, in the
-listing form "<freq> <call> <d-Mon-yyyy> <HHMMZ> <comment> <<spotter>>". Any other line (an empty
-one too, as a keep-alive sends) gets the prompt "<call> de STAND-IN <date> <time> >".
+"""Stands in for a DX cluster node (telnet-style, like DX Spider) on 127.0.0.1, port argv[1]
+(default 7300). Asks "login:", then "Please enter your call:"; the first answer is the call.
+"DX <freq kHz> <call> <comment>" goes to every client as a "DX de <spotter>:" line (frequency ends
+at column 23, call at 26, comment at 39, HHMMZ at 70). "SH/DX" lists the last spots newest first as
+"<freq> <call> <d-Mon-yyyy> <HHMMZ> <comment> <<spotter>>". Any other line (a keep-alive's empty
+one too) gets the prompt "<call> de STAND-IN <date> <time> >".
 """
 import socket
 import sys

@@ -1,7 +1,6 @@
 #!/usr/bin/env python3
-"""Stands in for Juliet's chatbot service: takes POST {"question": ..., "band": ..., "score": ...}
-as JSON on 127.0.0.1 (port from argv, default 41650) and answers {"answer": ...} by simple keyword
-rules over the question and the contest state it is sent."""
+"""Stands in for Juliet's chatbot service: POST {"question": ..., "band": ..., "score": ...} as JSON
+on 127.0.0.1 (port argv[1], default 41650) is answered {"answer": ...} by keyword rules."""
 import json
 import sys
 from http.server import BaseHTTPRequestHandler, HTTPServer

@@ -1,12 +1,9 @@
 #!/usr/bin/env python3
-"""Stand-in for a rig that speaks Kenwood-style CAT (a Kenwood TS-2000 or the like) on its serial port.
-
-Start it on a pty with socat; the program's rig port is the link:
+"""Stand-in for a rig speaking Kenwood-style CAT (TS-2000 or the like) on its serial port. Run on a pty:
     socat pty,raw,echo=0,link=/tmp/ttyRIG EXEC:"python3 stubs/rig.py /tmp/ttyRIG.state",pty,raw,echo=0
-It starts on 14.025 MHz CW, answers "FA;" with "FA00014025000;" and "MD;" with "MD3;", takes
-"FA<11 digits Hz>;" and "MD<code>;" as sets (no answer) and answers any other command with "?;".
-The state file (the argument) always holds what the rig is on, e.g. "FA00014025000;MD3;". To tune
-the rig by hand, write commands into it:  echo "FA00007040000;MD2;" > /tmp/ttyRIG.state
+Starts on 14.025 MHz CW; "FA;" -> "FA00014025000;", "MD;" -> "MD3;"; "FA<11 digits Hz>;" and
+"MD<code>;" set (no answer); anything else -> "?;". The state file (argv[1]) holds what the rig is
+on, e.g. "FA00014025000;MD3;"; tune by hand with  echo "FA00007040000;MD2;" > /tmp/ttyRIG.state
 """
 import os
 import select

@@ -1,9 +1,6 @@
 #!/usr/bin/env python3
-"""Stand-in for an online contest score site, the server that takes the program's contest status
-uploads (<dynamicresults> XML posted over HTTP).
-
-Listens on 127.0.0.1:PORT, appends the body of each POST it is sent to FILE followed by a
-separator line "-----", and answers 200 "OK".
+"""Stand-in for an online contest score site taking the status uploads (<dynamicresults> XML POSTs).
+On 127.0.0.1:PORT, appends each POST body and a line "-----" to FILE and answers 200 "OK".
 Usage: python3 stubs/score_receiver.py PORT [FILE]   (FILE defaults to score_uploads.txt)
 """
 import sys

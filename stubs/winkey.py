@@ -1,14 +1,12 @@
 #!/usr/bin/env python3
-"""Stand-in for a Winkey CW keyer (K1EL) on a serial port, for CW keying option 3.
-
-Run it on the device end of a pty pair that socat makes; the program opens the other end:
+"""Stand-in for a Winkey CW keyer (K1EL) on a serial port (CW keying option 3). Run on the device
+end of a socat pty pair; the program opens the other end:
     socat pty,raw,echo=0,link=/tmp/cw-wk pty,raw,echo=0,link=/tmp/cw-wk-dev &
     python3 stubs/winkey.py /tmp/cw-wk-dev
-It answers host open (0x00 0x02) with its version byte (23), takes speed (0x02 n), speed pot range
-(0x05 min range 0), mode (0x0E n), clear buffer (0x0A), close (0x00 0x03, ignored) and text bytes. It echoes
-each character once the time to key it at the set speed has passed (dit = 1.2/WPM s), sends busy
-status 0xC4 while sending and idle 0xC0 after. The speed pot: each line "N" on its stdin sends the
-pot byte 0x80 | (N - min) (the program shows "WPM = N").
+Host open (0x00 0x02) -> version byte 23; takes speed (0x02 n), pot range (0x05 min range 0), mode
+(0x0E n), clear (0x0A), close (0x00 0x03, ignored), text. Echoes each character once keyed at the set
+speed (dit = 1.2/WPM s); status busy 0xC4 while sending, idle 0xC0 after. Each stdin line "N" sends
+the pot byte 0x80 | (N - min) (the program shows "WPM = N").
 """
 import os
 import sys
