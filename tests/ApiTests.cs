@@ -7,12 +7,13 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
     /// <summary>
-    /// A program connected to an API (or, with Listen, standing as the logbook): what it
-    /// receives is gathered on a thread, while the test pumps the form.
+    /// A program connected to the API (or, listening, standing as the logbook); what it receives
+    /// is gathered on a thread while the test pumps the form.
     /// </summary>
     sealed class ApiPeer : IDisposable
     {
@@ -22,19 +23,9 @@ namespace ZalleDor.Tests
 
         public ApiPeer(int port, bool listen = false, Func<string, string> answer = null)
         {
-            if (!listen)
-            {
-                client = new TcpClient("127.0.0.1", port);
-                new Thread(() => Read()) { IsBackground = true }.Start();
-                return;
-            }
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            new Thread(() =>
-            {
-                client = listener.AcceptTcpClient();
-                Read(answer);
-            }) { IsBackground = true }.Start();
+            if (listen) (listener = new TcpListener(IPAddress.Loopback, port)).Start();
+            else client = new TcpClient("127.0.0.1", port);
+            new Thread(() => Read(answer)) { IsBackground = true }.Start();
         }
 
         public string Received
@@ -51,18 +42,19 @@ namespace ZalleDor.Tests
         /// <summary>Waits, pumping the form, for a record that holds the text.</summary>
         public string WaitFor(string text)
         {
-            MainFormHarness.PumpUntil(() => Received.Contains(text), 5000);
+            PumpUntil(() => Received.Contains(text), 5000);
             string all = Received;
             int at = all.IndexOf(text);
             return all.Substring(all.LastIndexOf("<CMD>", at), all.IndexOf("</CMD>", at) + 6 - all.LastIndexOf("<CMD>", at));
         }
 
-        private void Read(Func<string, string> answer = null)
+        private void Read(Func<string, string> answer)
         {
             byte[] bytes = new byte[4096];
             int read;
             try
             {
+                if (client == null) client = listener.AcceptTcpClient();
                 while ((read = client.GetStream().Read(bytes, 0, bytes.Length)) > 0)
                 {
                     lock (received) received.Append(Encoding.UTF8.GetString(bytes, 0, read));
@@ -86,23 +78,12 @@ namespace ZalleDor.Tests
     {
         private const int Port = 42210;
 
-        /// <summary>
-        /// Starts the main form and turns the API on in Settings > Application Program Interface,
-        /// with the logbook at the given port.
-        /// </summary>
+        /// <summary>The main form with the API on (Settings > Application Program Interface).</summary>
         private static MainFormHarness StartWithApi(int logbookPort = Port + 1)
         {
             MainFormHarness start = new MainFormHarness();
-            start.OnDialog = f =>
-            {
-                if (!(f is frmN3FJPTCP)) return false;
-                ((CheckBox)f.Controls["chkEnabled"]).Checked = true;
-                ((NumericUpDown)f.Controls["numPort"]).Value = Port;
-                ((NumericUpDown)f.Controls["numLogbookPort"]).Value = logbookPort;
-                ((Button)f.Controls["btnOK"]).PerformClick();
-                return true;
-            };
-            start.Invoke("applicationProgramInterfaceAPIToolStripMenuItem_Click", null, null);
+            start.OnDialog = Fill<frmN3FJPTCP>("chkEnabled", true, "numPort", Port, "numLogbookPort", logbookPort);
+            start.Invoke("applicationProgramInterfaceAPIToolStripMenuItem_Click");
             Variables.userCall = "N1ZZ";
             return start;
         }
@@ -121,14 +102,14 @@ namespace ZalleDor.Tests
                 program.Send(Update("TXTENTRYCALL", "DL1ABC") + Update("txtEntryRSTS", "599") + Update("TXTENTRYRSTR", "579") + Update("TXTENTRYCQZONE", "14") + "\r\n");
                 program.Send("<CMD><READ><CONTROL>TXTENTRYCQZONE</CONTROL></CMD>");
                 Assert.Equal("<CMD><READRESPONSE><CONTROL>TXTENTRYCQZONE</CONTROL><VALUE>14</VALUE></CMD>", program.WaitFor("READRESPONSE"));
-                Assert.Equal("DL1ABC", start.Control<TextBox>("txtEntryCall").Text);
+                Assert.Equal("DL1ABC", start["txtEntryCall"]);
 
                 program.Send("<CMD><ENTER></CMD>");
-                MainFormHarness.PumpUntil(() => QSOList.QSOlist.Any(q => q.fldCall == "DL1ABC"), 5000);
+                PumpUntil(() => QSOList.QSOlist.Any(q => q.fldCall == "DL1ABC"), 5000);
                 VariablesQSORecord contact = QSOList.QSOlist.Single(q => q.fldCall == "DL1ABC");
                 Assert.Equal(new[] { "599", "579", "14" }, new[] { contact.fldRstS, contact.fldRstR, contact.fldCQZone });
-                Assert.Equal("", start.Control<TextBox>("txtEntryCall").Text);
-                Assert.Equal("DL1ABC", start.Control<ListView>("listView1").Items[0].SubItems[4].Text);
+                Assert.Equal("", start["txtEntryCall"]);
+                Assert.Equal("DL1ABC", start.List.Items[0].SubItems[4].Text);
 
                 program.Send("<CMD><PROGRAM></CMD><CMD><READBMF></CMD>");
                 Assert.Contains("<VER>" + Constants.ProgramVersion + "</VER>", program.WaitFor("PROGRAMRESPONSE"));
@@ -142,8 +123,8 @@ namespace ZalleDor.Tests
             using (MainFormHarness start = StartWithApi())
             using (ApiPeer program = new ApiPeer(Port))
             {
-                MainFormHarness.Pump(200);
-                start.Control<TextBox>("txtEntryCall").Text = "K1ABC";
+                Pump(200);
+                start["txtEntryCall"] = "K1ABC";
                 program.WaitFor("<CMD><CHANGE><CONTROL>TXTENTRYCALL</CONTROL><VALUE>K1ABC</VALUE></CMD>");
             }
         }
@@ -156,9 +137,9 @@ namespace ZalleDor.Tests
             {
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC", fldBand = "20", fldMode = "PH", fldDateStr = "2024/11/30", fldTimeOnStr = "12:01", fldCQZone = "14", fldPoints = 3 });
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "JA1ABC", fldBand = "15", fldMode = "CW", fldDateStr = "2024/11/30", fldTimeOnStr = "12:02", fldCQZone = "25" });
-                start.Invoke("transferViaAPIToolStripMenuItem_Click", null, null);
+                start.Invoke("transferViaAPIToolStripMenuItem_Click");
 
-                MainFormHarness.PumpUntil(() => start.Control<Label>("lblDialogue").Text.StartsWith("Transfer via API: 2 of 2"), 5000);
+                PumpUntil(() => start["lblDialogue"].StartsWith("Transfer via API: 2 of 2"), 5000);
                 Assert.Contains("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1201 <BAND:3>20M <MODE:3>SSB <CQZ:2>14 <APP_FENVIDEX_POINTS:1>3 <EOR></VALUE></CMD>", logbook.Received);
                 Assert.Contains("<CALL:6>JA1ABC <QSO_DATE:8>20241130 <TIME_ON:4>1202 <BAND:3>15M <MODE:2>CW <CQZ:2>25 <APP_FENVIDEX_POINTS:1>0 <EOR>", logbook.Received);
             }
@@ -172,22 +153,21 @@ namespace ZalleDor.Tests
             {
                 program.Send("<CMD><ADDADIFRECORD><VALUE><CALL:6>DL1ABC <BAND:3>20M <MODE:2>CW <CQZ:2>14 <ITUZ:2>28 <RST_RCVD:3>599 <COUNTRY:20>Fed. Rep. of Germany <EOR></VALUE></CMD>");
                 Assert.Equal("<CMD><ADDADIFRECORDRESPONSE><VALUE>OK</VALUE></CMD>", program.WaitFor("ADDADIFRECORDRESPONSE"));
-                MainFormHarness.PumpUntil(() => QSOList.QSOlist.Any(q => q.fldCall == "DL1ABC"), 5000);
+                PumpUntil(() => QSOList.QSOlist.Any(q => q.fldCall == "DL1ABC"), 5000);
                 Assert.Equal(new[] { "20", "CW", "14", "599" }, QSOList.QSOlist.Where(q => q.fldCall == "DL1ABC").Select(q => new[] { q.fldBand, q.fldMode, q.fldCQZone, q.fldRstR }).Single());
                 Assert.Equal(1, MainWorker.CheckQSOCount(MainWorker.userPathFile));
-                // The form's refresh ran: list, contacts and multipliers (zone and country).
-                Assert.Equal("DL1ABC", start.Control<ListView>("listView1").Items[0].SubItems[4].Text);
-                Assert.Equal(new[] { "1", "2" }, new[] { start.Control<Label>("lblQSO1").Text, start.Control<Label>("lblQSO3").Text });
+                Assert.Equal("DL1ABC", start.List.Items[0].SubItems[4].Text);
+                Assert.Equal(new[] { "1", "2" }, new[] { start["lblQSO1"], start["lblQSO3"] });
             }
         }
 
         /// <summary>Types the call and leaves the call box for the received report.</summary>
         private static string LeaveCall(MainFormHarness start, string call)
         {
-            start.Control<TextBox>("txtEntryCall").Text = call;
+            start["txtEntryCall"] = call;
             start.Form.ActiveControl = start.Control<TextBox>("txtEntryRSTR");
             start.Invoke("txtEntryCall_Leave", null, EventArgs.Empty);
-            return start.Control<Label>("lblDialogue").Text;
+            return start["lblDialogue"];
         }
 
         [Fact]
@@ -212,8 +192,8 @@ namespace ZalleDor.Tests
                 Assert.Equal("<CMD><ERROR><VALUE>Unknown command DELETEALL</VALUE></CMD>", program.WaitFor("<ERROR>"));
                 program.Send(Update("TXTNOSUCHBOX", "X"));
                 Assert.Contains("Unknown control TXTNOSUCHBOX", program.WaitFor("TXTNOSUCHBOX"));
-                MainFormHarness.Pump(200);
-                Assert.Equal("", start.Control<TextBox>("txtEntryCall").Text);
+                Pump(200);
+                Assert.Equal("", start["txtEntryCall"]);
                 Assert.Empty(QSOList.QSOlist);
             }
         }
@@ -225,9 +205,9 @@ namespace ZalleDor.Tests
             using (ApiPeer program = new ApiPeer(Port))
             {
                 program.Send("<CMD><UPDATE><CONTROL>TXTENTRYCALL</CONT");
-                MainFormHarness.Pump(300);
+                Pump(300);
                 program.Send("ROL><VALUE>W1AW</VALUE></CMD>");
-                MainFormHarness.PumpUntil(() => start.Control<TextBox>("txtEntryCall").Text == "W1AW", 3000);
+                PumpUntil(() => start["txtEntryCall"] == "W1AW", 3000);
             }
         }
 

@@ -1,11 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -18,18 +17,6 @@ namespace ZalleDor.Tests
             Variables.MainListForecolor = Variables.DXListForecolor = SystemColors.WindowText;
         }
 
-        private static bool Press(Form dialog, string button)
-        {
-            Button b = dialog.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == button);
-            if (b != null) b.PerformClick();
-            return b != null;
-        }
-
-        private static string SettingsText()
-        {
-            return File.ReadAllText(Path.Combine(MainFormHarness.SettingsFolder, "Settings.xml"));
-        }
-
         [Fact]
         public void ColoursKeptWithOKReachTheControlsAndComeBackAfterARestart()
         {
@@ -39,7 +26,7 @@ namespace ZalleDor.Tests
                 Variables.TextBoxBackColor = chosen;
                 Variables.LabelForeColor = Color.Maroon;
                 h.OnDialog = f => f is frmColorSelect ? Press(f, "OK") : Press(f, "Yes");
-                h.Invoke("colorsToolStripMenuItem_Click", null, null);
+                h.Invoke("colorsToolStripMenuItem_Click");
                 Assert.Equal(chosen.ToArgb(), h.Control<TextBox>("txtEntryRSTR").BackColor.ToArgb());
                 Assert.Equal(chosen.ToArgb(), h.Control<Label>("lblBand").BackColor.ToArgb());
                 Assert.Equal(Color.Maroon.ToArgb(), h.Control<Label>("lblScore").ForeColor.ToArgb());
@@ -61,15 +48,15 @@ namespace ZalleDor.Tests
             {
                 Color light = h.Form.BackColor;
                 h.OnDialog = f => Press(f, "No");
-                h.Invoke("resetColorsToDarkThemeToolStripMenuItem_Click", null, null);
+                h.Invoke("resetColorsToDarkThemeToolStripMenuItem_Click");
                 Assert.Equal(light, h.Form.BackColor);
-                Assert.Equal("Colors left unchanged.", h.Control<Label>("lblDialogue").Text);
+                Assert.Equal("Colors left unchanged.", h["lblDialogue"]);
 
                 h.OnDialog = f => Press(f, "Yes");
-                h.Invoke("resetColorsToDarkThemeToolStripMenuItem_Click", null, null);
+                h.Invoke("resetColorsToDarkThemeToolStripMenuItem_Click");
                 Assert.Equal(Color.FromArgb(32, 32, 32).ToArgb(), h.Form.BackColor.ToArgb());
                 Assert.Equal(Variables.TextBoxBackColor, h.Control<TextBox>("txtEntryRSTR").BackColor);
-                Assert.StartsWith("Colors reset", h.Control<Label>("lblDialogue").Text);
+                Assert.StartsWith("Colors reset", h["lblDialogue"]);
                 Assert.Contains("Value=\"" + Color.FromArgb(32, 32, 32).ToArgb() + "\"", SettingsText());
             }
         }
@@ -79,9 +66,9 @@ namespace ZalleDor.Tests
         {
             using (MainFormHarness h = new MainFormHarness())
             {
-                h.Invoke("grayLineMapToolStripMenuItem_Click", null, null);
-                MainFormHarness.Pump(300);
-                Assert.True(Application.OpenForms.OfType<SolarTerminatorForm>().Single().Visible);
+                h.Invoke("grayLineMapToolStripMenuItem_Click");
+                Pump(300);
+                Assert.True(Open<SolarTerminatorForm>().Visible);
             }
             double latitude, longitude;
             SolarTerminatorForm.SunPosition(new DateTime(2025, 3, 20, 12, 0, 0, DateTimeKind.Utc), out latitude, out longitude);
@@ -109,26 +96,24 @@ namespace ZalleDor.Tests
         private static string Ask(MainFormHarness h, int port, string question)
         {
             MainWorker.Settings.UpdateUserPreferences("JulietURL", "http://127.0.0.1:" + port + "/juliet");
-            h.Invoke("askJulietChatbotToolStripMenuItem_Click", null, null);
+            h.Invoke("askJulietChatbotToolStripMenuItem_Click");
             Juliet juliet = Application.OpenForms.OfType<Juliet>().Last();
-            juliet.Controls["txtQuestion"].Text = question;
-            ((Button)juliet.Controls["btnAsk"]).PerformClick();
+            Set(juliet, "txtQuestion", question);
+            Press(juliet, "Ask");
             TextBox conversation = (TextBox)juliet.Controls["txtConversation"];
-            MainFormHarness.PumpUntil(() => conversation.Text.Split(new[] { "Juliet:" }, StringSplitOptions.None).Length > 2, 15000);
+            PumpUntil(() => conversation.Text.Split(new[] { "Juliet:" }, StringSplitOptions.None).Length > 2, 15000);
             return conversation.Text;
         }
 
         [Fact]
         public void JulietSendsTheQuestionWithTheStateAndShowsTheAnswer()
         {
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "juliet_service.py"));
-            using (Process service = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" 41651") { UseShellExecute = false, RedirectStandardError = true }))
             using (MainFormHarness h = new MainFormHarness())
             {
+                Process service = Serve(Stub("juliet_service.py") + " 41651", 41651);
                 try
                 {
-                    MainFormHarness.PumpUntil(() => { try { new TcpClient("127.0.0.1", 41651).Close(); return true; } catch (SocketException) { return false; } }, 10000);
-                    h.Invoke("mnuBand15_Click", null, null);
+                    h.Invoke("mnuBand15_Click");
                     string text = Ask(h, 41651, "What is my score and band?");
                     Assert.Contains("You: What is my score and band?", text);
                     Assert.Contains("Juliet: Your score is 0: 0 contacts", text);
@@ -136,7 +121,7 @@ namespace ZalleDor.Tests
                 }
                 finally
                 {
-                    if (!service.HasExited) service.Kill();
+                    service.Kill();
                 }
             }
         }

@@ -3,15 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
-    /// <summary>
-    /// The call history file and Super Check Partial: through Form1, then their rules.
-    /// </summary>
     public sealed class AssistTests : IDisposable
     {
-        private static readonly string Shared = Path.Combine(MainFormHarness.Home, "FENVIDEX Software", "Shared");
         private static readonly string History = Path.Combine(Shared, "CQWW_History.txt");
         private static readonly string Scp = Path.Combine(Shared, "MASTER.SCP");
 
@@ -27,23 +24,21 @@ namespace ZalleDor.Tests
 
         private static void EmptyFolders()
         {
-            if (Directory.Exists(Path.GetDirectoryName(Shared))) Directory.Delete(Path.GetDirectoryName(Shared), true);
+            if (Directory.Exists(Root)) Directory.Delete(Root, true);
             Directory.CreateDirectory(Shared);
         }
 
         private static string LeaveCall(MainFormHarness h, string call)
         {
-            h.Control<TextBox>("txtEntryCall").Text = call;
+            h["txtEntryCall"] = call;
             h.Invoke("txtEntryCall_Leave", h.Form, EventArgs.Empty);
-            return h.Control<TextBox>("txtEntryNameR").Text;
+            return h["txtEntryNameR"];
         }
 
         private static string[] Listed(RichTextBox box)
         {
             return box.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         }
-
-        // ---- call history through Form1
 
         [Fact]
         public void HistoryLineFillsTheNameOfANewContactAndTheDialogue()
@@ -53,8 +48,8 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness(false))
             {
                 Assert.Equal("Hans", LeaveCall(h, "DL1ABC"));
-                Assert.Contains("Name: Hans", h.Control<Label>("lblDialogue").Text);
-                h.Control<TextBox>("txtEntryNameR").Text = "";
+                Assert.Contains("Name: Hans", h["lblDialogue"]);
+                h["txtEntryNameR"] = "";
                 Assert.Equal("", LeaveCall(h, "K1ABC"));
             }
         }
@@ -75,26 +70,12 @@ namespace ZalleDor.Tests
             Assert.Contains("DL1ABC,14,,Fed. Rep. of Germany,,,Hans,,,,,,,,,,,", lines);
             Assert.Contains(lines, l => l.StartsWith("K1ABC,,,,,,Bob,"));
 
-            File.Delete(Path.Combine(MainFormHarness.SettingsFolder, "LogData.mdb"));
+            File.Delete(Path.Combine(SettingsFolder, "LogData.mdb"));
             using (MainFormHarness h = new MainFormHarness(false))
             {
                 Assert.Empty(QSOList.QSOlist);
                 Assert.Equal("Hans", LeaveCall(h, "DL1ABC"));
             }
-        }
-
-        // ---- Super Check Partial through Form1
-
-        private static Func<Form, bool> SetScp(bool separateForm)
-        {
-            return f =>
-            {
-                if (!(f is frmSuperCPSettings)) return false;
-                ((CheckBox)f.Controls["chkEnabled"]).Checked = true;
-                ((CheckBox)f.Controls["chkSeparateForm"]).Checked = separateForm;
-                ((Button)f.Controls["btnOK"]).PerformClick();
-                return true;
-            };
         }
 
         [Fact]
@@ -103,16 +84,16 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness())
             {
                 File.WriteAllLines(Scp, new[] { "# test file", "DL1ABC", "DL1ABD", "DL1XYZ", "K1ABC" });
-                h.OnDialog = SetScp(false);
-                h.Invoke("superCheckPartialToolStripMenuItem_Click", null, null);
+                h.OnDialog = Fill<frmSuperCPSettings>("chkEnabled", true, "chkSeparateForm", false);
+                h.Invoke("superCheckPartialToolStripMenuItem_Click");
                 RichTextBox box = h.Control<RichTextBox>("rtbSuperCP");
 
-                h.Control<TextBox>("txtEntryCall").Text = "DL1A";
+                h["txtEntryCall"] = "DL1A";
                 Assert.Equal(new[] { "DL1ABC", "DL1ABD" }, Listed(box));
                 Assert.True(box.Visible);
                 Assert.False(h.Control<Label>("lblPossibleDuplicates").Visible);
 
-                h.Control<TextBox>("txtEntryCall").Text = "ABC";
+                h["txtEntryCall"] = "ABC";
                 Assert.Equal(new[] { "DL1ABC", "K1ABC" }, Listed(box));
                 Assert.Empty(Application.OpenForms.OfType<frmSCP>());
             }
@@ -124,14 +105,14 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness())
             {
                 File.WriteAllLines(Scp, new[] { "DL1ABC", "DL1ABD", "DL1XYZ", "K1ABC" });
-                h.OnDialog = SetScp(true);
-                h.Invoke("superCheckPartialToolStripMenuItem_Click", null, null);
-                frmSCP form = Application.OpenForms.OfType<frmSCP>().Single();
+                h.OnDialog = Fill<frmSuperCPSettings>("chkEnabled", true, "chkSeparateForm", true);
+                h.Invoke("superCheckPartialToolStripMenuItem_Click");
+                frmSCP form = Open<frmSCP>();
                 RichTextBox box = (RichTextBox)form.Controls["rtbPartials"];
 
-                h.Control<TextBox>("txtEntryCall").Text = "DL1";
+                h["txtEntryCall"] = "DL1";
                 Assert.Equal(new[] { "DL1ABC", "DL1ABD", "DL1XYZ" }, Listed(box));
-                h.Control<TextBox>("txtEntryCall").Text = "DL1X";
+                h["txtEntryCall"] = "DL1X";
                 Assert.Equal(new[] { "DL1XYZ" }, Listed(box));
                 Assert.False(h.Control<RichTextBox>("rtbSuperCP").Visible);
             }
@@ -139,11 +120,9 @@ namespace ZalleDor.Tests
             Dispose(); // as in a new process: nothing loaded yet
             using (MainFormHarness h = new MainFormHarness(false))
             {
-                MainFormHarness.PumpUntil(() => Application.OpenForms.OfType<frmSCP>().Any(), 5000);
+                PumpUntil(() => Application.OpenForms.OfType<frmSCP>().Any(), 5000);
             }
         }
-
-        // ---- the rules
 
         private static RichTextBox LoadScp(params string[] lines)
         {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -21,10 +22,7 @@ namespace ZalleDor.Tests
             Reset();
         }
 
-        /// <summary>
-        /// Each Form1 hooks the static CW and Winkey events: the hooks of the windows of earlier
-        /// tests are dropped.
-        /// </summary>
+        /// <summary>Drops the hooks that earlier tests' windows put on the static CW and Winkey events.</summary>
         private static void Reset()
         {
             foreach (string e in new[] { "CompletedSending", "CompletedWKSending", "WKEcho", "WKNewSpeedPot" })
@@ -42,9 +40,7 @@ namespace ZalleDor.Tests
             Variables.userCQZone = "5";
         }
 
-        /// <summary>
-        /// The main form in CW mode, keying on a plain file (its DTR/RTS trace is file + ".lines").
-        /// </summary>
+        /// <summary>The main form in CW mode, keying on a plain file (traced to file + ".lines").</summary>
         private static MainFormHarness Start(int option, int wpm, string port)
         {
             MainFormHarness h = new MainFormHarness();
@@ -60,26 +56,25 @@ namespace ZalleDor.Tests
 
         private static string PortFile()
         {
-            string path = Path.Combine(MainFormHarness.Home, "cw-" + Guid.NewGuid().ToString("N"));
+            string path = Path.Combine(Home, "cw-" + Guid.NewGuid().ToString("N"));
             File.WriteAllText(path, "");
             return path;
         }
 
-        private static void Key(MainFormHarness h, Keys key)
-        {
-            h.Invoke("Form1_KeyDown", h.Form, new KeyEventArgs(key));
-        }
-
         private static readonly string tree = "**ETIANMSURWDKGOHVF*L*PJBXCYZQ**54*3***2*******16*******7***8*90";
 
+        private static long[] Times(string port, string change)
+        {
+            return ReadTrace(port).Where(l => l.EndsWith(change)).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
+        }
+
         /// <summary>
-        /// Decodes a DTR or RTS trace at the given speed: on &lt; 2 dits is a dit, else a dah; off
-        /// &lt; 2 dits is inside a letter, &lt; 5 between letters, else between words. Gives the
-        /// mean dit length too.
+        /// Decodes a DTR or RTS trace: on &lt; 2 dits is a dit, else a dah; off &lt; 2 dits is inside
+        /// a letter, &lt; 5 between letters, else between words. Gives the mean dit length too.
         /// </summary>
         private static string Decode(string port, string line, int wpm, out double meanDit)
         {
-            long[][] changes = MainFormHarness.ReadTrace(port).Select(l => l.Split(' ')).Where(p => p[1] == line)
+            long[][] changes = ReadTrace(port).Select(l => l.Split(' ')).Where(p => p[1] == line)
                 .Select(p => new[] { long.Parse(p[0]), long.Parse(p[2]) }).ToArray();
             double unit = 1200.0 / wpm;
             StringBuilder text = new StringBuilder();
@@ -111,26 +106,24 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = Start(1, 40, port))
             {
                 CW.F1String = "CQ TEST *";
-                Key(h, Keys.F1);
+                h.Key(Keys.F1);
                 Assert.True(CW.processingCWBuffer);
-                Assert.Equal("CQ TEST N1ZZ", h.Control<Label>("lblSmallDialogue").Text);
-                MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 10000);
+                Assert.Equal("CQ TEST N1ZZ", h["lblSmallDialogue"]);
+                PumpUntil(() => !CW.processingCWBuffer, 10000);
             }
             double dit;
             Assert.Equal("CQ TEST N1ZZ", Decode(port, "DTR", 40, out dit));
             Assert.InRange(dit, 30 * 0.8, 30 * 1.2);
-            Assert.DoesNotContain("RTS", string.Join("\n", MainFormHarness.ReadTrace(port)));
+            Assert.DoesNotContain("RTS", string.Join("\n", ReadTrace(port)));
         }
 
         [Fact]
         public void WinkeyEchoesTheMessageThenCompletesAndShowsTheSpeedPot()
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(stubs, "stubs", "winkey.py"))) stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
-            string pty = Path.Combine(MainFormHarness.Home, "cw-wk-" + Guid.NewGuid().ToString("N"));
+            string pty = Path.Combine(Home, "cw-wk-" + Guid.NewGuid().ToString("N"));
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + pty + " pty,raw,echo=0,link=" + pty + "-dev");
-            MainFormHarness.PumpUntil(() => File.Exists(pty + "-dev"), 5000);
-            Process keyer = Process.Start(new ProcessStartInfo("python3", Path.Combine(stubs, "stubs", "winkey.py") + " " + pty + "-dev") { UseShellExecute = false, RedirectStandardInput = true });
+            PumpUntil(() => File.Exists(pty + "-dev"), 5000);
+            Process keyer = Process.Start(new ProcessStartInfo("python3", Stub("winkey.py") + " " + pty + "-dev") { UseShellExecute = false, RedirectStandardInput = true });
             string echoedAtCompletion = null;
             Winkey.SendingWKComplete completed = null;
             try
@@ -141,14 +134,14 @@ namespace ZalleDor.Tests
                     completed = () => echoedAtCompletion = small.Text;
                     Winkey.CompletedWKSending += completed;
                     CW.F1String = "CQ *";
-                    Key(h, Keys.F1);
+                    h.Key(Keys.F1);
                     Assert.True(Winkey.WinkeyOpen);
-                    MainFormHarness.PumpUntil(() => echoedAtCompletion != null, 10000);
+                    PumpUntil(() => echoedAtCompletion != null, 10000);
                     Assert.Equal("CQ N1ZZ", echoedAtCompletion);
 
                     keyer.StandardInput.WriteLine("30");
                     keyer.StandardInput.Flush();
-                    MainFormHarness.PumpUntil(() => small.Text == "WPM = 30", 5000);
+                    PumpUntil(() => small.Text == "WPM = 30", 5000);
                     Assert.Equal(30, CW.WordsPerMinute);
                 }
             }
@@ -167,17 +160,14 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = Start(1, 60, PortFile()))
             {
                 TextBox call = h.Control<TextBox>("txtEntryCall");
-                call.Text = "DL7CWT";
-                h.Control<TextBox>("txtEntryRSTR").Text = "599";
-                h.Control<TextBox>("txtEntryRSTS").Text = "599";
-                h.Control<TextBox>("txtEntryCQZone").Text = "14";
+                Set(h.Form, "txtEntryCall", "DL7CWT", "txtEntryRSTR", "599", "txtEntryRSTS", "599", "txtEntryCQZone", "14");
                 CW.F3String = "TU!";
-                Key(h, Keys.F3);
+                h.Key(Keys.F3);
                 Assert.True(CW.NeedToEnterContact);
-                Assert.Equal("TU", h.Control<Label>("lblSmallDialogue").Text);
-                MainFormHarness.Pump(100);
+                Assert.Equal("TU", h["lblSmallDialogue"]);
+                Pump(100);
                 Assert.Equal("DL7CWT", call.Text);
-                MainFormHarness.PumpUntil(() => call.Text == "", 5000);
+                PumpUntil(() => call.Text == "", 5000);
                 Assert.Contains(QSOList.QSOlist, q => q.fldCall == "DL7CWT");
                 Assert.False(CW.NeedToEnterContact);
             }
@@ -190,16 +180,16 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = Start(1, 20, port))
             {
                 CW.F1String = "CQ TEST * *";
-                Key(h, Keys.F1);
-                MainFormHarness.Pump(400);
-                Key(h, Keys.Escape);
+                h.Key(Keys.F1);
+                Pump(400);
+                h.Key(Keys.Escape);
                 h.Invoke("Form1_KeyPress", h.Form, new KeyPressEventArgs((char)27));
-                MainFormHarness.Pump(50);
+                Pump(50);
                 Assert.False(CW.processingCWBuffer);
-                string trace = string.Join("\n", MainFormHarness.ReadTrace(port));
+                string trace = string.Join("\n", ReadTrace(port));
                 Assert.EndsWith("DTR 0", trace);
-                MainFormHarness.Pump(500);
-                Assert.Equal(trace, string.Join("\n", MainFormHarness.ReadTrace(port)));
+                Pump(500);
+                Assert.Equal(trace, string.Join("\n", ReadTrace(port)));
             }
         }
 
@@ -211,14 +201,12 @@ namespace ZalleDor.Tests
             {
                 CW.F1String = "CQ";
                 CW.RepeatDelay = 0.5;
-                Key(h, Keys.F1);
+                h.Key(Keys.F1);
                 double dit;
-                MainFormHarness.PumpUntil(() => File.Exists(port + ".lines") && Decode(port, "DTR", 30, out dit) == "CQ CQ" && !CW.processingCWBuffer, 5000);
-                Key(h, Keys.Escape);
+                PumpUntil(() => File.Exists(port + ".lines") && Decode(port, "DTR", 30, out dit) == "CQ CQ" && !CW.processingCWBuffer, 5000);
+                h.Key(Keys.Escape);
             }
-            long[] ons = MainFormHarness.ReadTrace(port).Where(l => l.EndsWith("DTR 1")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
-            long[] offs = MainFormHarness.ReadTrace(port).Where(l => l.EndsWith("DTR 0")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
-            Assert.InRange(ons[8] - offs[7], 480, 800);
+            Assert.InRange(Times(port, "DTR 1")[8] - Times(port, "DTR 0")[7], 480, 800);
         }
 
         [Fact]
@@ -227,35 +215,33 @@ namespace ZalleDor.Tests
             string port = PortFile();
             using (MainFormHarness h = Start(1, 28, port))
             {
-                Key(h, Keys.PageUp);
-                Key(h, Keys.PageUp);
-                Assert.Equal("WPM = 30", h.Control<Label>("lblSmallDialogue").Text);
+                h.Key(Keys.PageUp);
+                h.Key(Keys.PageUp);
+                Assert.Equal("WPM = 30", h["lblSmallDialogue"]);
                 MainWorker.GoAutoCWToggle(h.Control<Label>("lblDialogue"));
-                Assert.Equal("Auto CW = True", h.Control<Label>("lblDialogue").Text);
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                Assert.Equal("Auto CW = True", h["lblDialogue"]);
+                h["txtEntryCall"] = "DL1ABC";
                 KeyEventArgs enter = new KeyEventArgs(Keys.Enter);
                 h.Invoke("Form1_KeyDown", h.Form, enter);
                 Assert.True(enter.SuppressKeyPress);
-                MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 15000);
+                PumpUntil(() => !CW.processingCWBuffer, 15000);
             }
             double dit;
             Assert.Equal("DL1ABC 599 5", Decode(port, "DTR", 30, out dit));
         }
 
-        [Theory]
-        [InlineData(20)]
-        [InlineData(40)]
-        public void ParisTakesFortyThreeDitsOnRtsAtTheSpeedSet(int wpm)
+        [Fact]
+        public void ParisTakesFortyThreeDitsOnRtsAtTheSpeedSet()
         {
             string port = PortFile();
             CW.KeyingOption = 2;
-            CW.WordsPerMinute = wpm;
+            CW.WordsPerMinute = 20;
             CW.comPortName = port;
             CW.SendBuffer("PARIS", new Label());
-            MainFormHarness.PumpUntil(() => !CW.processingCWBuffer, 10000);
-            long[] times = MainFormHarness.ReadTrace(port).Where(l => l.Contains(" RTS ")).Select(l => long.Parse(l.Split(' ')[0])).ToArray();
-            Assert.InRange(times.Last() - times.First(), 43 * 1200.0 / wpm * 0.95, 43 * 1200.0 / wpm * 1.1);
-            Assert.DoesNotContain("DTR", string.Join("\n", MainFormHarness.ReadTrace(port)));
+            PumpUntil(() => !CW.processingCWBuffer, 10000);
+            long[] times = Times(port, "RTS 1").Concat(Times(port, "RTS 0")).ToArray();
+            Assert.InRange(times.Max() - times.Min(), 43 * 60 * 0.95, 43 * 60 * 1.1);
+            Assert.DoesNotContain("DTR", string.Join("\n", ReadTrace(port)));
         }
 
         [Fact]

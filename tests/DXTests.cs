@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -25,9 +26,8 @@ namespace ZalleDor.Tests
 
         public ClusterStandIn()
         {
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/dx_cluster.py"));
-            cluster = Process.Start(new ProcessStartInfo("python3", script + " " + Port) { UseShellExecute = false });
-            MainFormHarness.PumpUntil(() => { try { observer = new TcpClient("127.0.0.1", Port); return true; } catch (SocketException) { return false; } }, 10000);
+            cluster = Serve(Stub("dx_cluster.py") + " " + Port, Port);
+            observer = new TcpClient("127.0.0.1", Port);
             StreamReader reader = new StreamReader(observer.GetStream());
             new Thread(() => { try { string l; while ((l = reader.ReadLine()) != null) lock (Lines) Lines.Add(l); } catch (IOException) { } }) { IsBackground = true }.Start();
             Post("W1AW");
@@ -54,35 +54,25 @@ namespace ZalleDor.Tests
 
     public class DXTests
     {
-        /// <summary>
-        /// Starts the main form with no spots kept, and sets Settings > DX Spotting to the cluster
-        /// stand-in (login call K1TEST) with the given data source and continents, and enables it.
-        /// </summary>
+        /// <summary>The main form, no spots kept, spotting from the cluster stand-in as K1TEST.</summary>
         private static MainFormHarness StartSpotting(ClusterStandIn cluster, bool relayed = false, bool eu = true, bool keepAlive = false)
         {
             DXSpotsList.DXSpotslist.Clear();
             DXFiltering.BandMapSpots.Clear();
             typeof(DXFiltering).GetField("CompletedClicking", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             MainFormHarness start = new MainFormHarness();
-            start.Invoke("dXSpottingToolStripMenuItem_Click", null, null);
-            Form settings = Application.OpenForms.OfType<frmDXSpotting>().Single();
-            ((CheckBox)settings.Controls["chkEnabled"]).Checked = true;
-            settings.Controls["txtHost"].Text = "127.0.0.1";
-            ((NumericUpDown)settings.Controls["numPort"]).Value = cluster == null ? 42009 : cluster.Port;
-            settings.Controls["txtLoginCall"].Text = "K1TEST";
-            ((RadioButton)settings.Controls[relayed ? "rdoNetwork" : "rdoCluster"]).Checked = true;
-            ((CheckBox)settings.Controls["chkEU"]).Checked = eu;
-            ((CheckBox)settings.Controls["chkKeepAlive"]).Checked = keepAlive;
-            ((NumericUpDown)settings.Controls["numKeepAliveMinutes"]).Value = 1;
-            settings.Controls["txtRaw"].Text = "";
-            ((Button)settings.Controls["btnOK"]).PerformClick();
-            if (cluster != null && !relayed) MainFormHarness.PumpUntil(() => Raw().Contains("Hello K1TEST"), 5000);
+            start.Invoke("dXSpottingToolStripMenuItem_Click");
+            Form settings = Open<frmDXSpotting>();
+            Set(settings, "chkEnabled", true, "txtHost", "127.0.0.1", "numPort", cluster == null ? 42009 : cluster.Port, "txtLoginCall", "K1TEST",
+                relayed ? "rdoNetwork" : "rdoCluster", true, "chkEU", eu, "chkKeepAlive", keepAlive, "numKeepAliveMinutes", 1, "txtRaw", "");
+            Press(settings, "OK");
+            if (cluster != null && !relayed) PumpUntil(() => Raw().Contains("Hello K1TEST"), 5000);
             return start;
         }
 
         private static string Raw()
         {
-            return Application.OpenForms.OfType<frmDXSpotting>().Single().Controls["txtRaw"].Text;
+            return Open<frmDXSpotting>().Controls["txtRaw"].Text;
         }
 
         private static ListView Spots(MainFormHarness start)
@@ -97,7 +87,7 @@ namespace ZalleDor.Tests
 
         private static void WaitForSpot(MainFormHarness start, string call)
         {
-            MainFormHarness.PumpUntil(() => Spots(start).Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == call), 5000);
+            PumpUntil(() => Spots(start).Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == call), 5000);
         }
 
         [Fact]
@@ -108,7 +98,7 @@ namespace ZalleDor.Tests
             {
                 ListView spots = Spots(start);
                 Assert.True(spots.Visible);
-                Assert.True(start.Control<ListView>("listView1").Bottom < spots.Top);
+                Assert.True(start.List.Bottom < spots.Top);
 
                 cluster.Post("DX 14025.0 DL1ABC CQ");
                 WaitForSpot(start, "DL1ABC");
@@ -155,23 +145,23 @@ namespace ZalleDor.Tests
             using (MainFormHarness start = StartSpotting(cluster, keepAlive: true))
             {
                 // Keep-alive after one minute of silence: the cluster answers the line it sends.
-                start.Invoke("tmrMinute_Tick", null, null);
-                MainFormHarness.PumpUntil(() => Raw().Contains("K1TEST de STAND-IN"), 5000);
+                start.Invoke("tmrMinute_Tick");
+                PumpUntil(() => Raw().Contains("K1TEST de STAND-IN"), 5000);
 
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "VK2ABC", fldFrequency = 21.0255.ToString("N5"), fldMode = "CW" });
-                start.Invoke("btnSpotLast_Click", null, null);
-                Assert.Equal("Spotted: DX 21025.5 VK2ABC CW", start.Control<Label>("lblDialogue").Text);
-                MainFormHarness.PumpUntil(() => cluster.Received("DX de K1TEST:    21025.5  VK2ABC       CW"), 5000);
+                start.Invoke("btnSpotLast_Click");
+                Assert.Equal("Spotted: DX 21025.5 VK2ABC CW", start["lblDialogue"]);
+                PumpUntil(() => cluster.Received("DX de K1TEST:    21025.5  VK2ABC       CW"), 5000);
                 WaitForSpot(start, "VK2ABC");
 
                 // Spot and jump on entry, after a contact (on the saving thread).
-                start.Invoke("spotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click", null, null);
-                start.Invoke("jumpToNextSpotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click", null, null);
+                start.Invoke("spotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click");
+                start.Invoke("jumpToNextSpotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem_Click");
                 Variables.currentBand = "15";
                 QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "PY1AA", fldFrequency = 21.02.ToString("N5"), fldMode = "CW" });
                 TextBox call = start.Control<TextBox>("txtEntryCall");
                 System.Threading.Tasks.Task.Run(() => MainWorker.PostEnterProcessing(start.Form, call, start.Control<TextBox>("txtEntryFrequency")));
-                MainFormHarness.PumpUntil(() => cluster.Received("DX de K1TEST:    21020.0  PY1AA") && call.Text == "VK2ABC", 5000);
+                PumpUntil(() => cluster.Received("DX de K1TEST:    21020.0  PY1AA") && call.Text == "VK2ABC", 5000);
                 QSOList.QSOlist.Clear();
             }
         }
@@ -196,29 +186,29 @@ namespace ZalleDor.Tests
                 DXFiltering.JumpToNextSpot(start.Form, call, frequency);
                 Assert.Equal("DL1ABC", call.Text);
 
-                start.Invoke("bandMapToolStripMenuItem_Click", null, null);
-                frmBandMap map = Application.OpenForms.OfType<frmBandMap>().Single();
+                start.Invoke("bandMapToolStripMenuItem_Click");
+                frmBandMap map = Open<frmBandMap>();
                 ListBox lines = (ListBox)map.Controls["lstSpots"];
                 Assert.Equal(3, lines.Items.Count);
-                start.Control<TextBox>("txtEntryNameR").Text = "BOB";
+                start["txtEntryNameR"] = "BOB";
                 lines.SelectedIndex = 2;
-                typeof(frmBandMap).GetMethod("lstSpots_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(map, new object[] { null, null });
-                Assert.Equal(new[] { "JA1XYZ", 14.03.ToString("N5"), "20", "CW", "" }, new[] { call.Text, frequency.Text, start.Control<TextBox>("txtEntryBand").Text, start.Control<TextBox>("txtEntryMode").Text, start.Control<TextBox>("txtEntryNameR").Text });
+                Handle(map, "lstSpots_Click");
+                Assert.Equal(new[] { "JA1XYZ", 14.03.ToString("N5"), "20", "CW", "" }, new[] { call.Text, frequency.Text, start["txtEntryBand"], start["txtEntryMode"], start["txtEntryNameR"] });
                 map.Close();
 
-                start.Invoke("dXSpotsSummaryGraphToolStripMenuItem_Click", null, null);
-                frmDXSpottingGraph2 graph = Application.OpenForms.OfType<frmDXSpottingGraph2>().Single();
+                start.Invoke("dXSpotsSummaryGraphToolStripMenuItem_Click");
+                frmDXSpottingGraph2 graph = Open<frmDXSpottingGraph2>();
                 int[][] counts = (int[][])typeof(frmDXSpottingGraph2).GetField("counts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graph);
                 Assert.Equal(new[] { 0, 0, 1, 3, 0, 0 }, counts[0]);
                 Assert.Equal(new[] { 0, 1, 1, 1, 1, 0 }, counts[1]);
                 graph.Close();
 
-                start.Invoke("largeDXSpotsFormToolStripMenuItem_Click", null, null);
+                start.Invoke("largeDXSpotsFormToolStripMenuItem_Click");
                 ListView large = (ListView)DXFiltering.SeparateDXForm.Controls["lvSpots"];
                 Assert.Equal(4, large.Items.Count);
                 large.Items[0].Selected = true;
-                typeof(frmDXSpotsLarge).GetMethod("lvSpots_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(DXFiltering.SeparateDXForm, new object[] { null, null });
-                Assert.Equal(new[] { "VK2ABC", 7.01.ToString("N5"), "40", "CW" }, new[] { call.Text, frequency.Text, start.Control<TextBox>("txtEntryBand").Text, start.Control<TextBox>("txtEntryMode").Text });
+                Handle(DXFiltering.SeparateDXForm, "lvSpots_Click");
+                Assert.Equal(new[] { "VK2ABC", 7.01.ToString("N5"), "40", "CW" }, new[] { call.Text, frequency.Text, start["txtEntryBand"], start["txtEntryMode"] });
 
                 // Ctrl+Shift+X: the spot goes from the lists and the large form.
                 DXFiltering.RemoveSpotFromList("VK2ABC", 7.01);
@@ -238,15 +228,15 @@ namespace ZalleDor.Tests
             {
                 // Data source 1: no connection to the cluster; spots come from the network server.
                 cluster.Post("DX 14025.0 DL1ABC CQ");
-                MainFormHarness.PumpUntil(() => cluster.Received("DX de W1AW"), 5000);
-                MainFormHarness.Pump(500);
+                PumpUntil(() => cluster.Received("DX de W1AW"), 5000);
+                Pump(500);
                 Assert.Empty(Spots(start).Items);
                 Assert.DoesNotContain("K1TEST", Raw());
 
                 string line = DXFiltering.DXLine("W1AW", "14025.0", "DL1ABC", "CQ", "1234Z");
                 Assert.Equal("DX de W1AW:      14025.0  DL1ABC       CQ                             1234Z", line);
                 cluster.Post("SH/DX");
-                MainFormHarness.PumpUntil(() => cluster.Received("  14025.0 DL1ABC"), 5000);
+                PumpUntil(() => cluster.Received("  14025.0 DL1ABC"), 5000);
                 string listing = cluster.Lines.First(l => l.StartsWith("  14025.0 DL1ABC"));
                 Assert.Equal(line.Substring(0, 70), DXFiltering.ConvertShowDXToDX(listing).Substring(0, 70));
                 Assert.Equal("WWV de W1AW", DXFiltering.ConvertShowDXToDX("WWV de W1AW"));

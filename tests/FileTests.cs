@@ -4,13 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
-    /// <summary>
-    /// The File menu and the log's upkeep, through Form1's handlers; the modal dialogs (file
-    /// dialogs, message boxes, InputBox and the program's own forms) are answered through OnDialog.
-    /// </summary>
     public sealed class FileTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "filetests-" + Guid.NewGuid().ToString("N"));
@@ -30,14 +27,7 @@ namespace ZalleDor.Tests
             Directory.Delete(folder, true);
         }
 
-        private static VariablesQSORecord Contact(string call, string band = "20", string date = "2024/11/30", string time = "12:00")
-        {
-            return new VariablesQSORecord { fldCall = call, fldBand = band, fldMode = "CW", fldModeContest = "CW", fldFrequency = "14.02500", fldDateStr = date, fldTimeOnStr = time, fldRstR = "599", fldRstS = "599", fldCQZone = "5", fldPoints = 3, fldTransmitterID = "0" };
-        }
-
-        /// <summary>
-        /// Logs the contacts in the log file and loads and lists them as the program does.
-        /// </summary>
+        /// <summary>Logs the contacts in the file, loads and lists them as the program does.</summary>
         private void Log(params VariablesQSORecord[] contacts)
         {
             foreach (VariablesQSORecord contact in contacts)
@@ -45,17 +35,7 @@ namespace ZalleDor.Tests
                 MainWorker.AddRecord(contact, 0);
             }
             MainWorker.OpenLogFile(MainWorker.userPathFile);
-            MainWorker.ListCallsInMainList(h.Form, List, -1);
-        }
-
-        private ListView List
-        {
-            get { return h.Control<ListView>("listView1"); }
-        }
-
-        private static List<VariablesQSORecord> InFile()
-        {
-            return MainWorker.ReadRecords(MainWorker.userPathFile, "SELECT * FROM tblContacts ORDER BY fldPrimaryKey");
+            MainWorker.ListCallsInMainList(h.Form, h.List, -1);
         }
 
         private static string Calls(IEnumerable<VariablesQSORecord> records)
@@ -63,52 +43,19 @@ namespace ZalleDor.Tests
             return string.Join(" ", records.Select(r => r.fldPrimaryKey + ":" + r.fldCall + "/" + r.fldBand));
         }
 
-        private static bool Press(Form dialog, string button)
-        {
-            Button b = dialog.Controls.OfType<Button>().FirstOrDefault(c => c.Visible && c.Text.Replace("&", "") == button);
-            if (b != null) b.PerformClick();
-            return b != null;
-        }
-
-        private static bool IsMessageBox(Form f)
-        {
-            return f.GetType().Name == "MessageBoxForm";
-        }
-
-        /// <summary>
-        /// Answers Mono's Open/Save file dialog with a path, an InputBox (a plain Form) with
-        /// text, or presses a button of a message box. Other open forms are left alone.
-        /// </summary>
-        private static bool Answer(Form f, string path, string typed, string button)
-        {
-            if (f.GetType().Name == "DialogForm")
-            {
-                f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                return Press(f, "Save") || Press(f, "Open");
-            }
-            if (f.GetType() == typeof(Form) && typed != null)
-            {
-                f.Controls.OfType<TextBox>().Single().Text = typed;
-                return Press(f, "OK");
-            }
-            return IsMessageBox(f) && Press(f, button);
-        }
-
         [Fact]
         public void EditSavesTheFieldsToTheFileAndTheListAndTellsTheOtherStations()
         {
             Log(Contact("DL1ABC"), Contact("F5ABC"));
-            List.Items.Cast<ListViewItem>().First(i => i.SubItems[0].Text == "2").Selected = true;
+            h.List.Items.Cast<ListViewItem>().First(i => i.SubItems[0].Text == "2").Selected = true;
             string shown = "";
             h.OnDialog = f =>
             {
                 if (!(f is frmEditContestSpecific)) return false;
                 shown = f.Controls["txtCall"].Text + " " + f.Controls["txtBand"].Text;
-                f.Controls["txtRstR"].Text = "579";
-                f.Controls["txtComments"].Text = "new comment";
-                return Press(f, "Save");
+                return Set(f, "txtRstR", "579", "txtComments", "new comment") && Press(f, "Save");
             };
-            h.Invoke("btnEdit_Click", null, null);
+            h.Invoke("btnEdit_Click");
 
             Assert.Equal("F5ABC 20", shown);
             VariablesQSORecord edited = InFile()[1];
@@ -119,7 +66,7 @@ namespace ZalleDor.Tests
 
             // Cancel changes nothing; the server's TCP edit path changes the file and the list too.
             h.OnDialog = f => f is frmEditContestSpecific && Press(f, "Cancel");
-            h.Invoke("btnEdit_Click", null, null);
+            h.Invoke("btnEdit_Click");
             VariablesQSORecord fromNetwork = Contact("DL1ABC");
             fromNetwork.fldRstR = "339";
             MainWorker.EditExistingRecord(MainWorker.userPathFile, fromNetwork, 1);
@@ -131,7 +78,7 @@ namespace ZalleDor.Tests
         public void DeleteRemovesTheSelectedContactsAfterYesAndWritesTheMarker()
         {
             Log(Contact("DL1ABC"), Contact("F5ABC"), Contact("G4ABC"));
-            List.Items.Cast<ListViewItem>().First(i => i.SubItems[0].Text == "2").Selected = true;
+            h.List.Items.Cast<ListViewItem>().First(i => i.SubItems[0].Text == "2").Selected = true;
             List<string> asked = new List<string>();
             h.OnDialog = f =>
             {
@@ -139,7 +86,7 @@ namespace ZalleDor.Tests
                 asked.Add(f.Text);
                 return Press(f, f.Text == "Confirm Delete." ? "Yes" : "No");
             };
-            h.Invoke("btnDelete_Click", null, null);
+            h.Invoke("btnDelete_Click");
 
             Assert.Equal(new[] { "Confirm Delete.", "Do You Want to Resequence Your Record Numbers?" }, asked.Distinct());
             Assert.Equal("1:DL1ABC/20 3:G4ABC/20", Calls(InFile()));
@@ -151,12 +98,12 @@ namespace ZalleDor.Tests
         public void NewContestWithTheCurrentFileEmptiesItOnlyAfterYES()
         {
             Log(Contact("DL1ABC"), Contact("F5ABC"));
-            h.OnDialog = f => Answer(f, null, "no", null);
-            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, null, "no");
+            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click");
             Assert.Equal(2, InFile().Count);
 
-            h.OnDialog = f => Answer(f, null, "YES", null);
-            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, null, "YES");
+            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click");
             Assert.Empty(InFile());
             Assert.Empty(QSOList.QSOlist);
             Assert.Equal(0, MainWorker.CheckQSOCount(MainWorker.userPathFile));
@@ -174,19 +121,19 @@ namespace ZalleDor.Tests
             AccessDatabaseManager.CloseMDBConnection();
             Log(Contact("DL1ABC"));
 
-            h.OnDialog = f => Answer(f, other, null, null);
-            h.Invoke("openToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, other);
+            h.Invoke("openToolStripMenuItem_Click");
             Assert.Equal(other, MainWorker.userPathFile);
             Assert.Equal("1:JA1ABC/20", Calls(QSOList.QSOlist));
 
             string archive = Path.Combine(folder, "Archive.mdb");
-            h.OnDialog = f => Answer(f, archive, null, null);
-            h.Invoke("archiveLogToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, archive);
+            h.Invoke("archiveLogToolStripMenuItem_Click");
             Assert.Equal(archive, MainWorker.userPathFile);
             Assert.Contains("(" + archive + ")", h.Field<ToolStripMenuItem>("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem").Text);
             MainWorker.AddRecord(Contact("K1ABC"), 0);
             Assert.Equal("1:JA1ABC/20 2:K1ABC/20", Calls(InFile()));
-            Assert.Contains(archive, File.ReadAllText(Path.Combine(MainFormHarness.SettingsFolder, "Settings.xml")));
+            Assert.Contains(archive, SettingsText());
         }
 
         [Fact]
@@ -194,7 +141,7 @@ namespace ZalleDor.Tests
         {
             Log(Contact("DL1ABC", "20", "2024/11/30", "12:05"), Contact("F5ABC", "20", "2024/11/29", "23:59"), Contact("G4ABC", "40", "2024/11/30", "12:01"));
             h.OnDialog = f => Answer(f, null, null, "OK");
-            h.Invoke("sortLogOnDateToolStripMenuItem_Click", null, null);
+            h.Invoke("sortLogOnDateToolStripMenuItem_Click");
             Assert.Equal("1:F5ABC/20 2:G4ABC/40 3:DL1ABC/20", Calls(InFile()));
             Assert.Equal("1:F5ABC/20 2:G4ABC/40 3:DL1ABC/20", Calls(QSOList.QSOlist));
         }
@@ -205,8 +152,8 @@ namespace ZalleDor.Tests
             Log(Contact("A1A"), Contact("B1B"), Contact("C1C"), Contact("D1D"), Contact("E1E"));
             AccessDatabaseManager.SendSQLCommandResetCounter(MainWorker.userPathFile, "delete from tblcontacts where fldPrimaryKey=2");
             MainWorker.OpenLogFile(MainWorker.userPathFile);
-            h.OnDialog = f => Answer(f, null, "4", null);
-            h.Invoke("resetCounterToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, null, "4");
+            h.Invoke("resetCounterToolStripMenuItem_Click");
             Assert.Equal("1:A1A/20 3:C1C/20 4:D1D/20", Calls(InFile()));
             Assert.Equal(4, MainWorker.LastLoadedPrimaryKey);
         }
@@ -216,11 +163,11 @@ namespace ZalleDor.Tests
         {
             Log(Contact("DL1ABC"), Contact("DL1ABC", "40"), Contact("F5ABC"), Contact("DL1ABC"), Contact("F5ABC", "15"), Contact("F5ABC"));
             h.OnDialog = f => Answer(f, null, null, "Yes");
-            h.Invoke("mnuRemoveDuplicates_Click", null, null);
+            h.Invoke("mnuRemoveDuplicates_Click");
             Assert.Equal("1:DL1ABC/20 2:DL1ABC/40 3:F5ABC/20 5:F5ABC/15", Calls(InFile()));
             Assert.Equal(4, QSOList.QSOlist.Count);
             // The backup taken before still holds all six.
-            Assert.StartsWith(Path.Combine(MainFormHarness.SettingsFolder, "Backup", "LogData_"), Backup.LastBackupFile.Replace('\\', '/'));
+            Assert.StartsWith(Path.Combine(SettingsFolder, "Backup", "LogData_"), Backup.LastBackupFile.Replace('\\', '/'));
             Assert.Equal(6, MainWorker.ReadRecords(Backup.LastBackupFile, "SELECT * FROM tblContacts").Count);
             AccessDatabaseManager.CloseMDBConnection();
         }
@@ -231,16 +178,16 @@ namespace ZalleDor.Tests
             Log(Contact("DL1ABC"));
             // Another station sharing the file logs a contact.
             MainWorker.AddRecord(Contact("VK2ABC", "15"), 0);
-            h.Invoke("fileTimer_Tick", null, null);
+            h.Invoke("fileTimer_Tick");
             Assert.Equal("1:DL1ABC/20 2:VK2ABC/15", Calls(QSOList.QSOlist));
-            Assert.Contains(List.Items.Cast<ListViewItem>(), i => i.SubItems[4].Text == "VK2ABC");
+            Assert.Contains(h.List.Items.Cast<ListViewItem>(), i => i.SubItems[4].Text == "VK2ABC");
 
             // It edits one: the count stays, the marker beside the file tells.
             AccessDatabaseManager.ExecuteNonQuery(MainWorker.userPathFile, "UPDATE tblContacts SET fldRstR = ? WHERE fldPrimaryKey = 1", "449");
-            h.Invoke("fileTimer_Tick", null, null);
+            h.Invoke("fileTimer_Tick");
             Assert.Equal("599", QSOList.QSOlist[0].fldRstR);
             File.WriteAllText(MainWorker.userPathFile + ".lastedit", "2024/11/30 12:00:00");
-            h.Invoke("fileTimer_Tick", null, null);
+            h.Invoke("fileTimer_Tick");
             Assert.Equal("449", QSOList.QSOlist[0].fldRstR);
             Assert.False(MainWorker.CheckForEditDeleteUpdate(MainWorker.userPathFile));
         }
@@ -273,7 +220,7 @@ namespace ZalleDor.Tests
             string adi = Path.Combine(folder, "Log.adi");
 
             h.OnDialog = f => Answer(f, adi, null, "OK");
-            h.Invoke("mnuExportADIF_Click", null, null);
+            h.Invoke("mnuExportADIF_Click");
             string text = File.ReadAllText(adi);
             Assert.Contains("<ADIF_VER:5>3.1.4", text);
             Assert.Contains("<CALL:4>W1AW <BAND:5>1.25M <MODE:2>CW <FREQ:8>14.02500 <QSO_DATE:8>20241130 <TIME_ON:4>1200 ", text);
@@ -282,19 +229,16 @@ namespace ZalleDor.Tests
             Assert.Contains("<MODE:3>SSB", text);
             Assert.Contains("<APP_FENVIDEX_MODE:2>PH", text);
 
-            h.OnDialog = f => Answer(f, null, "YES", null);
-            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click", null, null);
+            h.OnDialog = f => Answer(f, null, "YES");
+            h.Invoke("mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click");
             h.OnDialog = f => Answer(f, adi, null, "OK");
-            h.Invoke("mnuImportAdif_Click", null, null);
+            h.Invoke("mnuImportAdif_Click");
 
             List<VariablesQSORecord> after = InFile();
             Assert.Equal(before.Count, after.Count);
             for (int i = 0; i < before.Count; i++)
             {
-                foreach (System.Reflection.FieldInfo field in typeof(VariablesQSORecord).GetFields())
-                {
-                    Assert.Equal(field.Name + " " + field.GetValue(before[i]), field.Name + " " + field.GetValue(after[i]));
-                }
+                AssertSameFields(before[i], after[i]);
             }
             Assert.Equal(4, QSOList.QSOlist.Count);
         }
@@ -329,16 +273,14 @@ namespace ZalleDor.Tests
                 if (!(f is frmCabrillo)) return Answer(f, null, null, "OK");
                 if (written) return true;
                 written = true;
-                f.Controls["txtCallsign"].Text = "DL0XX";
-                f.Controls["txtSoapbox"].Text = "Fun.\r\nGood conditions.";
-                // Write shows a message box: it is pressed outside the dialog watcher's tick,
-                // which answers that box.
+                Set(f, "txtCallsign", "DL0XX", "txtSoapbox", "Fun.\r\nGood conditions.");
+                // Write shows a message box: pressed outside the watcher's tick, which answers it.
                 f.BeginInvoke(new Action(() => Press(f, "Write")));
                 return true;
             };
-            h.Invoke("writeCabrilloFileToolStripMenuItem_Click", null, null);
+            h.Invoke("writeCabrilloFileToolStripMenuItem_Click");
 
-            string[] lines = File.ReadAllLines(Path.Combine(MainFormHarness.SettingsFolder, "DL0XX.log"));
+            string[] lines = File.ReadAllLines(Path.Combine(SettingsFolder, "DL0XX.log"));
             Assert.Equal("START-OF-LOG: 3.0", lines[0]);
             Assert.Contains("CONTEST: CQ-WW-CW", lines);
             Assert.Contains("CATEGORY-OPERATOR: SINGLE-OP", lines);
@@ -356,11 +298,11 @@ namespace ZalleDor.Tests
             h.OnDialog = f =>
             {
                 if (!(f is frmBackupOptions)) return false;
-                f.Controls["txtFolder"].Text = folder;
+                Set(f, "txtFolder", folder);
                 Press(f, "Backup Now");
                 return Press(f, "OK");
             };
-            h.Invoke("mnuBackupOptionsToolStripMenuItem_Click", null, null);
+            h.Invoke("mnuBackupOptionsToolStripMenuItem_Click");
             Assert.Equal(folder, Backup.BackupFolder);
             Assert.Single(Directory.GetFiles(folder, "LogData_2*.mdb"));
 

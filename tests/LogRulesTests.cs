@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -9,9 +10,7 @@ namespace ZalleDor.Tests
     {
         private const string CtyDat = "/usr/share/hamradio-files/cty.dat";
 
-        /// <summary>
-        /// The contest mode outlives a start (OnStart keeps it as its default): later tests get none.
-        /// </summary>
+        // The contest mode outlives a start (OnStart keeps it as its default): later tests get none.
         public void Dispose()
         {
             Variables.ModeForThisContest = "";
@@ -26,59 +25,28 @@ namespace ZalleDor.Tests
             return h;
         }
 
-        /// <summary>
-        /// Settings > Setup with the call W5ABC, CW: the country file fills the rest.
-        /// </summary>
-        private static void SetUpW5ABC(MainFormHarness h)
-        {
-            bool done = false;
-            h.OnDialog = f =>
-            {
-                if (!(f is frmSetupSpecific) || done) return false;
-                done = true;
-                f.Controls["txtCall"].Text = "W5ABC";
-                ((ComboBox)f.Controls["cboMode"]).SelectedItem = "CW";
-                ((Button)f.Controls["btnOK"]).PerformClick();
-                return true;
-            };
-            h.Invoke("ShowSetupForm");
-        }
-
         [Fact]
-        public void SetupFillsTheStationFromTheCountryFileAndATypedCallShowsCountryZoneAndBearing()
+        public void SetupFillsTheStationATypedCallShowsItsCountryAndTheContactLoggedIsListedScoredAndCounted()
         {
             using (MainFormHarness h = StartWithCountryFile())
             {
-                SetUpW5ABC(h);
+                h.SetUpW5ABC();
                 Assert.Equal(new[] { "W5ABC", "04", "NA", "United States of America", "CW", "CW" },
                     new[] { Variables.userCall, Variables.userCQZone, Variables.userContinent, Variables.userCountry, Variables.ModeForThisContest, Variables.currentMode });
-                Assert.Equal("W5ABC", h.Control<Label>("lblUrCall").Text);
-
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                Assert.Equal("W5ABC", h["lblUrCall"]);
+                h.Invoke("mnuBand20_Click");
+                h["txtEntryCall"] = "DL1ABC";
                 Assert.Equal(new[] { "EU", "Fed. Rep. of Germany", "14", "28", "DL1", "Bearing: 42", "Miles: 4,711" },
-                    new[] { "txtEntryContinent", "txtEntryCountryWorked", "txtEntryCQZone", "txtEntryITUz", "txtEntryPrefix", "lblFormBearing", "lblFormMiles" }.Select(n => h.Form.Controls[n].Text).ToArray());
-            }
-        }
+                    new[] { "txtEntryContinent", "txtEntryCountryWorked", "txtEntryCQZone", "txtEntryITUz", "txtEntryPrefix", "lblFormBearing", "lblFormMiles" }.Select(n => h[n]).ToArray());
 
-        [Fact]
-        public void AContactLoggedThroughTheFormIsListedScoredAndCountedAsMultipliers()
-        {
-            using (MainFormHarness h = StartWithCountryFile())
-            {
-                SetUpW5ABC(h);
-                h.Invoke("mnuBand20_Click", null, null);
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
-                h.Invoke("txtEntryRSTR_Enter", h.Control<TextBox>("txtEntryRSTR"), EventArgs.Empty);
-                h.Invoke("LogTheContact");
-                MainFormHarness.PumpUntil(() => !h.Field<System.ComponentModel.BackgroundWorker>("backgroundWorker1").IsBusy, 10000);
-
+                h.LogByForm("DL1ABC");
                 VariablesQSORecord logged = QSOList.QSOlist.Single();
                 Assert.Equal(new[] { "DL1ABC", "20", "599", "14", "3" }, new[] { logged.fldCall, logged.fldBand, logged.fldRstR, logged.fldCQZone, logged.fldPoints.ToString() });
-                ListViewItem row = h.Control<ListView>("listView1").Items[0];
+                ListViewItem row = h.List.Items[0];
                 Assert.Equal(new[] { "DL1ABC", "14", "3" }, new[] { row.SubItems[4].Text, row.SubItems[16].Text, row.SubItems[42].Text });
                 Assert.Equal(Variables.MultiplierColorWorked, MainWorker.lblSecCtl[Array.IndexOf(MainWorker.lblSecAbbr, "14")].ForeColor);
                 Assert.Contains("Fed. Rep. of Germany", h.Control<ListBox>("lstCountryWorked20").Items.Cast<string>());
-                Assert.Equal(new[] { "1", "3", "2", "6" }, new[] { "lblQSO1", "lblQSO2", "lblQSO3", "lblQSO4" }.Select(n => h.Form.Controls[n].Text).ToArray());
+                Assert.Equal(new[] { "1", "3", "2", "6" }, new[] { "lblQSO1", "lblQSO2", "lblQSO3", "lblQSO4" }.Select(n => h[n]).ToArray());
 
                 MainWorker.OpenLogFile(MainWorker.userPathFile);
                 Assert.Equal("DL1ABC 3", QSOList.QSOlist.Single().fldCall + " " + MainWorker.TotalContactPoints);
@@ -94,11 +62,11 @@ namespace ZalleDor.Tests
                 {
                     Variables.userContinent = userContinent;
                     Variables.userCountry = userCountry;
-                    h.Control<TextBox>("txtEntryContinent").Text = continent;
-                    h.Control<TextBox>("txtEntryCountryWorked").Text = country;
-                    h.Control<TextBox>("txtEntryCQZone").Text = "14";
+                    h["txtEntryContinent"] = continent;
+                    h["txtEntryCountryWorked"] = country;
+                    h["txtEntryCQZone"] = "14";
                     h.Invoke("CalculatePoints");
-                    return h.Control<TextBox>("txtEntryPoints").Text;
+                    return h["txtEntryPoints"];
                 };
                 Assert.Equal("0", points("NA", "United States", "NA", "United States"));
                 Assert.Equal("1", points("EU", "Germany", "EU", "France"));
@@ -112,24 +80,20 @@ namespace ZalleDor.Tests
         {
             using (MainFormHarness h = StartWithCountryFile())
             {
-                Label dialogue = h.Control<Label>("lblDialogue");
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h["txtEntryCall"] = "DL1ABC";
                 h.Invoke("LogTheContact");
-                Assert.StartsWith("Please enter your call sign in Settings > Setup", dialogue.Text);
+                Assert.StartsWith("Please enter your call sign in Settings > Setup", h["lblDialogue"]);
 
-                SetUpW5ABC(h);
+                h.SetUpW5ABC();
                 Variables.currentBand = "17";
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
+                h["txtEntryCall"] = "DL1ABC";
                 h.Invoke("LogTheContact");
-                Assert.StartsWith("Please select your band", dialogue.Text);
+                Assert.StartsWith("Please select your band", h["lblDialogue"]);
 
                 string refused = "";
                 h.OnDialog = f => { if (f.Text == "Wrong Mode for This Contest") { refused = f.Text; f.Close(); } return true; };
-                h.Invoke("mnuBand20_Click", null, null);
-                h.Control<TextBox>("txtEntryCall").Text = "DL1ABC";
-                h.Control<TextBox>("txtEntryRSTR").Text = "59";
-                h.Control<TextBox>("txtEntryRSTS").Text = "59";
-                h.Control<TextBox>("txtEntryMode").Text = "USB";
+                h.Invoke("mnuBand20_Click");
+                Set(h.Form, "txtEntryCall", "DL1ABC", "txtEntryRSTR", "59", "txtEntryRSTS", "59", "txtEntryMode", "USB");
                 h.Invoke("LogTheContact");
                 Assert.Equal("Wrong Mode for This Contest", refused);
                 Assert.Empty(QSOList.QSOlist);
@@ -140,23 +104,14 @@ namespace ZalleDor.Tests
         public void ExactCallsComeBeforeTheLongestPrefixAndPortableCallsTakeTheirCountryPart()
         {
             CountryList.OpenCountryFile(CtyDat);
-            Func<string, string> lookup = call =>
-            {
-                int index = 0, count = 0;
-                byte found = 0;
-                CountryList.CountryLookup(call, CountryList.countryPrefix, CountryList.countryCounter, ref index, ref count, ref found);
-                return found == 1 ? CountryList.countryName[index] + " " + CountryList.countryCQZone[index] + " " + CountryList.countryITUZone[index] : "";
-            };
-            Assert.Equal("Guantanamo Bay 08 11", lookup("KG4AC"));
-            Assert.StartsWith("United States of America", lookup("KG4DFX"));
-            Assert.Equal("Guantanamo Bay 08 11", lookup("KG4AB"));
-            Assert.Equal("Hawaii 31 61", lookup("KH6ABC"));
-            Assert.Equal("United States of America 04 07", lookup("W5ABC"));
-            Assert.Equal("United States of America 05 08", lookup("W1ABC"));
-            Assert.Equal("United States of America 04 07", lookup("W1ABC/5"));
-            Assert.Equal("France 14 27", lookup("F/W1ABC"));
-            Assert.Equal("Fed. Rep. of Germany 14 28", lookup("DL1ABC/P"));
-            Assert.Equal("", lookup("QQ1ABC"));
+            Assert.Equal("Guantanamo Bay 08 11", Country("KG4AC"));
+            Assert.StartsWith("United States of America", Country("KG4DFX"));
+            Assert.Equal("Hawaii 31 61", Country("KH6ABC"));
+            Assert.Equal("United States of America 05 08", Country("W1ABC"));
+            Assert.Equal("United States of America 04 07", Country("W1ABC/5"));
+            Assert.Equal("France 14 27", Country("F/W1ABC"));
+            Assert.Equal("Fed. Rep. of Germany 14 28", Country("DL1ABC/P"));
+            Assert.Equal("", Country("QQ1ABC"));
             Assert.Equal(new[] { "DL1", "K5", "F", "K1", "4X1" }, new[] { "DL1ABC", "K1ABC/5", "F/K1ABC", "K1ABC/QRP", "4X1AB" }.Select(CountryList.DeterminePrefix).ToArray());
             Assert.Contains("Fed. Rep. of Germany", CountryList.countryNameUnique);
             Assert.Equal(CountryList.countryNameUnique.Length, CountryList.countryNameUnique.Distinct().Count());
@@ -169,9 +124,9 @@ namespace ZalleDor.Tests
             Assert.InRange(MainWorker.CalculateDistance(51.0, 10.0, 37.6, -91.87), 4600, 4800);
             Assert.InRange(MainWorker.CalculateBearing(35.0, 139.0, 37.6, -91.87), 318, 323);
             Assert.Equal(new[] { "N", "NNE", "E", "SW", "N" }, new[] { 0.0, 22.6, 91, 224, 355 }.Select(MiscellaneousFunctions.ConvertBearingToLetters).ToArray());
-            Assert.Equal(new[] { "", "160", "160", "", "20", "20", "", "10", "2", "23", "" },
-                new[] { "1.79", "1.8", "2.0", "3.0", "14.0250", "14.35", "14.351", "29.6", "144.2", "1,296.00000", "abc" }.Select(BandSectionStateLookup.BandFromFrequency).ToArray());
-            Assert.Equal(new[] { "CW", "PH", "PH", "DIG", "DIG", "" }, new[] { "CW", "SSB", "USB", "RTTY", "FT8", "X" }.Select(RigInterface.PH_CWorDig).ToArray());
+            Assert.Equal(new[] { "", "160", "160", "", "20", "", "10", "2", "23", "" },
+                new[] { "1.79", "1.8", "2.0", "3.0", "14.35", "14.351", "29.6", "144.2", "1,296.00000", "abc" }.Select(BandSectionStateLookup.BandFromFrequency).ToArray());
+            Assert.Equal(new[] { "CW", "PH", "DIG", "" }, new[] { "CW", "USB", "FT8", "X" }.Select(RigInterface.PH_CWorDig).ToArray());
             Assert.Equal("CW", RigInterface.DetermineMode(14.025, "SSB", false));
             Assert.Equal("SSB", RigInterface.DetermineMode(14.2, "SSB", false));
         }

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -26,31 +26,18 @@ namespace ZalleDor.Tests
             Directory.Delete(folder, true);
         }
 
-        private static VariablesQSORecord Contact(string call, int key = 0)
-        {
-            return new VariablesQSORecord { fldCall = call, fldPrimaryKey = key, fldDateStr = "2024/11/30", fldTimeOnStr = "12:00", fldPoints = 3 };
-        }
-
         [Fact]
         public void AddedRecordsAreReadBackWithEveryFieldInKeyOrder()
         {
-            VariablesQSORecord full = Contact("DL1ABC", 7);
-            foreach (FieldInfo field in typeof(VariablesQSORecord).GetFields().Where(f => f.FieldType == typeof(string)))
-            {
-                field.SetValue(full, field.Name + "'s value");
-            }
-            full.fldPoints = 2.5;
+            VariablesQSORecord full = Full(7);
             MainWorker.AddRecord(full, 1);
-            MainWorker.AddRecord(Contact("K1ABC", 3), 1);
+            MainWorker.AddRecord(Contact("K1ABC", key: 3), 1);
             MainWorker.AddRecord(Contact("JA1ABC"), 0);
 
             MainWorker.OpenLogFile(MainWorker.userPathFile);
 
             Assert.Equal(new[] { 3, 7, 8 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
-            foreach (FieldInfo field in typeof(VariablesQSORecord).GetFields())
-            {
-                Assert.Equal(field.GetValue(full), field.GetValue(QSOList.QSOlist[1]));
-            }
+            AssertSameFields(full, QSOList.QSOlist[1]);
             Assert.Equal(3, MainWorker.CCounter);
             Assert.Equal(8, MainWorker.LastLoadedPrimaryKey);
             Assert.Equal(8, MainWorker.LastLoadedPrimaryKeyNumberIncrement);
@@ -62,10 +49,9 @@ namespace ZalleDor.Tests
             MainWorker.AddRecord(Contact("DL1ABC"), 0);
             MainWorker.AddRecord(Contact("F5ABC"), 0);
             MainWorker.OpenLogFile(MainWorker.userPathFile);
-            // Another station saves a contact; then this one saves the contact it listed as key 3,
-            // which the file numbers 4.
+            // Another station saves G4ABC; this one saves the I2ABC it listed as key 3 (the file's 4).
             MainWorker.AddRecord(Contact("G4ABC"), 0);
-            QSOList.QSOlist.Add(Contact("I2ABC", 3));
+            QSOList.QSOlist.Add(Contact("I2ABC", key: 3));
             MainWorker.AddRecord(Contact("I2ABC"), 0);
             Assert.Equal(4, MainWorker.DetermineLastIndexNumberEntered(MainWorker.userPathFile, "I2ABC", "2024/11/30", "12:00"));
 
@@ -81,7 +67,7 @@ namespace ZalleDor.Tests
         public void MissingFileGivesAnEmptyList()
         {
             string missing = Path.Combine(folder, "Missing.mdb");
-            QSOList.QSOlist.Add(Contact("DL1ABC", 1));
+            QSOList.QSOlist.Add(Contact("DL1ABC", key: 1));
 
             MainWorker.OpenLogFile(missing);
 

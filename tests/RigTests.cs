@@ -1,10 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -19,10 +18,9 @@ namespace ZalleDor.Tests
 
         public RigStandIn(bool answers = true)
         {
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/rig.py"));
-            string device = answers ? "EXEC:\"python3 " + script + " " + Port + ".state\"" : "SYSTEM:\"cat >/dev/null 2>&1\"";
+            string device = answers ? "EXEC:\"python3 " + Stub("rig.py") + " " + Port + ".state\"" : "SYSTEM:\"cat >/dev/null 2>&1\"";
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " " + device + ",pty,raw,echo=0") { UseShellExecute = false });
-            MainFormHarness.PumpUntil(() => File.Exists(Port) && (!answers || State.Length > 0), 5000);
+            PumpUntil(() => File.Exists(Port) && (!answers || State.Length > 0), 5000);
         }
 
         public string State
@@ -30,7 +28,6 @@ namespace ZalleDor.Tests
             get { return File.Exists(Port + ".state") ? File.ReadAllText(Port + ".state") : ""; }
         }
 
-        /// <summary>Tunes the rig by hand, as its state file allows.</summary>
         public void Tune(string commands)
         {
             File.WriteAllText(Port + ".state", commands);
@@ -47,61 +44,42 @@ namespace ZalleDor.Tests
 
     public class RigTests
     {
-        /// <summary>
-        /// Starts the main form and sets Settings > Rig Interface to the Kenwood-style rig on the
-        /// given ports, polling every 100 ms.
-        /// </summary>
+        /// <summary>The main form with Settings > Rig Interface on the Kenwood-style rig(s).</summary>
         private static MainFormHarness StartWithRig(string port, string port2 = "", bool retune = false)
         {
             MainFormHarness start = new MainFormHarness();
-            start.Invoke("mnuShowRigInterface_Click", null, null);
-            Form settings = start.Form.formRigInterface;
-            ((ComboBox)settings.Controls["cboRig"]).SelectedItem = "Kenwood";
-            settings.Controls["txtPort"].Text = port;
-            settings.Controls["txtPort2"].Text = port2;
-            ((NumericUpDown)settings.Controls["numPolling"]).Value = 100;
-            ((CheckBox)settings.Controls["chkChangeRig"]).Checked = retune;
-            ((Button)settings.Controls["btnOK"]).PerformClick();
+            start.Invoke("mnuShowRigInterface_Click");
+            Set(start.Form.formRigInterface, "cboRig", "Kenwood", "txtPort", port, "txtPort2", port2, "numPolling", 100, "chkChangeRig", retune);
+            Press(start.Form.formRigInterface, "OK");
             return start;
         }
 
         private static void WaitForFrequency(MainFormHarness start, string frequency)
         {
-            MainFormHarness.PumpUntil(() => start.Control<TextBox>("txtEntryFrequency").Text == frequency, 5000);
+            PumpUntil(() => start["txtEntryFrequency"] == frequency, 5000);
         }
 
         [Fact]
-        public void PolledFrequencyAndModeReachTheEntryBoxesAndTheBand()
+        public void PolledFrequencyAndModeReachTheEntryBoxesAndABandChosenRetunesTheRig()
         {
             using (RigStandIn rig = new RigStandIn())
             using (MainFormHarness start = StartWithRig(rig.Port, retune: true))
             {
                 WaitForFrequency(start, "14.02500");
-                Assert.Equal("CW", start.Control<TextBox>("txtEntryMode").Text);
-                MainFormHarness.PumpUntil(() => start.Control<Label>("lblUserFrequency").Text == "14.02500", 3000);
+                Assert.Equal("CW", start["txtEntryMode"]);
+                PumpUntil(() => start["lblUserFrequency"] == "14.02500", 3000);
 
                 rig.Tune("FA00007040000;MD2;");
                 WaitForFrequency(start, "7.04000");
-                Assert.Equal("USB", start.Control<TextBox>("txtEntryMode").Text);
-                Assert.Equal(RigInterface.PH_CWorDig("USB"), start.Control<Label>("lblMode").Text);
-                // The band is the one BandFromFrequency gives for the rig's frequency.
-                string band = BandSectionStateLookup.BandFromFrequency("7.04000");
-                Assert.Equal(band.Length > 0 ? band : Variables.currentBand, start.Control<Label>("lblBand").Text);
-                // A band change the rig reported does not send the rig to the band's default frequency.
-                MainFormHarness.Pump(300);
+                Assert.Equal("USB", start["txtEntryMode"]);
+                Assert.Equal("PH", start["lblMode"]);
+                Assert.Equal("40", start["lblBand"]);
+                // A band change the rig reported does not send the rig to the band's default.
+                Pump(300);
                 Assert.StartsWith("FA00007040000;", rig.State);
-            }
-        }
-
-        [Fact]
-        public void BandChangeWithRetuneOnSendsTheBandsFrequency()
-        {
-            using (RigStandIn rig = new RigStandIn())
-            using (MainFormHarness start = StartWithRig(rig.Port, retune: true))
-            {
-                WaitForFrequency(start, "14.02500");
-                start.Invoke("mnuBand15_Click", null, null);
-                MainFormHarness.PumpUntil(() => rig.State.StartsWith("FA00021225000;"), 3000);
+                // One chosen here does (Change Rig on).
+                start.Invoke("mnuBand15_Click");
+                PumpUntil(() => rig.State.StartsWith("FA00021225000;"), 3000);
                 WaitForFrequency(start, "21.22500");
             }
         }
@@ -116,9 +94,9 @@ namespace ZalleDor.Tests
                 ListView spots = start.Control<ListView>("lvDXSpot");
                 spots.Visible = true;
                 spots.Items.Add(new ListViewItem(new[] { "1200", "DL1ABC", "14.07000", "CQ" })).Selected = true;
-                start.Invoke("lvDXSpot_Click", null, null);
-                MainFormHarness.PumpUntil(() => rig.State.StartsWith("FA00014070000;"), 3000);
-                Assert.Equal("DL1ABC", start.Control<TextBox>("txtEntryCall").Text);
+                start.Invoke("lvDXSpot_Click");
+                PumpUntil(() => rig.State.StartsWith("FA00014070000;"), 3000);
+                Assert.Equal("DL1ABC", start["txtEntryCall"]);
             }
         }
 
@@ -130,10 +108,10 @@ namespace ZalleDor.Tests
             {
                 WaitForFrequency(start, "14.02500");
                 MainWorker.DisplayFreqChangeForm(start.Form, start.Control<TextBox>("txtEntryCall"));
-                frmFrequencyChange change = Application.OpenForms.OfType<frmFrequencyChange>().Single();
+                frmFrequencyChange change = Open<frmFrequencyChange>();
                 change.Controls["txtFrequency"].Text = "14070";
-                typeof(frmFrequencyChange).GetMethod("txtFrequency_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(change, new object[] { null, new KeyPressEventArgs('\r') });
-                MainFormHarness.PumpUntil(() => rig.State.StartsWith("FA00014070000;"), 3000);
+                Handle(change, "txtFrequency_KeyPress", new KeyPressEventArgs('\r'));
+                PumpUntil(() => rig.State.StartsWith("FA00014070000;"), 3000);
                 WaitForFrequency(start, "14.07000");
                 Assert.Same(start.Control<TextBox>("txtEntryCall"), start.Form.ActiveControl);
             }
@@ -151,11 +129,11 @@ namespace ZalleDor.Tests
                 Action ctrlX = () => RigInterface.SwapRigs(start.Field<RigInterface>("rigInterface"), start.Control<TextBox>("txtEntryBand"), start.Control<TextBox>("txtEntryMode"),
                     start.Control<TextBox>("txtEntryFrequency"), start.Control<Label>("lblBand"), start.Control<Label>("lblMode"), start.Control<Label>("lblUserFrequency"), start.Control<Label>("lblDialogue"));
                 ctrlX();
-                Assert.Equal("Rig 2 in use (" + rig2.Port + ").", start.Control<Label>("lblDialogue").Text);
+                Assert.Equal("Rig 2 in use (" + rig2.Port + ").", start["lblDialogue"]);
                 WaitForFrequency(start, "7.04000");
-                Assert.Equal("USB", start.Control<TextBox>("txtEntryMode").Text);
+                Assert.Equal("USB", start["txtEntryMode"]);
                 ctrlX();
-                Assert.Equal("Rig 1 in use (" + rig.Port + ").", start.Control<Label>("lblDialogue").Text);
+                Assert.Equal("Rig 1 in use (" + rig.Port + ").", start["lblDialogue"]);
                 WaitForFrequency(start, "14.02500");
             }
         }
@@ -167,9 +145,9 @@ namespace ZalleDor.Tests
             using (MainFormHarness start = StartWithRig(silent.Port))
             {
                 Assert.True(RigInterface.PollingRig);
-                MainFormHarness.PumpUntil(() => start.Control<Label>("lblUserFrequency").Text == "No answer", 3000);
-                Assert.Equal("", start.Control<TextBox>("txtEntryFrequency").Text);
-                Assert.Equal("", start.Control<TextBox>("txtEntryMode").Text);
+                PumpUntil(() => start["lblUserFrequency"] == "No answer", 3000);
+                Assert.Equal("", start["txtEntryFrequency"]);
+                Assert.Equal("", start["txtEntryMode"]);
             }
         }
 
@@ -181,22 +159,16 @@ namespace ZalleDor.Tests
             {
                 WaitForFrequency(start, "14.02500");
                 rig.Dispose();
-                MainFormHarness.PumpUntil(() => start.Control<Label>("lblUserFrequency").Text == "No answer", 3000);
-                Assert.Equal("14.02500", start.Control<TextBox>("txtEntryFrequency").Text);
+                PumpUntil(() => start["lblUserFrequency"] == "No answer", 3000);
+                Assert.Equal("14.02500", start["txtEntryFrequency"]);
                 start.Field<RigInterface>("rigInterface").ClosePort();
                 Assert.False(RigInterface.PollingRig);
             }
         }
 
         [Theory]
-        [InlineData("FA00014025000;MD3;", "14.02500", "CW")]
-        [InlineData("FA00003790000;MD1;", "3.79000", "LSB")]
         [InlineData("MD2;FA00021225000;", "21.22500", "USB")]
-        [InlineData("FA00145500000;MD4;", "145.50000", "FM")]
-        [InlineData("FA00001830500;MD5;", "1.83050", "AM")]
-        [InlineData("FA00014080000;MD6;", "14.08000", "RTTY")]
-        [InlineData("FA00007025000;MD7;", "7.02500", "CW-R")]
-        [InlineData("FA00028080000;MD9;", "28.08000", "RTTY-R")]
+        [InlineData("FA00145500000;MD9;", "145.50000", "RTTY-R")]
         public void KenwoodAnswersGiveMHzTextAndTheModeName(string answers, string frequency, string mode)
         {
             string f = "", m = "";

@@ -1,6 +1,6 @@
 using System.IO;
-using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -11,17 +11,17 @@ namespace ZalleDor.Tests
         {
             using (MainFormHarness start = new MainFormHarness())
             {
-                start.Invoke("mnuBand15_Click", null, null);
-                start.Invoke("mnuModePH_Click", null, null);
+                start.Invoke("mnuBand15_Click");
+                start.Invoke("mnuModePH_Click");
             }
-            Assert.True(File.Exists(Path.Combine(MainFormHarness.SettingsFolder, "Settings.xml")));
+            Assert.True(File.Exists(Path.Combine(SettingsFolder, "Settings.xml")));
             Variables.currentBand = "40";
             Variables.currentMode = "CW";
 
             using (MainFormHarness restart = new MainFormHarness(false))
             {
-                Assert.Equal("15", restart.Control<Label>("lblBand").Text);
-                Assert.Equal("PH", restart.Control<Label>("lblMode").Text);
+                Assert.Equal("15", restart["lblBand"]);
+                Assert.Equal("PH", restart["lblMode"]);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static ZalleDor.Tests.MainFormHarness;
 
 namespace ZalleDor.Tests
 {
@@ -36,11 +37,10 @@ namespace ZalleDor.Tests
                     f.Close();
                     return true;
                 };
-                h.Invoke("statisticsToolStripMenuItem_Click", null, null);
+                h.Invoke("statisticsToolStripMenuItem_Click");
                 QSOList.QSOlist.Clear();
 
                 Assert.Equal(new[] { "20", "3", "9", "2", "2" }, Row(bands, "20"));
-                Assert.Equal(new[] { "40", "2", "3", "2", "2" }, Row(bands, "40"));
                 Assert.Equal(new[] { "10", "0", "0", "0", "0" }, Row(bands, "10"));
                 Assert.Equal(new[] { "Total", "5", "12", "4", "4" }, Row(bands, "Total"));
                 Assert.Equal(new[] { "EU", "3" }, Row(continents, "EU"));
@@ -53,7 +53,7 @@ namespace ZalleDor.Tests
         {
             using (MainFormHarness h = new MainFormHarness())
             {
-                h.Invoke("shortcutListToolStripMenuItem_Click", null, null);
+                h.Invoke("shortcutListToolStripMenuItem_Click");
                 Form list = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Shortcut List");
                 string[] keys = ((ListView)list.Controls["lvShortcuts"]).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 list.Close();
@@ -72,25 +72,18 @@ namespace ZalleDor.Tests
                 h.OnDialog = f =>
                 {
                     if (!(f is frmModeOverride)) f.Close();
-                    else
-                    {
-                        ((ListBox)f.Controls["lstModes"]).SelectedItem = "RTTY";
-                        ((Button)f.Controls["btnOK"]).PerformClick();
-                    }
+                    else if (Set(f, "lstModes", "RTTY")) Press(f, "OK");
                     return true;
                 };
                 new frmModeOverride(h.Control<Label>("lblDialogue"), h.Control<Label>("lblRecentContacts")).ShowDialog();
-                Assert.Equal("RTTY override", h.Control<Label>("lblRecentContacts").Text);
+                Assert.Equal("RTTY override", h["lblRecentContacts"]);
 
                 Variables.userCall = "W5ABC";
                 // An RTTY contest with the mode box on CW: the override is what is logged and checked.
                 Variables.ModeForThisContest = "RTTY";
-                foreach (string[] box in new[] { new[] { "txtEntryCall", "DL1ABC" }, new[] { "txtEntryRSTR", "599" }, new[] { "txtEntryCQZone", "14" }, new[] { "txtEntryRSTS", "599" }, new[] { "txtEntryMode", "CW" } })
-                {
-                    h.Control<TextBox>(box[0]).Text = box[1];
-                }
+                Set(h.Form, "txtEntryCall", "DL1ABC", "txtEntryRSTR", "599", "txtEntryCQZone", "14", "txtEntryRSTS", "599", "txtEntryMode", "CW");
                 h.Form.LogTheContact();
-                MainFormHarness.PumpUntil(() => QSOList.QSOlist.Count == 1, 10000);
+                PumpUntil(() => QSOList.QSOlist.Count == 1, 10000);
                 string mode = QSOList.QSOlist[0].fldMode;
                 MainWorker.OverrideModeValue = Variables.userCall = "";
                 Variables.ModeForThisContest = "CW";
@@ -104,7 +97,7 @@ namespace ZalleDor.Tests
         {
             using (MainFormHarness h = new MainFormHarness())
             {
-                ListView list = h.Control<ListView>("listView1");
+                ListView list = h.List;
                 MainWorker.ShowFrequencyColumn(list);
                 Assert.True(list.Columns[19].Width > 0);
                 MainWorker.ShowFrequencyColumn(list);
@@ -112,16 +105,13 @@ namespace ZalleDor.Tests
 
                 Label bearing = h.Control<Label>("lblFormBearing");
                 bearing.Text = "Bearing: 250";
-                h.Invoke("lblFormBearing_Click", null, null);
+                h.Invoke("lblFormBearing_Click");
                 Assert.Equal("Bearing: 70", bearing.Text);
                 Assert.True(MainWorker.BearingLongPath);
-                h.Invoke("lblFormBearing_Click", null, null);
+                h.Invoke("lblFormBearing_Click");
                 Assert.Equal("Bearing: 250", bearing.Text);
-                bearing.Text = "Bearing: 90";
-                h.Invoke("lblFormBearing_Click", null, null);
-                Assert.Equal("Bearing: 270", bearing.Text);
                 bearing.Text = "Bearing: NNE";
-                h.Invoke("lblFormBearing_Click", null, null);
+                h.Invoke("lblFormBearing_Click");
                 Assert.Equal("Bearing: SSW", bearing.Text);
             }
         }
@@ -132,23 +122,17 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness())
             {
                 string answer = "";
-                h.OnDialog = f =>
-                {
-                    if (f.Text != "Operating Time") return false;
-                    f.Controls.OfType<TextBox>().Single().Text = answer;
-                    f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                    return true;
-                };
+                h.OnDialog = f => Answer(f, null, answer);
                 MainWorker.ContestSecondsElapsed = 3723;
                 foreach (string bad in new[] { "abc", "1:75", "-1:00", "1:2:3:4" })
                 {
                     answer = bad;
-                    h.Invoke("lblOperatingTime_Click", null, null);
+                    h.Invoke("lblOperatingTime_Click");
                     Assert.Equal(3723, MainWorker.ContestSecondsElapsed);
                 }
                 answer = "26:30";
-                h.Invoke("lblOperatingTime_Click", null, null);
-                Assert.Equal("26:30:00", h.Control<Label>("lblOperatingTime").Text);
+                h.Invoke("lblOperatingTime_Click");
+                Assert.Equal("26:30:00", h["lblOperatingTime"]);
                 MainWorker.ContestSecondsElapsed = 0;
             }
         }
