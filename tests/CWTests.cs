@@ -122,7 +122,7 @@ namespace ZalleDor.Tests
         {
             string pty = Path.Combine(Home, "cw-wk-" + Guid.NewGuid().ToString("N"));
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + pty + " pty,raw,echo=0,link=" + pty + "-dev");
-            PumpUntil(() => File.Exists(pty + "-dev"), 5000);
+            PumpUntil(() => File.Exists(pty + "-dev"), 15000);
             Process keyer = Process.Start(new ProcessStartInfo("python3", Stub("winkey.py") + " " + pty + "-dev") { UseShellExecute = false, RedirectStandardInput = true });
             string echoedAtCompletion = null;
             Winkey.SendingWKComplete completed = null;

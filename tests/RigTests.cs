@@ -20,7 +20,7 @@ namespace ZalleDor.Tests
         {
             string device = answers ? "EXEC:\"python3 " + Stub("rig.py") + " " + Port + ".state\"" : "SYSTEM:\"cat >/dev/null 2>&1\"";
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " " + device + ",pty,raw,echo=0") { UseShellExecute = false });
-            PumpUntil(() => File.Exists(Port) && (!answers || State.Length > 0), 5000);
+            PumpUntil(() => File.Exists(Port) && (!answers || State.Length > 0), 15000);
         }
 
         public string State
