@@ -11,7 +11,7 @@ namespace ZalleDor
     public class frmEditContestSpecific : Form
     {
         // The record's field and its label.
-        private static readonly string[,] Shown =
+        private static readonly string[,] EditedFields =
         {
             { "fldCall", "Call" }, { "fldBand", "Band" }, { "fldMode", "Mode" }, { "fldFrequency", "Frequency" },
             { "fldDateStr", "Date" }, { "fldTimeOnStr", "Time" }, { "fldRstR", "RST rcvd" }, { "fldRstS", "RST sent" },
@@ -31,9 +31,9 @@ namespace ZalleDor
             listed = QSOList.QSOlist.Find(q => q.fldPrimaryKey == primaryKey);
             InitializeComponent();
             Text = "Edit Contact " + primaryKey;
-            for (int i = 0; i < Shown.GetLength(0); i++)
+            for (int i = 0; i < EditedFields.GetLength(0); i++)
             {
-                Controls["txt" + Shown[i, 0].Substring(3)].Text = Convert.ToString(typeof(VariablesQSORecord).GetField(Shown[i, 0]).GetValue(listed));
+                Controls["txt" + EditedFields[i, 0].Substring(3)].Text = Convert.ToString(typeof(VariablesQSORecord).GetField(EditedFields[i, 0]).GetValue(listed));
             }
         }
 
@@ -41,10 +41,10 @@ namespace ZalleDor
         {
             VariablesQSORecord edited = new VariablesQSORecord();
             Copy(listed, edited);
-            for (int i = 0; i < Shown.GetLength(0); i++)
+            for (int i = 0; i < EditedFields.GetLength(0); i++)
             {
-                FieldInfo field = typeof(VariablesQSORecord).GetField(Shown[i, 0]);
-                string text = Controls["txt" + Shown[i, 0].Substring(3)].Text;
+                FieldInfo field = typeof(VariablesQSORecord).GetField(EditedFields[i, 0]);
+                string text = Controls["txt" + EditedFields[i, 0].Substring(3)].Text;
                 if (field.FieldType == typeof(double))
                 {
                     double value;
@@ -82,18 +82,18 @@ namespace ZalleDor
         private void InitializeComponent()
         {
             SuspendLayout();
-            int rows = (Shown.GetLength(0) + 1) / 2;
-            for (int i = 0; i < Shown.GetLength(0); i++)
+            int rows = (EditedFields.GetLength(0) + 1) / 2;
+            for (int i = 0; i < EditedFields.GetLength(0); i++)
             {
                 int x = 10 + (i / rows) * 290;
                 int y = 12 + (i % rows) * 28;
                 Label label = new Label();
                 label.Location = new Point(x, y + 2);
                 label.Size = new Size(80, 20);
-                label.Text = Shown[i, 1] + ":";
+                label.Text = EditedFields[i, 1] + ":";
                 TextBox box = new TextBox();
                 box.Location = new Point(x + 80, y);
-                box.Name = "txt" + Shown[i, 0].Substring(3);
+                box.Name = "txt" + EditedFields[i, 0].Substring(3);
                 box.Size = new Size(180, 20);
                 Controls.AddRange(new Control[] { label, box });
             }
