@@ -92,7 +92,7 @@ namespace ZalleDor
             new[] { "CHECK", "fldCheck" }, new[] { "PRECEDENCE", "fldPrecedence" }, new[] { "SAT_NAME", "fldSatName" }, new[] { "PROP_MODE", "fldPropMode" },
         };
 
-        private static readonly System.Reflection.FieldInfo[] RecordFields = System.Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld") && f.Name != "fldPrimaryKey");
+        private static readonly System.Reflection.FieldInfo[] RecordFields = System.Array.FindAll(MainWorker.QSOFields, f => f.Name != "fldPrimaryKey");
 
         private static readonly string[] CentimetreBands = { "70", "33", "23", "13", "9", "6CM", "3" };
 

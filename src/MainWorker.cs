@@ -340,7 +340,7 @@ namespace ZalleDor
             }
         }
 
-        private static readonly System.Reflection.FieldInfo[] QSOFields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
+        internal static readonly System.Reflection.FieldInfo[] QSOFields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
 
         internal static System.Collections.Generic.List<VariablesQSORecord> ReadRecords(string path, string sql, params object[] values)
         {
@@ -389,7 +389,7 @@ namespace ZalleDor
             {
                 problem = "Please enter your call sign in Settings > Setup before logging.";
             }
-            else if (Array.IndexOf(new[] { "160", "80", "40", "20", "15", "10" }, Variables.currentBand) < 0)
+            else if (Array.IndexOf(Constants.ContestBands, Variables.currentBand) < 0)
             {
                 problem = "Please select your band (160, 80, 40, 20, 15 or 10 meters) from the menu options before logging.";
             }
@@ -524,7 +524,7 @@ namespace ZalleDor
         public static string SectionContactTotals(string zone)
         {
             string text = "Contacts:";
-            foreach (string band in new[] { "160", "80", "40", "20", "15", "10" })
+            foreach (string band in Constants.ContestBands)
             {
                 int n = 0;
                 foreach (VariablesQSORecord r in QSOList.QSOlist)

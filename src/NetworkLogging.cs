@@ -13,12 +13,10 @@ namespace ZalleDor
         public static bool TCPNetworkLogging;
         public static bool TCPNetworkClient;
 
-        private static readonly FieldInfo[] Fields = Array.FindAll(typeof(VariablesQSORecord).GetFields(), f => f.Name.StartsWith("fld"));
-
         public static string CreateStringRecord(VariablesQSORecord record)
         {
             StringBuilder text = new StringBuilder();
-            foreach (FieldInfo field in Fields)
+            foreach (FieldInfo field in MainWorker.QSOFields)
             {
                 object value = field.GetValue(record);
                 string name = field.Name.ToUpperInvariant();
@@ -32,7 +30,7 @@ namespace ZalleDor
         public static VariablesQSORecord CreateQSORecord(string data)
         {
             VariablesQSORecord record = new VariablesQSORecord();
-            foreach (FieldInfo field in Fields)
+            foreach (FieldInfo field in MainWorker.QSOFields)
             {
                 string value = Unescape(StringFunctions.ParseFieldInXMLRecord(data, field.Name.ToUpperInvariant()));
                 if (field.FieldType == typeof(string))

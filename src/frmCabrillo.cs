@@ -107,7 +107,7 @@ namespace ZalleDor
 
         private static string BandEdge(string band)
         {
-            int i = Array.IndexOf(new[] { "160", "80", "40", "20", "15", "10" }, band);
+            int i = Array.IndexOf(Constants.ContestBands, band);
             return i < 0 ? band : new[] { "1800", "3500", "7000", "14000", "21000", "28000" }[i];
         }
 

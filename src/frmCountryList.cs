@@ -11,7 +11,6 @@ namespace ZalleDor
     /// selects the first whose name or prefix starts with the text.</summary>
     public class frmCountryList : Form
     {
-        private static readonly string[] bands = { "160", "80", "40", "20", "15", "10" };
 
         private TextBox txtFind;
         private Label lblCount;
@@ -57,7 +56,7 @@ namespace ZalleDor
                 if (!slot.TryGetValue(name, out p)) continue;
                 List<string> row = new List<string> { name, CountryList.countryPrefix[p].TrimStart('='), CountryList.countryContinent[p], CountryList.countryCQZone[p], CountryList.countryITUZone[p] };
                 bool any = false;
-                foreach (string band in bands)
+                foreach (string band in Constants.ContestBands)
                 {
                     bool on = worked.Contains(band + "|" + name);
                     any |= on;

@@ -165,11 +165,10 @@ namespace ZalleDor
             numKeepAliveMinutes.Size = new Size(50, 20);
             Controls.Add(new Label { Text = "minutes", Location = new Point(220, 193), Size = new Size(90, 20) });
             Controls.Add(new Label { Text = "Show spots from:", Location = new Point(12, 222), Size = new Size(200, 20) });
-            string[] continents = { "AF", "AS", "EU", "NA", "OC", "SA" };
             chkContinents = new CheckBox[6];
             for (int i = 0; i < 6; i++)
             {
-                chkContinents[i] = new CheckBox { Name = "chk" + continents[i], Text = continents[i], Location = new Point(12 + 52 * i, 244), Size = new Size(50, 22) };
+                chkContinents[i] = new CheckBox { Name = "chk" + Constants.Continents[i], Text = Constants.Continents[i], Location = new Point(12 + 52 * i, 244), Size = new Size(50, 22) };
                 Controls.Add(chkContinents[i]);
             }
             chkSpeak.Location = new Point(12, 276);

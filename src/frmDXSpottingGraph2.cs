@@ -8,7 +8,7 @@ namespace ZalleDor
     /// <summary>View > DX Spots Summary Graph: spots per band and per continent, redrawn every 10 s.</summary>
     public class frmDXSpottingGraph2 : Form
     {
-        private static readonly string[][] Labels = { new[] { "160", "80", "40", "20", "15", "10" }, new[] { "AF", "AS", "EU", "NA", "OC", "SA" } };
+        private static readonly string[][] Labels = { Constants.ContestBands, Constants.Continents };
         private static readonly string[] Titles = { "Spots per band (m)", "Spots per continent" };
         private readonly int[][] counts = { new int[6], new int[6] };
         private Chart chart;
