@@ -101,13 +101,13 @@ namespace ZalleDor
             return System.Convert.ToString(typeof(VariablesQSORecord).GetField(field).GetValue(record), System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        private static string Field(string name, string value)
+        internal static string Field(string name, string value)
         {
             return "<" + name + ":" + value.Length + ">" + value + " ";
         }
 
         /// <summary>Band "20" as "20M", dates without slashes, times without colon, mode classes as ADIF modes.</summary>
-        private static string ToADIF(string tag, string value)
+        internal static string ToADIF(string tag, string value)
         {
             switch (tag)
             {

@@ -163,11 +163,9 @@ namespace ZalleDor
         // The fields a general logbook takes, and the points (ADIF's reader takes APP_FENVIDEX_ back).
         private static string ADIFRecord(VariablesQSORecord q)
         {
-            string mode = q.fldMode == "PH" || q.fldMode == "USB" || q.fldMode == "LSB" ? "SSB" : q.fldMode == "DIG" ? "RTTY" : q.fldMode;
             string[] fields =
             {
-                "CALL", q.fldCall, "QSO_DATE", q.fldDateStr.Replace("/", ""), "TIME_ON", q.fldTimeOnStr.Replace(":", ""),
-                "BAND", q.fldBand.Length > 0 ? q.fldBand + "M" : "", "MODE", mode, "FREQ", q.fldFrequency,
+                "CALL", q.fldCall, "QSO_DATE", q.fldDateStr, "TIME_ON", q.fldTimeOnStr, "BAND", q.fldBand, "MODE", q.fldMode, "FREQ", q.fldFrequency,
                 "RST_SENT", q.fldRstS, "RST_RCVD", q.fldRstR, "CQZ", q.fldCQZone, "ITUZ", q.fldITUZone, "CONT", q.fldContinent,
                 "COUNTRY", q.fldCountryWorked, "PFX", q.fldPrefix, "NAME", q.fldNameR, "OPERATOR", q.fldOperator,
                 "CONTEST_ID", q.fldContestID, "STX_STRING", q.fldSerialNoS, "SRX_STRING", q.fldSerialNoR, "COMMENT", q.fldComments,
@@ -176,7 +174,7 @@ namespace ZalleDor
             StringBuilder adif = new StringBuilder();
             for (int i = 0; i < fields.Length; i += 2)
             {
-                if (fields[i + 1].Length > 0) adif.Append("<" + fields[i] + ":" + fields[i + 1].Length + ">" + fields[i + 1] + " ");
+                if (fields[i + 1].Length > 0) adif.Append(ADIF.Field(fields[i], ADIF.ToADIF(fields[i], fields[i + 1])));
             }
             return adif.Append("<EOR>").ToString();
         }
