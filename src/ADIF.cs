@@ -116,7 +116,7 @@ namespace ZalleDor
                     return band.EndsWith("CM") ? band : band + (System.Array.IndexOf(CentimetreBands, band) > -1 ? "CM" : "M");
                 case "MODE":
                     string mode = value.ToUpperInvariant();
-                    return mode == "PH" || mode == "USB" || mode == "LSB" ? "SSB" : mode == "DIG" || mode == "FSK" ? "RTTY" : value;
+                    return mode == "PH" || mode == "USB" || mode == "LSB" ? "SSB" : mode == "DIG" || mode == "FSK" || mode == "RTTY-R" ? "RTTY" : mode == "CW-R" ? "CW" : value;
                 case "FREQ":
                     // Plain MHz: one written with the culture's separators ("1,296.00000") is rewritten.
                     double mhz;

@@ -851,12 +851,6 @@ namespace ZalleDor
                     // An unreadable frequency leaves freq at 0, which skips tuning and leaves the
                     // frequency box unchanged.
                     Double.TryParse(lvDXSpot.SelectedItems[0].SubItems[2].Text, out freq);
-                    if ((RigInterface.PollingRig) && freq > 0)
-                    {
-                        RigInterface.ChangeFrequency(freq, true, false);
-
-                    }
-
                     string strMode = "SSB";
                     strMode = RigInterface.DetermineMode(freq, strMode, false);
                     // Any mode other than CW is logged as SSB.
@@ -880,6 +874,12 @@ namespace ZalleDor
                     FormFunctions.SetTextToControl(this, txtEntryBand, Variables.currentBand, 0, true);
 
                     CompletedBandMapClicking();
+
+                    if ((RigInterface.PollingRig) && freq > 0)
+                    {
+                        RigInterface.ChangeFrequency(freq, true, false);
+
+                    }
 
                     // update current frequency
                     if (freq > 0) { FormFunctions.SetTextToControl(this, txtEntryFrequency, freq.ToString("N5"), 0, true); }

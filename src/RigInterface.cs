@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>
-    /// A Kenwood-style CAT rig: polls "FA;" and "MD;" every PollingInterval ms, raises FrequencyData on a
-    /// change, tunes with "FA&lt;11 digits Hz&gt;;". A second rig on ComPortName2 can be swapped in.
+    /// A Kenwood-style CAT rig: polls "FA;" and "MD;" every PollingInterval ms, raises FrequencyData on each
+    /// answer, tunes with "FA&lt;11 digits Hz&gt;;". A second rig on ComPortName2 can be swapped in.
     /// </summary>
     public class RigInterface
     {
@@ -134,21 +134,17 @@ namespace ZalleDor
             string f = frequency, m = mode;
             if (Decode(ref answers, ref f, ref m))
             {
-                strFrequency = f;
-                if (f != frequency || m != mode)
+                strFrequency = frequency = f;
+                mode = m;
+                FrequencyUpdate handler = FrequencyData;
+                reporting = true;
+                try
                 {
-                    frequency = f;
-                    mode = m;
-                    FrequencyUpdate handler = FrequencyData;
-                    reporting = true;
-                    try
-                    {
-                        if (handler != null) handler(frequency, mode);
-                    }
-                    finally
-                    {
-                        reporting = false;
-                    }
+                    if (handler != null) handler(frequency, mode);
+                }
+                finally
+                {
+                    reporting = false;
                 }
             }
             else

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace ZalleDor
 {
     /// <summary>View > Band Map: the band's spots, refreshed each second. A click fills the main form's
-    /// boxes, tunes a polled rig and raises DXFiltering.CompletedClicking.</summary>
+    /// boxes, raises DXFiltering.CompletedClicking, then tunes a polled rig.</summary>
     public class frmBandMap : Form
     {
         private readonly TextBox call, frequency, band, mode;
@@ -51,11 +51,11 @@ namespace ZalleDor
             frequency.Text = spot.Frequency.ToString("N5");
             band.Text = Variables.currentBand;
             mode.Text = spotMode;
+            DXFiltering.RaiseCompletedClicking();
             if (RigInterface.PollingRig)
             {
                 RigInterface.ChangeFrequency(spot.Frequency, true, false);
             }
-            DXFiltering.RaiseCompletedClicking();
         }
 
         private void InitializeComponent()

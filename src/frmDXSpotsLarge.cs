@@ -44,10 +44,6 @@ namespace ZalleDor
             ListViewItem item = lvSpots.SelectedItems[0];
             double freq;
             double.TryParse(item.SubItems[2].Text, out freq);
-            if (RigInterface.PollingRig && freq > 0)
-            {
-                RigInterface.ChangeFrequency(freq, true, false);
-            }
             string spotMode = RigInterface.DetermineMode(freq, "SSB", false) == "CW" ? "CW" : "SSB";
             Variables.currentBand = BandSectionStateLookup.BandFromFrequency(freq.ToString());
             if (Variables.currentBand == "160") spotMode = Variables.currentMode;
@@ -57,6 +53,10 @@ namespace ZalleDor
             band.Text = Variables.currentBand;
             mode.Text = spotMode;
             DXFiltering.RaiseCompletedClicking();
+            if (RigInterface.PollingRig && freq > 0)
+            {
+                RigInterface.ChangeFrequency(freq, true, false);
+            }
         }
 
         private void InitializeComponent()

@@ -215,7 +215,9 @@ namespace ZalleDor.Tests
             full.fldOther3 = "x";
             full.fldSerialNoS = "17";
             full.fldTimeOffStr = "12:03";
-            Log(full, Contact("W1AW", "1.25"), Contact("JA1ABC", "6cm"), Contact("ZL1ABC", "70"));
+            VariablesQSORecord reverse = Contact("W1AW", "1.25");
+            reverse.fldMode = "CW-R";
+            Log(full, reverse, Contact("JA1ABC", "6cm"), Contact("ZL1ABC", "70"));
             List<VariablesQSORecord> before = InFile();
             string adi = Path.Combine(folder, "Log.adi");
 

@@ -81,6 +81,13 @@ namespace ZalleDor.Tests
                 start.Invoke("mnuBand15_Click");
                 PumpUntil(() => rig.State.StartsWith("FA00021225000;"), 3000);
                 WaitForFrequency(start, "21.22500");
+                // Tracking off (Ctrl+Shift+R) while the rig moves; on again, the next poll fills the boxes.
+                RigInterface.TemporarilyDisableRigInterface = true;
+                rig.Tune("FA00007030000;MD3;");
+                Pump(300);
+                RigInterface.TemporarilyDisableRigInterface = false;
+                WaitForFrequency(start, "7.03000");
+                PumpUntil(() => start["lblBand"] == "40", 2000);
             }
         }
 
@@ -88,15 +95,18 @@ namespace ZalleDor.Tests
         public void SpotClickRetunesTheRig()
         {
             using (RigStandIn rig = new RigStandIn())
-            using (MainFormHarness start = StartWithRig(rig.Port))
+            using (MainFormHarness start = StartWithRig(rig.Port, retune: true))
             {
                 WaitForFrequency(start, "14.02500");
                 ListView spots = start.Control<ListView>("lvDXSpot");
                 spots.Visible = true;
-                spots.Items.Add(new ListViewItem(new[] { "1200", "DL1ABC", "14.07000", "CQ" })).Selected = true;
+                spots.Items.Add(new ListViewItem(new[] { "1200", "JA1ABC", "21.01500", "CQ" })).Selected = true;
                 start.Invoke("lvDXSpot_Click");
-                PumpUntil(() => rig.State.StartsWith("FA00014070000;"), 3000);
-                Assert.Equal("DL1ABC", start["txtEntryCall"]);
+                // The band changes to 15 (Change Rig on) and the rig ends on the spot, not the band's default.
+                PumpUntil(() => rig.State.StartsWith("FA00021015000;"), 3000);
+                Pump(300);
+                Assert.StartsWith("FA00021015000;", rig.State);
+                Assert.Equal("JA1ABC", start["txtEntryCall"]);
             }
         }
 
