@@ -18,19 +18,16 @@ namespace ZalleDor
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path;
         }
 
-        /// <summary>A file that cannot be opened leaves it closed; the next command tries again.</summary>
+        /// <summary>A missing file leaves it closed (the next command tries again); one that is not a log throws.</summary>
         public static void OpenAccessPersistentConnection(string path)
         {
-            lock (sync)
+            try
             {
-                try
-                {
-                    Connect(path);
-                }
-                catch
-                {
-                    CloseMDBConnection();
-                }
+                ExecuteScalar(path, "SELECT COUNT(*) FROM tblContacts");
+            }
+            catch when (!ApplicationPath.FileExists(path))
+            {
+                CloseMDBConnection();
             }
         }
 

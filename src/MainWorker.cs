@@ -281,8 +281,8 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>mode 0, new contact: the file gives the key (AutoNumber), which the saving thread
-        /// checks. mode 1, a file rebuilt from a list: the record keeps its key.</summary>
+        /// <summary>The file gives the key (AutoNumber): mode 0, a new contact, whose key the saving thread
+        /// checks; mode 1, a file rebuilt from a list, numbered afresh in the list's order.</summary>
         public static void AddRecord(VariablesQSORecord record, int mode)
         {
             string columns = "";
@@ -290,7 +290,7 @@ namespace ZalleDor
             System.Collections.Generic.List<object> values = new System.Collections.Generic.List<object>();
             foreach (System.Reflection.FieldInfo field in QSOFields)
             {
-                if (mode == 0 && field.Name == "fldPrimaryKey")
+                if (field.Name == "fldPrimaryKey")
                 {
                     continue;
                 }
@@ -640,14 +640,9 @@ namespace ZalleDor
             }
         }
 
-        /// <summary>Numbered 1, 2, 3... in the query's order, so a file rebuilt from it keeps that order.</summary>
         public static void RetrieveTempRecordsQuery(string path, string sql)
         {
             QSOListTemp.QSOlistTemp = ReadRecords(path, sql);
-            for (int i = 0; i < QSOListTemp.QSOlistTemp.Count; i++)
-            {
-                QSOListTemp.QSOlistTemp[i].fldPrimaryKey = i + 1;
-            }
         }
 
         /// <summary>True once when the marker holds another time: another station edited or deleted.</summary>

@@ -121,6 +121,16 @@ namespace ZalleDor.Tests
             AccessDatabaseManager.CloseMDBConnection();
             Log(Contact("DL1ABC"));
 
+            // A file that is not a log is refused: the log stays open, listed and named in the settings.
+            string bad = Path.Combine(folder, "Bad.mdb");
+            File.WriteAllText(bad, "hello");
+            h.OnDialog = f => Answer(f, bad, null, "OK");
+            h.Invoke("openToolStripMenuItem_Click");
+            Assert.Equal(log, MainWorker.userPathFile);
+            Assert.Equal("1:DL1ABC/20", Calls(QSOList.QSOlist));
+            Assert.Equal(1, h.List.Items.Count);
+            Assert.DoesNotContain(bad, SettingsText());
+
             h.OnDialog = f => Answer(f, other);
             h.Invoke("openToolStripMenuItem_Click");
             Assert.Equal(other, MainWorker.userPathFile);
@@ -147,15 +157,15 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
-        public void ResetCounterKeepsExactlyTheKeysUpToTheNumberTyped()
+        public void ResetCounterKeepsTheRecordsUpToTheNumberTypedNumberedAfresh()
         {
             Log(Contact("A1A"), Contact("B1B"), Contact("C1C"), Contact("D1D"), Contact("E1E"));
             AccessDatabaseManager.SendSQLCommandResetCounter(MainWorker.userPathFile, "delete from tblcontacts where fldPrimaryKey=2");
             MainWorker.OpenLogFile(MainWorker.userPathFile);
             h.OnDialog = f => Answer(f, null, "4");
             h.Invoke("resetCounterToolStripMenuItem_Click");
-            Assert.Equal("1:A1A/20 3:C1C/20 4:D1D/20", Calls(InFile()));
-            Assert.Equal(4, MainWorker.LastLoadedPrimaryKey);
+            Assert.Equal("1:A1A/20 2:C1C/20 3:D1D/20", Calls(InFile()));
+            Assert.Equal(3, MainWorker.LastLoadedPrimaryKey);
         }
 
         [Fact]

@@ -29,18 +29,19 @@ namespace ZalleDor.Tests
         [Fact]
         public void AddedRecordsAreReadBackWithEveryFieldInKeyOrder()
         {
-            VariablesQSORecord full = Full(7);
+            VariablesQSORecord full = Full(1);
             MainWorker.AddRecord(full, 1);
-            MainWorker.AddRecord(Contact("K1ABC", key: 3), 1);
+            MainWorker.AddRecord(Contact("K1ABC", key: 7), 1);
             MainWorker.AddRecord(Contact("JA1ABC"), 0);
 
             MainWorker.OpenLogFile(MainWorker.userPathFile);
 
-            Assert.Equal(new[] { 3, 7, 8 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
-            AssertSameFields(full, QSOList.QSOlist[1]);
+            // A rebuilt file numbers its records afresh: K1ABC's old key 7 is not kept.
+            Assert.Equal(new[] { 1, 2, 3 }, QSOList.QSOlist.Select(q => q.fldPrimaryKey));
+            AssertSameFields(full, QSOList.QSOlist[0]);
             Assert.Equal(3, MainWorker.CCounter);
-            Assert.Equal(8, MainWorker.LastLoadedPrimaryKey);
-            Assert.Equal(8, MainWorker.LastLoadedPrimaryKeyNumberIncrement);
+            Assert.Equal(3, MainWorker.LastLoadedPrimaryKey);
+            Assert.Equal(3, MainWorker.LastLoadedPrimaryKeyNumberIncrement);
         }
 
         [Fact]
