@@ -534,21 +534,21 @@ namespace ZalleDor
             mnuImportAdif.Click += mnuImportAdif_Click;
             writeCabrilloFileToolStripMenuItem.Text = "&Write Cabrillo File (Contest Submittal)";
             writeCabrilloFileToolStripMenuItem.Click += writeCabrilloFileToolStripMenuItem_Click;
-            mnuExportADIF.Text = "&Export ADIF";
+            mnuExportADIF.Text = "E&xport ADIF";
             mnuExportADIF.Click += mnuExportADIF_Click;
             copyListedItemsToClipboardToolStripMenuItem.Text = "&Copy Listed Items to Clipboard";
             copyListedItemsToClipboardToolStripMenuItem.Click += copyListedItemsToClipboardToolStripMenuItem_Click;
             mnuDownloadCountryFiles.Text = "&Download Country Files";
             mnuDownloadCountryFiles.Click += mnuDownloadCountryFiles_Click;
-            endToolStripMenuItem.Text = "E&nd";
+            endToolStripMenuItem.Text = "&End";
             endToolStripMenuItem.Click += endToolStripMenuItem_Click;
             mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem.Text = "Start a New Contest with the &Current Database File";
             mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem.Click += mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem_Click;
             mnuStartANewContestWithANewDatabaseFileToolStripMenuItem.Text = "Start a New Contest with a &New Database File";
             mnuStartANewContestWithANewDatabaseFileToolStripMenuItem.Click += mnuStartANewContestWithANewDatabaseFileToolStripMenuItem_Click;
-            setupToolStripMenuItem.Text = "&Setup (Call, Zone, Category)";
+            setupToolStripMenuItem.Text = "Setup (Call, &Zone, Category)";
             setupToolStripMenuItem.Click += setupToolStripMenuItem_Click;
-            changeQTHToolStripMenuItem.Text = "Change &QTH";
+            changeQTHToolStripMenuItem.Text = "Change QTH";
             changeQTHToolStripMenuItem.Visible = false;
             mnuShowRigInterface.Text = "&Rig Interface";
             mnuShowRigInterface.Click += mnuShowRigInterface_Click;
@@ -565,7 +565,7 @@ namespace ZalleDor
             spotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem,
             toolStripMenuItem44,
             jumpToNextSpotOnEntryDisableWhenRunningAFrequencyToolStripMenuItem});
-            dXSpottingToolStripMenuItem.Text = "&DX Spotting";
+            dXSpottingToolStripMenuItem.Text = "D&X Spotting";
             dXSpottingToolStripMenuItem.Click += dXSpottingToolStripMenuItem_Click;
             mnuShowFormNetwork.Text = "Net&work";
             mnuShowFormNetwork.Click += mnuShowFormNetwork_Click;
@@ -589,11 +589,11 @@ namespace ZalleDor
             rSTDefaultsToolStripMenuItem.Text = "RST De&faults";
             leapOverRSTFieldToolStripMenuItem.Text = "&Leap Over RST Fields";
             leapOverRSTFieldToolStripMenuItem.Click += leapOverRSTFieldToolStripMenuItem_Click;
-            recordRSTToolStripMenuItem.Text = "Record RS&T";
+            recordRSTToolStripMenuItem.Text = "Recor&d RST";
             recordRSTToolStripMenuItem.Click += recordRSTToolStripMenuItem_Click;
             listPreviousContactsToolStripMenuItem.Text = "List &Previous Contacts on Tab from Call";
             listPreviousContactsToolStripMenuItem.Click += listPreviousContactsToolStripMenuItem_Click;
-            fillFieldsWhenTabbingFromCallToolStripMenuItem.Text = "F&ill Fields When Tabbing from Call";
+            fillFieldsWhenTabbingFromCallToolStripMenuItem.Text = "Fill Fields When Tabbing from Call";
             fillFieldsWhenTabbingFromCallToolStripMenuItem.Click += fillFieldsWhenTabbingFromCallToolStripMenuItem_Click;
             voiceNavigationToolStripMenuItem.Text = "&Voice Navigation";
             voiceNavigationToolStripMenuItem.Click += voiceNavigationToolStripMenuItem_Click;
@@ -603,7 +603,7 @@ namespace ZalleDor
             allowDuplicatesToolStripMenuItem.Click += allowDuplicatesToolStripMenuItem_Click;
             mnuRemoveDuplicates.Text = "R&emove Duplicates";
             mnuRemoveDuplicates.Click += mnuRemoveDuplicates_Click;
-            sortLogOnDateToolStripMenuItem.Text = "Sort Log on Dat&e and Time";
+            sortLogOnDateToolStripMenuItem.Text = "Sort Lo&g on Date and Time";
             sortLogOnDateToolStripMenuItem.Click += sortLogOnDateToolStripMenuItem_Click;
             refreshRateToolStripMenuItem.Text = "Refres&h Rate";
             refreshRateToolStripMenuItem.Click += refreshRateToolStripMenuItem_Click;
@@ -611,7 +611,7 @@ namespace ZalleDor
             resetCounterToolStripMenuItem.Click += resetCounterToolStripMenuItem_Click;
             mnuBackupOptionsToolStripMenuItem.Text = "&Backup Options";
             mnuBackupOptionsToolStripMenuItem.Click += mnuBackupOptionsToolStripMenuItem_Click;
-            showFileLocationsToolStripMenuItem.Text = "Show File Loc&ations";
+            showFileLocationsToolStripMenuItem.Text = "&Show File Locations";
             showFileLocationsToolStripMenuItem.Click += showFileLocationsToolStripMenuItem_Click;
             superCheckPartialToolStripMenuItem.Text = "Super Chec&k Partial";
             superCheckPartialToolStripMenuItem.Click += superCheckPartialToolStripMenuItem_Click;
@@ -619,13 +619,13 @@ namespace ZalleDor
             historyFileToolStripMenuItem.Click += historyFileToolStripMenuItem_Click;
             applicationProgramInterfaceAPIToolStripMenuItem.Text = "Application Program &Interface (API)";
             applicationProgramInterfaceAPIToolStripMenuItem.Click += applicationProgramInterfaceAPIToolStripMenuItem_Click;
-            transferViaAPIToolStripMenuItem.Text = "Trans&fer Contacts via API";
+            transferViaAPIToolStripMenuItem.Text = "Transfer C&ontacts via API";
             transferViaAPIToolStripMenuItem.Click += transferViaAPIToolStripMenuItem_Click;
             webUploadContestStatusToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             n3FJPHTMLFormattedToolStripMenuItem,
             toolStripMenuItem43,
             otherOnlineScoreSitesToolStripMenuItem});
-            webUploadContestStatusToolStripMenuItem.Text = "&Web Upload Contest Status";
+            webUploadContestStatusToolStripMenuItem.Text = "Web Upload &Contest Status";
             webUploadContestStatusToolStripMenuItem.Click += webUploadContestStatusToolStripMenuItem_Click;
             qSOsHrRateThisPCOnlyToolStripMenuItem.Text = "&QSOs/Hr Rate This PC Only";
             qSOsHrRateThisPCOnlyToolStripMenuItem.Click += qSOsHrRateThisPCOnlyToolStripMenuItem_Click;
@@ -689,7 +689,7 @@ namespace ZalleDor
             mnuBand10.Click += mnuBand10_Click;
             mnuBand6.Text = "&6";
             mnuBand6.Click += mnuBand6_Click;
-            mnuBand2.Text = "&2";
+            mnuBand2.Text = "2";
             mnuBand2.Click += mnuBand2_Click;
             mnuBand125.Text = "1.25";
             mnuBand125.Click += mnuBand125_Click;
