@@ -183,7 +183,7 @@ namespace ZalleDor
             // is treated as lost.
             if ((NetworkLogging.TCPNetworkLogging == true) && (TCPEntryVerified == false))
             {
-                TCPSecondsElapsedForVerification += 1;
+                TCPSecondsElapsedForVerification = TCPSecondsElapsedForVerification + 1;
 
                 if (TCPSecondsElapsedForVerification > 4)
                 {

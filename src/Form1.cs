@@ -247,7 +247,7 @@ namespace ZalleDor
         /// <summary>
         /// A byte, so it holds 0 to 255 and wraps to 0 if incremented past 255 in unchecked code.
         /// </summary>
-        private byte TCPSecondsElapsedForVerification = 0;
+        private int TCPSecondsElapsedForVerification = 0;
         bool TrackOperatingTime;
         bool CheckForNewAnyBand;
 
