@@ -58,7 +58,7 @@ namespace ZalleDor
         }
 
         /// <summary>The lines already there plus each call of the log (its newest values replace the
-        /// file's), sorted by call; the look-ups then use it. Returns the number of calls.</summary>
+        /// file's), sorted by call; the look-ups then use it if it is the settings' file. Returns the number of calls.</summary>
         public static int Write(string path)
         {
             Dictionary<string, string[]> merged = Read(path);
@@ -86,7 +86,7 @@ namespace ZalleDor
             };
             lines.AddRange(merged.OrderBy(c => c.Key, StringComparer.Ordinal).Select(c => c.Key + "," + string.Join(",", c.Value.Select(v => v ?? ""))));
             File.WriteAllLines(path, lines);
-            calls = merged;
+            if (path == HistoryFilePath) calls = merged;
             return merged.Count;
         }
 

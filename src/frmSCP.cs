@@ -18,7 +18,7 @@ namespace ZalleDor
             SuperCheckPartial.currentlyShowingForm = true;
             call.TextChanged += call_TextChanged;
             call.Disposed += call_Disposed;
-            SuperCheckPartial.Fill(rtbPartials, call.Text);
+            Load += call_TextChanged;
         }
 
         private void call_TextChanged(object sender, EventArgs e)

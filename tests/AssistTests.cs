@@ -105,13 +105,17 @@ namespace ZalleDor.Tests
             using (MainFormHarness h = new MainFormHarness())
             {
                 File.WriteAllLines(Scp, new[] { "DL1ABC", "DL1ABD", "DL1XYZ", "K1ABC" });
+                QSOList.QSOlist.Add(new VariablesQSORecord { fldCall = "DL1ABC" });
+                h["txtEntryCall"] = "DL1";
                 h.OnDialog = Fill<frmSuperCPSettings>("chkEnabled", true, "chkSeparateForm", true);
                 h.Invoke("superCheckPartialToolStripMenuItem_Click");
                 frmSCP form = Open<frmSCP>();
                 RichTextBox box = (RichTextBox)form.Controls["rtbPartials"];
 
-                h["txtEntryCall"] = "DL1";
+                // The first fill, as the form opens, marks the logged call as every later one does.
                 Assert.Equal(new[] { "DL1ABC", "DL1ABD", "DL1XYZ" }, Listed(box));
+                box.Select(0, 6);
+                Assert.True(box.SelectionFont.Bold);
                 h["txtEntryCall"] = "DL1X";
                 Assert.Equal(new[] { "DL1XYZ" }, Listed(box));
                 Assert.False(h.Control<RichTextBox>("rtbSuperCP").Visible);
