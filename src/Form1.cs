@@ -245,7 +245,7 @@ namespace ZalleDor
         #region Timer Zone
 
         /// <summary>
-        /// A byte, so it holds 0 to 255 and wraps to 0 if incremented past 255 in unchecked code.
+        /// Seconds an unverified TCP entry has waited; reset to 0 after 5.
         /// </summary>
         private int TCPSecondsElapsedForVerification = 0;
         bool TrackOperatingTime;
