@@ -403,8 +403,12 @@ namespace ZalleDor
                             MainWorker.LastLoadedPrimaryKeyNumberIncrement = 0;
                         }
 
-                        MainWorker.ReduceScoreTotalsForPartialUpdateFromFile(qso.fldModeContest);
-                        MainWorker.TotalContactPoints -= qso.fldPoints;
+                        // A key that is not listed here (already deleted) has no score to take off.
+                        if (qso != null)
+                        {
+                            MainWorker.ReduceScoreTotalsForPartialUpdateFromFile(qso.fldModeContest);
+                            MainWorker.TotalContactPoints -= qso.fldPoints;
+                        }
                         UpdateMultiplierListsOnLoad();
                         ColorSectionsWorkedOnLoad();
                         UpdateScoreLabels();
@@ -563,7 +567,6 @@ namespace ZalleDor
             }
 
             string band = BandSectionStateLookup.BandFromFrequency(frequency);
-            FormFunctions.SetTextToControl(this, txtEntryBand, Variables.currentBand, 0, true);
             // An empty band leaves currentBand and its menus as they are.
             if (band.Length > 0 && band != Variables.currentBand)
             {
@@ -571,6 +574,7 @@ namespace ZalleDor
                 mnuBandChangeActions();
                 mnuBandCheckOnStartup();
             }
+            FormFunctions.SetTextToControl(this, txtEntryBand, Variables.currentBand, 0, true);
 
             if (RigInterface.ReturnMode && mode.Length > 0)
             {

@@ -103,6 +103,13 @@ namespace ZalleDor.Tests
                 client.Net.SendFromClientToServer(Transaction("DELETE", "1"));
                 PumpUntil(() => client.Transactions.Contains("DELETE 1"), 5000);
                 PumpUntil(() => QSOList.QSOlist.Count == 0 && InFile().Count == 0, 5000);
+
+                // A key deleted already: no error, and the log's timers come back on.
+                server.OnDialog = f => IsMessageBox(f) && Press(f, "OK");
+                client.Net.SendFromClientToServer(Transaction("DELETE", "1"));
+                PumpUntil(() => client.Transactions.Count(t => t == "DELETE 1") == 2, 5000);
+                Pump(500);
+                Assert.True(server.Field<Timer>("fileTimer").Enabled && server.Field<Timer>("tmrTCPCheckRequest").Enabled);
             }
         }
 
