@@ -285,10 +285,10 @@ namespace ZalleDor
                     UpdateTotalOperatingTime();
                     AccessDatabaseManager.CloseMDBConnection();
                     MainWorker.userPathFile = saveFileDialog1.FileName;
-                    AccessDatabaseManager.OpenAccessPersistentConnection(MainWorker.userPathFile);
                     QSOList.QSOlist.Clear();
                     listView1.Items.Clear();
                     MainWorker.CreateNewAccessDatabase(MainWorker.userPathFile);
+                    AccessDatabaseManager.OpenAccessPersistentConnection(MainWorker.userPathFile);
                     MainWorker.LastLoadedPrimaryKey = 0;
                     MainWorker.LastLoadedPrimaryKeyNumberIncrement = 0;
                     MainWorker.OpenLogFile(MainWorker.userPathFile);
@@ -303,9 +303,14 @@ namespace ZalleDor
                 catch (Exception ex)
                 {
                     // The path is restored and saved, so the settings on disk name the old file
-                    // and not the one that failed to be created.
+                    // and not the one that failed to be created; the old log is listed again.
                     MainWorker.userPathFile = oldFilePath;
                     MainWorker.SaveSettings();
+                    MainWorker.OpenLogFile(MainWorker.userPathFile);
+                    UpdateMultiplierListsOnLoad();
+                    ColorSectionsWorkedOnLoad();
+                    UpdateScoreLabels();
+                    MainWorker.ListCallsInMainList(this, listView1);
                     MessageBox.Show(ex.Message + "\r\n\r\nError creating new data file.");
                 }
             }
@@ -347,8 +352,8 @@ namespace ZalleDor
                     UpdateScoreLabels();
                     MainWorker.ListCallsInMainList(this, listView1);
                     // Settings are saved only after the new file has loaded. If the load fails,
-                    // the stored path still names the old file, so the catch only restores the
-                    // in-memory path.
+                    // the stored path still names the old file, so the catch restores the
+                    // in-memory path and lists the old log again.
                     MainWorker.SaveSettings();
                     mnuStartANewContestUsingTheCurrentDatabaseToolStripMenuItem.Text = "Start a New Contest with the &Current Database File: (" + MainWorker.userPathFile + ")";
                     // Picks up the edit/delete stamp of the file that was just opened.
@@ -358,6 +363,11 @@ namespace ZalleDor
                 catch (Exception ex)
                 {
                     MainWorker.userPathFile = oldFilePath;
+                    MainWorker.OpenLogFile(MainWorker.userPathFile);
+                    UpdateMultiplierListsOnLoad();
+                    ColorSectionsWorkedOnLoad();
+                    UpdateScoreLabels();
+                    MainWorker.ListCallsInMainList(this, listView1);
                     MessageBox.Show(ex.Message + "\r\n\r\nError opening file.");
                 }
             }
@@ -450,6 +460,8 @@ namespace ZalleDor
             }
             catch
             {
+                // A failed reload leaves the timer on, so polling tries again at the next tick.
+                fileTimer.Enabled = true;
             }
         }
 

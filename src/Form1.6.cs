@@ -607,8 +607,8 @@ namespace ZalleDor
 
         /// <summary>
         /// Rebuilds the log file from the in-memory QSO list, keeping only records whose primary
-        /// key is at or below the entered number. Any entry that does not parse as an integer
-        /// leaves the file untouched.
+        /// key is at or below the entered number. Any entry that is not a whole number of 0 or
+        /// more leaves the file untouched.
         /// </summary>
         private void resetCounterToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -632,7 +632,7 @@ namespace ZalleDor
                 "",
                 ref numberValue);
             var validNumber = 0;
-            if (int.TryParse(numberValue, out validNumber))
+            if (int.TryParse(numberValue, out validNumber) && validNumber >= 0)
             {
                 try
                 {
@@ -776,14 +776,14 @@ namespace ZalleDor
         /// Runs on the worker thread after a QSO is entered. e.Result tells the completed handler
         /// what to reload: "None" means the file's last index matches this record, "Open" means it
         /// is lower and the whole log is reopened, "Update" means it is higher because other
-        /// clients added records. If an exception occurs before e.Result is set, the result stays
-        /// null and the completed handler takes the "Update" path.
+        /// clients added records. If the save throws, the result stays null, the operator is told
+        /// and the completed handler takes the "Update" path.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
-                fileTimer.Enabled = false;
+                FormFunctions.SetTimerEnableSafe(this, fileTimer, false);
                 accessingDatabase = true;
 
                     var data = e.Argument as VariablesQSORecord;
@@ -809,8 +809,12 @@ namespace ZalleDor
 
                 MainWorker.PostEnterProcessing(this, txtEntryCall, txtEntryFrequency);
             }
-            catch
+            catch (Exception ex)
             {
+                if (e.Result == null)
+                {
+                    FormFunctions.SetTextToControl(this, lblDialogue, ex.Message + "\r\n\r\nThis contact was NOT saved to the log file!", 0, true);
+                }
             }
         }
         /// <summary>
@@ -848,7 +852,10 @@ namespace ZalleDor
                 accessingDatabase = false;
             }
             catch
-            { }
+            {
+                fileTimer.Enabled = true;
+                accessingDatabase = false;
+            }
         }
 
 

@@ -147,6 +147,29 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
+        public void NewContestWithANewFileStartsAnEmptyLogThereEvenOverAFileThatIsNotALog()
+        {
+            Log(Contact("DL1ABC"));
+            string notALog = Path.Combine(folder, "New.mdb");
+            File.WriteAllText(notALog, "hello");
+            // Save is pressed outside the watcher's tick, which answers the prompt to overwrite.
+            bool named = false;
+            h.OnDialog = f =>
+            {
+                if (IsMessageBox(f)) return Press(f, "OK");
+                if (f.GetType().Name != "DialogForm" || named) return false;
+                named = true;
+                f.BeginInvoke(new Action(() => Answer(f, notALog)));
+                return true;
+            };
+            h.Invoke("mnuStartANewContestWithANewDatabaseFileToolStripMenuItem_Click");
+            Assert.Equal(notALog, MainWorker.userPathFile);
+            Assert.Equal(0, MainWorker.CheckQSOCount(notALog));
+            Assert.Empty(QSOList.QSOlist);
+            Assert.Contains(notALog, SettingsText());
+        }
+
+        [Fact]
         public void SortRebuildsTheLogInDateAndTimeOrderNumberedAfresh()
         {
             Log(Contact("DL1ABC", "20", "2024/11/30", "12:05"), Contact("F5ABC", "20", "2024/11/29", "23:59"), Contact("G4ABC", "40", "2024/11/30", "12:01"));
@@ -162,6 +185,10 @@ namespace ZalleDor.Tests
             Log(Contact("A1A"), Contact("B1B"), Contact("C1C"), Contact("D1D"), Contact("E1E"));
             AccessDatabaseManager.SendSQLCommandResetCounter(MainWorker.userPathFile, "delete from tblcontacts where fldPrimaryKey=2");
             MainWorker.OpenLogFile(MainWorker.userPathFile);
+            // A number below 0 keeps no record, so the file is left as it is.
+            h.OnDialog = f => Answer(f, null, "-1", "OK");
+            h.Invoke("resetCounterToolStripMenuItem_Click");
+            Assert.Equal("1:A1A/20 3:C1C/20 4:D1D/20 5:E1E/20", Calls(InFile()));
             h.OnDialog = f => Answer(f, null, "4");
             h.Invoke("resetCounterToolStripMenuItem_Click");
             Assert.Equal("1:A1A/20 2:C1C/20 3:D1D/20", Calls(InFile()));

@@ -50,6 +50,12 @@ namespace ZalleDor.Tests
 
                 MainWorker.OpenLogFile(MainWorker.userPathFile);
                 Assert.Equal("DL1ABC 3", QSOList.QSOlist.Single().fldCall + " " + MainWorker.TotalContactPoints);
+
+                // A log file that is gone takes no contact, and the operator is told.
+                AccessDatabaseManager.CloseMDBConnection();
+                System.IO.File.Delete(MainWorker.userPathFile);
+                h.LogByForm("F5ABC");
+                Assert.EndsWith("This contact was NOT saved to the log file!", h["lblDialogue"]);
             }
         }
 
