@@ -501,9 +501,8 @@ namespace ZalleDor
             OtherMultiplierLists.ClearMultiplierLists();
             for (int i = 0; i < QSOList.QSOlist.Count; i++)
             {
-                // Records are skipped when the ITU zone is null or empty, even though only band,
-                // country and CQ zone are passed on.
-                if ((QSOList.QSOlist[i].fldITUZone != null) && (QSOList.QSOlist[i].fldITUZone.Length > 0))
+                // Records are skipped when the CQ zone is null or empty, as when a contact is logged.
+                if ((QSOList.QSOlist[i].fldCQZone != null) && (QSOList.QSOlist[i].fldCQZone.Length > 0))
                 {
                     OtherMultiplierLists.AddToList(QSOList.QSOlist[i].fldBand, QSOList.QSOlist[i].fldCountryWorked, QSOList.QSOlist[i].fldCQZone);
                 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ZalleDor
@@ -2879,7 +2880,7 @@ namespace ZalleDor
             UpdateBandAndModeStatus();
             FormFunctions.SetTextToControl(this, lblBand, Variables.currentBand, 0, true);
             FormFunctions.SetTextToControl(this, lblSerialNext, MainWorker.DetermineSerialNumberSent(true), 0, true);
-            FormFunctions.SetTextToControl(this, lblDXList, "NA DX " + Variables.currentBand + " - " + (lstCountryWorked160.Items.Count).ToString(), 0, true);
+            FormFunctions.SetTextToControl(this, lblDXList, "NA DX " + Variables.currentBand + " - " + Controls.Find("lstCountryWorked" + Variables.currentBand, true).OfType<ListBox>().Sum(l => l.Items.Count).ToString(), 0, true);
             ColorSectionsWorkedOnLoad();
             UpdateScoreLabels();
             ColorDXLabelHeadersForCurrentBand();
