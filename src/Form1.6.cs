@@ -813,7 +813,7 @@ namespace ZalleDor
             {
                 if (e.Result == null)
                 {
-                    FormFunctions.SetTextToControl(this, lblDialogue, ex.Message + "\r\n\r\nThis contact was NOT saved to the log file!", 0, true);
+                    FormFunctions.SetTextToControl(this, lblDialogue, "This contact was NOT saved to the log file!\r\n\r\n" + ex.Message, 0, true);
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace ZalleDor.Tests
                 AccessDatabaseManager.CloseMDBConnection();
                 System.IO.File.Delete(MainWorker.userPathFile);
                 h.LogByForm("F5ABC");
-                Assert.EndsWith("This contact was NOT saved to the log file!", h["lblDialogue"]);
+                Assert.StartsWith("This contact was NOT saved to the log file!", h["lblDialogue"]);
             }
         }
 
