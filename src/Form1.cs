@@ -48,21 +48,21 @@ namespace ZalleDor
         /// Routes rig frequency reports to SetTextRig. Calling it twice for the same RigInterface
         /// doubles the handler, as with the other subscribe methods.
         /// </summary>
-        private void SubscribeRigInterface(RigInterface RFI)
+        private void SubscribeRigInterface(RigInterface rig)
         {
-            RFI.FrequencyData += new RigInterface.FrequencyUpdate(SetTextRig);
+            rig.FrequencyData += new RigInterface.FrequencyUpdate(SetTextRig);
         }
 
         /// <summary>
         /// Wires the four network feeds of one NetworkBandAndChat instance to this form: chat,
         /// same-band warnings, cluster spots and transactions.
         /// </summary>
-        private void SubscribeNetworkBandAndChat(NetworkBandAndChat NBaC)
+        private void SubscribeNetworkBandAndChat(NetworkBandAndChat bandAndChat)
         {
-            NBaC.NewMessage += new NetworkBandAndChat.MessageUpdate(DisplayNewMessage);
-            NBaC.NewBandOverlap += new NetworkBandAndChat.BandOverlapUpdate(BandOverlapAlert);
-            NBaC.NewDXSpot += new NetworkBandAndChat.DXSpotUpdate(DXDataFromServer);
-            NBaC.NewNetworkTransaction += new NetworkBandAndChat.NetworkTransaction(NetworkTransactionFromServer);
+            bandAndChat.NewMessage += new NetworkBandAndChat.MessageUpdate(DisplayNewMessage);
+            bandAndChat.NewBandOverlap += new NetworkBandAndChat.BandOverlapUpdate(BandOverlapAlert);
+            bandAndChat.NewDXSpot += new NetworkBandAndChat.DXSpotUpdate(DXDataFromServer);
+            bandAndChat.NewNetworkTransaction += new NetworkBandAndChat.NetworkTransaction(NetworkTransactionFromServer);
         }
 
         #region CW Hooks
@@ -201,13 +201,13 @@ namespace ZalleDor
         /// Cluster spots relayed by the network server reach TCPDataHasArrived only when telnet is
         /// enabled and its DX data source is 1. Otherwise the spot is dropped without notice.
         /// </summary>
-        public void DXDataFromServer(string t)
+        public void DXDataFromServer(string line)
         {
             if (MainWorker.telnetWorker.TelnetEnabled())
             {
                 if (MainWorker.telnetWorker.TelnetDXDataSource() == 1)
                 {
-                    TCPDataHasArrived(t);
+                    TCPDataHasArrived(line);
                 }
             }
         }
