@@ -15,7 +15,7 @@ namespace ZalleDor
 {
     public partial class Form1 : Form
     {
-        public void TCPDataHasArrived(string t)
+        public void TCPDataHasArrived(string line)
         {
             try
             {
@@ -23,18 +23,18 @@ namespace ZalleDor
                 // count as link activity.
                 MainWorker.telnetWorker.ResetKeepAliveCounter();
 
-                if (t.Length > 69)
+                if (line.Length > 69)
                 {
-                    if (t.Substring(0, 2).ToUpper() != "DX")
+                    if (line.Substring(0, 2).ToUpper() != "DX")
                     {
                         //Convert from SHOW/DX to DX command.
-                        t = DXFiltering.ConvertShowDXToDX(t);
+                        line = DXFiltering.ConvertShowDXToDX(line);
                     }
                 }
 
-                if (t.Length > 38)
+                if (line.Length > 38)
                 {
-                    if (t.Substring(0, 2).ToUpper() == "DX")
+                    if (line.Substring(0, 2).ToUpper() == "DX")
                     {
                         if (NetworkBandAndChat.NetworkFunctionsEnabled)
                         {
@@ -43,7 +43,7 @@ namespace ZalleDor
                             // Forwarding only happens when TelnetDXDataSource returns 0.
                             if (MainWorker.telnetWorker.TelnetDXDataSource() == 0)
                             {
-                                networkBandAndChat.DistributeDXToOtherClients(t);
+                                networkBandAndChat.DistributeDXToOtherClients(line);
                             }
                         }
 
@@ -52,35 +52,34 @@ namespace ZalleDor
                         // instead, and it always ends before column 25. For "DX de K1ABC:" the
                         // colon is at 11, so the frequency is read from columns 12 to 24.
                         int firstVariableLocation = 16;
-                        int frequencyFoundInt = t.IndexOf(":");
-                        if (frequencyFoundInt > -1 && frequencyFoundInt < 20)
+                        int colonIndex = line.IndexOf(":");
+                        if (colonIndex > -1 && colonIndex < 20)
                         {
-                            firstVariableLocation = frequencyFoundInt + 1;
+                            firstVariableLocation = colonIndex + 1;
                         }
 
                         VariablesDXSpotRecord recordIn = new VariablesDXSpotRecord();
-                        recordIn.dxCall = t.Substring(26, 13).ToUpper().Trim();
-                        recordIn.dxComments = t.Substring(39, 31).Trim();
+                        recordIn.dxCall = line.Substring(26, 13).ToUpper().Trim();
+                        recordIn.dxComments = line.Substring(39, 31).Trim();
                         // This reads columns 70 to 74, so a line must be at least 75 characters
                         // long. A shorter line throws here, and the empty catch drops the whole
                         // spot.
-                        recordIn.dxDateTime2 = t.Substring(70, 5).Trim();
+                        recordIn.dxDateTime2 = line.Substring(70, 5).Trim();
                         recordIn.dxDateTimeUTC = DateTime.UtcNow;
 
-                        double frequencyForConversion = 0;
-                        frequencyForConversion = StringFunctions.TryParseStringToDouble(t.Substring(firstVariableLocation, 25 - firstVariableLocation).Trim());
+                        double frequencyForConversion = StringFunctions.TryParseStringToDouble(line.Substring(firstVariableLocation, 25 - firstVariableLocation).Trim());
                         // Cluster frequencies are in kHz. Dividing by 1000 gives MHz with four
                         // decimals in the current culture, so 14025.0 becomes "14.0250". The
                         // speech check below parses it back with the same culture.
                         recordIn.dxFrequency = (frequencyForConversion / 1000).ToString("N4");
 
-                        recordIn.dxFrom = t.Substring(6, firstVariableLocation - 6).Trim();
+                        recordIn.dxFrom = line.Substring(6, firstVariableLocation - 6).Trim();
                         recordIn.dxPrefix = CountryList.DeterminePrefix(recordIn.dxCall);
                         int pfxIndex = 0;
                         int pfxCount = 0;
-                        byte m = 0;
-                        CountryList.CountryLookup(recordIn.dxCall, CountryList.countryPrefix, CountryList.countryCounter, ref pfxIndex, ref pfxCount, ref m);
-                        if (m == 1)
+                        byte countryFound = 0;
+                        CountryList.CountryLookup(recordIn.dxCall, CountryList.countryPrefix, CountryList.countryCounter, ref pfxIndex, ref pfxCount, ref countryFound);
+                        if (countryFound == 1)
                         {
                             recordIn.dxQTH = CountryList.countryName[pfxIndex];
                             recordIn.dxPrefix = CountryList.countryPrefix[pfxIndex];
@@ -120,19 +119,19 @@ namespace ZalleDor
                         //if area included in SSB/CW selection
                         if (MainWorker.telnetWorker.PlayDXSpeak())
                         {
-                            double frequencyInt = 0;
-                            if (double.TryParse(recordIn.dxFrequency, out frequencyInt))
+                            double frequencyMHz = 0;
+                            if (double.TryParse(recordIn.dxFrequency, out frequencyMHz))
                             {
                                 //bands rarely overlap at edge, so should be reliable to check band by frequency and then nearest CW edge versus nearest SSB edge.
                                 string playbackBand = BandSectionStateLookup.BandFromFrequency(recordIn.dxFrequency);
                                 //CW sections rarely overlap at edge, so should be reliable.
                                 string playbackMode = "SSB";
                                 // Any mode other than CW is announced as SSB.
-                                playbackMode = RigInterface.DetermineMode(frequencyInt, playbackMode, false);
+                                playbackMode = RigInterface.DetermineMode(frequencyMHz, playbackMode, false);
                                 if (playbackMode != "CW") { playbackMode = "SSB"; };
 
-                                SpeakText s = new SpeakText();
-                                s.SpeakASynchronously(", " + recordIn.dxQTH + ", " + playbackBand + ", " + playbackMode);//String to be played as audio.
+                                SpeakText speech = new SpeakText();
+                                speech.SpeakASynchronously(", " + recordIn.dxQTH + ", " + playbackBand + ", " + playbackMode);//String to be played as audio.
                             }
                         }
 
