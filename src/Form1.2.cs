@@ -248,8 +248,7 @@ namespace ZalleDor
                         }
                         Backup.needToBackup = true;
                         FormFunctions.SetTimerEnableSafe(this, tmrTCPCheckRequest, false);
-                        VariablesQSORecord addQso = new VariablesQSORecord();
-                        addQso = NetworkLogging.CreateQSORecord(data);
+                        VariablesQSORecord addQso = NetworkLogging.CreateQSORecord(data);
                         MainWorker.LastLoadedPrimaryKeyNumberIncrement++;
                         // The key comes from this PC's own counter and not from the incoming
                         // record. The LAST value compared in CHECK only agrees across PCs if each
@@ -309,8 +308,7 @@ namespace ZalleDor
                     // They keep their own key, and the counter follows the last one received.
                     if (Transaction == "GET")
                     {
-                        VariablesQSORecord addQso = new VariablesQSORecord();
-                        addQso = NetworkLogging.CreateQSORecord(data);
+                        VariablesQSORecord addQso = NetworkLogging.CreateQSORecord(data);
                         QSOList.QSOlist.Add(addQso);
                         MainWorker.CCounter = QSOList.QSOlist.Count;
                         MainWorker.LastLoadedPrimaryKeyNumberIncrement = addQso.fldPrimaryKey;
@@ -378,8 +376,7 @@ namespace ZalleDor
                         // sets the value to 0, not -1.
                         int.TryParse(recordDelete, out qRecordint);
 
-                        VariablesQSORecord qso = new VariablesQSORecord();
-                        qso = QSOList.QSOlist.Find(c => c.fldPrimaryKey == qRecordint);
+                        VariablesQSORecord qso = QSOList.QSOlist.Find(c => c.fldPrimaryKey == qRecordint);
                         int i2 = QSOList.QSOlist.IndexOf(qso);
                         if (i2 > -1)
                         {
@@ -429,8 +426,7 @@ namespace ZalleDor
                         Backup.needToBackup = true;
                         FormFunctions.SetTimerEnableSafe(this, fileTimer, false);
                         FormFunctions.SetTimerEnableSafe(this, tmrTCPCheckRequest, false);
-                        VariablesQSORecord qso = new VariablesQSORecord();
-                        qso = NetworkLogging.CreateQSORecord(data);
+                        VariablesQSORecord qso = NetworkLogging.CreateQSORecord(data);
                         // The server writes the edit to its file before the in-memory copy is
                         // updated.
                         if (!NetworkLogging.TCPNetworkClient)
@@ -438,8 +434,7 @@ namespace ZalleDor
                             MainWorker.EditExistingRecord(MainWorker.userPathFile, qso, qso.fldPrimaryKey);
                         }
 
-                        VariablesQSORecord editQSO = new VariablesQSORecord();
-                        editQSO = QSOList.QSOlist.Find(c => c.fldPrimaryKey == qso.fldPrimaryKey);
+                        VariablesQSORecord editQSO = QSOList.QSOlist.Find(c => c.fldPrimaryKey == qso.fldPrimaryKey);
                         int i2 = QSOList.QSOlist.IndexOf(editQSO);
                         // The fields are copied onto the existing object instead of replacing it
                         // in the list.
@@ -577,13 +572,13 @@ namespace ZalleDor
 
             if (RigInterface.ReturnMode && mode.Length > 0)
             {
-                string mode2 = RigInterface.PH_CWorDig(mode);
+                string modeCategory = RigInterface.PH_CWorDig(mode);
                 // Modes are compared by the category PH_CWorDig returns, so a new rig mode in the
                 // same category does not run the mode change actions. currentMode stores that
                 // category, not the rig's mode.
-                if (mode2.Length > 0 && mode2 != RigInterface.PH_CWorDig(Variables.currentMode))
+                if (modeCategory.Length > 0 && modeCategory != RigInterface.PH_CWorDig(Variables.currentMode))
                 {
-                    Variables.currentMode = mode2;
+                    Variables.currentMode = modeCategory;
                     mnuModeChangeActions();
                     mnuModeCheckOnStartup();
                 }
