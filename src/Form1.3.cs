@@ -419,9 +419,9 @@ namespace ZalleDor
         {
             MainWorker.ListCallsInMainList(this, listView1, count);
         }
-        public void SetFileTimerAPI(bool e = false)
+        public void SetFileTimerAPI(bool enabled = false)
         {
-            FormFunctions.SetTimerEnableSafe(this, fileTimer, e);
+            FormFunctions.SetTimerEnableSafe(this, fileTimer, enabled);
         }
 
         private void DisplayLogo()
@@ -430,8 +430,8 @@ namespace ZalleDor
             {
                 //Show the Splash Screen
 
-                frmFENVIDEXLogo obj = new frmFENVIDEXLogo();
-                obj.ShowDialog();
+                frmFENVIDEXLogo logoForm = new frmFENVIDEXLogo();
+                logoForm.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -606,8 +606,8 @@ namespace ZalleDor
                 }
                 else
                 {
-                    DateTime pcdes = Convert.ToDateTime(txtEntryDate.Text);
-                    thisRecord.fldDateStr = pcdes.ToString("yyyy/MM/dd"); //LOG_DATE
+                    DateTime postContestDate = Convert.ToDateTime(txtEntryDate.Text);
+                    thisRecord.fldDateStr = postContestDate.ToString("yyyy/MM/dd"); //LOG_DATE
                     thisRecord.fldTimeOnStr = txtEntryTimeOn.Text;  //TIME_ON                                   
                 }
 
@@ -840,7 +840,7 @@ namespace ZalleDor
 
             if (e.KeyChar > 47 && e.KeyChar < 58 && txtEntryCall.TextLength > 2 && txtEntryCall.Text.IndexOf("/") == -1)
             {
-                int myint = 0;
+                int digit = 0;
                 int hit = -1;
                 int tempAscii;
                 // The search runs from the second-to-last character down to index 1, so the first
@@ -848,7 +848,7 @@ namespace ZalleDor
                 // it checks 'A', then finds '1' at index 1.
                 for (int i = txtEntryCall.TextLength - 2; i > 0; i--)
                 {
-                    if (int.TryParse(txtEntryCall.Text.Substring(i, 1), out myint))
+                    if (int.TryParse(txtEntryCall.Text.Substring(i, 1), out digit))
                     {
                         hit = i;
                         break;
