@@ -108,7 +108,7 @@ namespace ZalleDor
             saveFileDialog1.Filter = "MDB files (*.mdb)|*.mdb";
             saveFileDialog1.FilterIndex = 1;
             saveFileDialog1.RestoreDirectory = true;
-            string oldFilePath = "";
+            string newFilePath = "";
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -118,9 +118,9 @@ namespace ZalleDor
                     // The connection is closed before the copy so the .mdb is not held open while
                     // it is copied. From then on the copy becomes the active log file.
                     AccessDatabaseManager.CloseMDBConnection();
-                    oldFilePath = saveFileDialog1.FileName;
-                    ApplicationPath.CopyFile(MainWorker.userPathFile, oldFilePath);
-                    MainWorker.userPathFile = oldFilePath;
+                    newFilePath = saveFileDialog1.FileName;
+                    ApplicationPath.CopyFile(MainWorker.userPathFile, newFilePath);
+                    MainWorker.userPathFile = newFilePath;
                     AccessDatabaseManager.CloseMDBConnection();
                     AccessDatabaseManager.OpenAccessPersistentConnection(MainWorker.userPathFile);
 
