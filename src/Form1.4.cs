@@ -541,8 +541,7 @@ namespace ZalleDor
                 }
                 else
                 {
-                    VariablesQSORecord qso = new VariablesQSORecord();
-                    qso = QSOList.QSOlist.Find(c => c.fldPrimaryKey == QSONumber);
+                    VariablesQSORecord qso = QSOList.QSOlist.Find(c => c.fldPrimaryKey == QSONumber);
                     if (qso != null)
                     {
                         if (!NetworkLogging.TCPNetworkClient)
@@ -612,10 +611,7 @@ namespace ZalleDor
                         DialogResult result = MessageBox.Show("Deletion successful.\r\n\r\nRecord numbers will now be higher than your current contact count.\r\n\r\nThe program will continue to work just fine as is, but if you prefer to resequence your record numbers, you can click Yes to do so now.\r\n\r\nCAUTION - if multiple clients are connected to your database, click NO and wait until they disconnect before performing this function.", "Do You Want to Resequence Your Record Numbers?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                         if (result == DialogResult.Yes)
                         {
-                            object tmpSender = null;
-                            EventArgs eA = null;
-
-                            resetCounterToolStripMenuItem_Click(tmpSender, eA);
+                            resetCounterToolStripMenuItem_Click(null, null);
                         }
                     }
                 }
