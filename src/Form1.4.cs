@@ -724,14 +724,14 @@ namespace ZalleDor
             listView1.ListViewItemSorter = new Sorter();
 
             // Retrieve the object used to specify the sorting method.
-            Sorter s = (Sorter)listView1.ListViewItemSorter;
+            Sorter sorter = (Sorter)listView1.ListViewItemSorter;
 
             // Determine whether the column is the same as the last column clicked.
 
-            s.Column = e.Column;
+            sorter.Column = e.Column;
             // Column 0 holds record numbers, so it sorts by number: "9" comes before "10".
             if (e.Column == 0)
-                s.NumericSort = true;
+                sorter.NumericSort = true;
 
             // Clicking the same column again flips the sort direction. Clicking a different column
             // always starts with ascending order.
@@ -740,19 +740,19 @@ namespace ZalleDor
                 // Reverse the current sort direction for this column.
                 if (LastSortOrder == 0)
                 {
-                    s.Order = SortOrder.Descending;
+                    sorter.Order = SortOrder.Descending;
                     LastSortOrder = 1;
                 }
                 else
                 {
-                    s.Order = SortOrder.Ascending;
+                    sorter.Order = SortOrder.Ascending;
                     LastSortOrder = 0;
                 }
             }
             else
             {
                 // Set the column number that is to be sorted; default to ascending.
-                s.Order = SortOrder.Ascending;
+                sorter.Order = SortOrder.Ascending;
                 LastSortOrder = 0;
             }
 
@@ -760,11 +760,11 @@ namespace ZalleDor
             listView1.Sort();
 
             // Save the number of the column that is to be sorted; default to ascending.
-            sortColumn = s.Column;
+            sortColumn = sorter.Column;
             // The sorter is removed after the sort, so the ListView does not re-sort rows that
             // later list refreshes add. The order set here lasts only until the next column click.
             listView1.ListViewItemSorter = null;
-            s = null;
+            sorter = null;
 
             txtEntryCall.Focus();
         }
