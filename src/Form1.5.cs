@@ -222,9 +222,9 @@ namespace ZalleDor
 
         private void AssignLabelsAndEventsOnLoad()
         {
-            // l ends up as the number of zone labels found, which bounds lblSecAbbr and lblSecCtl
+            // sectionCount ends up as the number of zone labels found, which bounds lblSecAbbr and lblSecCtl
             // for every later loop over SectionCounter.
-            int l = 0;   // counter variable for assigning contents of label to array
+            int sectionCount = 0;   // counter variable for assigning contents of label to array
 
 
             //**************************  Cycle through all labels and find the secition abbreviaions labels and assign events to them
@@ -239,20 +239,20 @@ namespace ZalleDor
             {
                 if (MyEnumerator.Current is Label)
                 {            // First, filter only controls of type "Label"
-                    Label t = (Label)MyEnumerator.Current;
+                    Label label = (Label)MyEnumerator.Current;
 
                     // Only labels named lblSec... are treated as zone labels; their upper-cased
                     // text is the key for hover, click and lookup.
-                    if (t.Name.StartsWith("lblSec"))
+                    if (label.Name.StartsWith("lblSec"))
                     {
-                        MainWorker.lblSecAbbr[l] = t.Text.ToUpper();
-                        MainWorker.lblSecCtl[l] = t;
+                        MainWorker.lblSecAbbr[sectionCount] = label.Text.ToUpper();
+                        MainWorker.lblSecCtl[sectionCount] = label;
 
                         // Assign events...
-                        t.MouseMove += new MouseEventHandler(this.SectionMouseHover);
-                        t.MouseClick += new MouseEventHandler(this.SectionMouseClick);
+                        label.MouseMove += new MouseEventHandler(this.SectionMouseHover);
+                        label.MouseClick += new MouseEventHandler(this.SectionMouseClick);
 
-                        l++;
+                        sectionCount++;
 
                     }
                 }
@@ -260,16 +260,16 @@ namespace ZalleDor
 
                 if (MyEnumerator.Current is TextBox)
                 {            // Then, filter only controls of type "TextBox"
-                    TextBox t = (TextBox)MyEnumerator.Current;
+                    TextBox textBox = (TextBox)MyEnumerator.Current;
 
                     // Every txtEntry... box gets the shared enter and leave handlers, on top of
                     // any handlers of its own.
-                    if (t.Name.StartsWith("txtEntry"))
+                    if (textBox.Name.StartsWith("txtEntry"))
                     {
 
 
-                        t.Enter += new System.EventHandler(this.TextEntryGenericEnterEvent);
-                        t.Leave += new System.EventHandler(this.TextEntryGenericLeaveEvent);
+                        textBox.Enter += new System.EventHandler(this.TextEntryGenericEnterEvent);
+                        textBox.Leave += new System.EventHandler(this.TextEntryGenericLeaveEvent);
 
                     }
                 }
@@ -280,7 +280,7 @@ namespace ZalleDor
 
 
 
-            MainWorker.SectionCounter = l;
+            MainWorker.SectionCounter = sectionCount;
 
 
         }
