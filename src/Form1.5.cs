@@ -636,14 +636,14 @@ namespace ZalleDor
 
         private void SectionMouseHover(object sender, EventArgs e)
         {
-            Label t = (Label)sender;
+            Label label = (Label)sender;
 
-            lblPossibleDuplicates.Text = LookupFullSectionName(t.Text) + "   " + MainWorker.SectionContactTotals(t.Text);
+            lblPossibleDuplicates.Text = LookupFullSectionName(label.Text) + "   " + MainWorker.SectionContactTotals(label.Text);
 
             // Spot details are shown only for labels currently drawn in the needed-spot colour.
-            if (t.ForeColor == Variables.MultiplierColorNeededSpot)  // if this is a needed spot
+            if (label.ForeColor == Variables.MultiplierColorNeededSpot)  // if this is a needed spot
             {
-                DisplaySpotOnMouseHover(t.Text);
+                DisplaySpotOnMouseHover(label.Text);
             }
 
 
@@ -651,14 +651,14 @@ namespace ZalleDor
         }
         private void SectionMouseClick(object sender, EventArgs e)
         {
-            Label t = (Label)sender;
+            Label label = (Label)sender;
 
             // Clicking a zone label puts the zone into the entry field and then tunes to the last
             // spot for it.
-            txtEntrySpcNum.Text = t.Text;
+            txtEntrySpcNum.Text = label.Text;
             txtEntrySpcNum.Focus();
 
-            TuneToLastSpotAfterLblSectionClick(t.Text);
+            TuneToLastSpotAfterLblSectionClick(label.Text);
 
 
 
@@ -777,11 +777,11 @@ namespace ZalleDor
 
 
         }
-        private string LookupFullSectionName(string q)
+        private string LookupFullSectionName(string abbreviation)
         {
             for (int k = 0; k < MainWorker.SectionCounter; k++)
             {
-                if (LookupSectionAbbreviation[k] == q)
+                if (LookupSectionAbbreviation[k] == abbreviation)
                 {
                     return LookupSectionName[k];
                 }
