@@ -389,20 +389,20 @@ namespace ZalleDor
             int iLast60minutes = 0;
 
             // Placeholder value; TryParse overwrites it on every pass of the loop.
-            DateTime iWhenContactTime = System.Convert.ToDateTime("1900/01/01");
+            DateTime contactTime = System.Convert.ToDateTime("1900/01/01");
             string thisPC = Dns.GetHostName();
 
             for (int i = QSOList.QSOlist.Count - 1; i > -1; i--)
             {
                 // Entries whose date and time do not parse are skipped, not counted, and do not
                 // stop the scan.
-                if (DateTime.TryParse(QSOList.QSOlist[i].fldDateStr + " " + QSOList.QSOlist[i].fldTimeOnStr, out iWhenContactTime))
+                if (DateTime.TryParse(QSOList.QSOlist[i].fldDateStr + " " + QSOList.QSOlist[i].fldTimeOnStr, out contactTime))
                 {
                     // When the this-PC-only option is checked, contacts logged by other computers
                     // on the network are left out of both rates.
                     if (qSOsHrRateThisPCOnlyToolStripMenuItem.Checked == false || (qSOsHrRateThisPCOnlyToolStripMenuItem.Checked == true && QSOList.QSOlist[i].fldComputerName == thisPC))
                     {
-                        TimeSpan ts = GetAndSetSystemTime.GetCurrentSystemDateAndTimeFormatted() - iWhenContactTime;
+                        TimeSpan ts = GetAndSetSystemTime.GetCurrentSystemDateAndTimeFormatted() - contactTime;
 
                         // Only the minutes, hours and days parts of the span are summed, so
                         // seconds are dropped; a contact 20 min 59 s old still counts as 20 and
@@ -599,10 +599,9 @@ namespace ZalleDor
             // Only the first character is tested as a digit and only the last as a letter, so
             // anything between them is not checked.
             bool blCheckNumber = Int32.TryParse(txtEntryClass.Text.Substring(0, 1), out intResult);  // this will return true if the fist value can convert to a number
-            int iCheckLetter = 0;
             // CompareTo against "A" only tests that the last character sorts at or after "A",
             // which also lets through lower-case letters and other characters that sort after it.
-            iCheckLetter = txtEntryClass.Text.Substring(txtEntryClass.Text.Length - 1).CompareTo("A");
+            int iCheckLetter = txtEntryClass.Text.Substring(txtEntryClass.Text.Length - 1).CompareTo("A");
 
 
             if ((iCheckLetter > -1) && (blCheckNumber == true)) { return true; }
