@@ -60,8 +60,8 @@ namespace ZalleDor
                         double dblFreq = 0;
                         if (double.TryParse(DXSpotsList.DXSpotslist[i].dxFrequency, out dblFreq))
                         {
-                            var t = DXSpotsList.DXSpotslist[i].dxCall + @": " + sec + " on " + DXSpotsList.DXSpotslist[i].dxFrequency + @"!";
-                            lblPossibleDuplicates.Text = t;
+                            var spotText = DXSpotsList.DXSpotslist[i].dxCall + @": " + sec + " on " + DXSpotsList.DXSpotslist[i].dxFrequency + @"!";
+                            lblPossibleDuplicates.Text = spotText;
                             break;
                         }
                     }
@@ -280,8 +280,8 @@ namespace ZalleDor
         {
             object sender = lblBand;
             EventArgs e = null;
-            string chString = Variables.currentBand;
-            switch (chString)
+            string band = Variables.currentBand;
+            switch (band)
             {
                 case "1.25":
                     mnuBand70_Click(sender, e);
@@ -354,8 +354,8 @@ namespace ZalleDor
         {
             object sender = lblBand;
             EventArgs e = null;
-            string chString = Variables.currentBand;
-            switch (chString)
+            string band = Variables.currentBand;
+            switch (band)
             {
                 case "1.25":
                     mnuBand2_Click(sender, e);
@@ -793,11 +793,11 @@ namespace ZalleDor
                     e.Result = "None";
 
                     // The record was just written with its own primary key, so any other value of
-                    // n shows the file has changed around it.
-                    var n = MainWorker.DetermineLastIndexNumberEntered(MainWorker.userPathFile, data.fldCall, data.fldDateStr, data.fldTimeOnStr);
-                    if (n != data.fldPrimaryKey)
+                    // lastIndexNumber shows the file has changed around it.
+                    var lastIndexNumber = MainWorker.DetermineLastIndexNumberEntered(MainWorker.userPathFile, data.fldCall, data.fldDateStr, data.fldTimeOnStr);
+                    if (lastIndexNumber != data.fldPrimaryKey)
                     {
-                        if (n < data.fldPrimaryKey)
+                        if (lastIndexNumber < data.fldPrimaryKey)
                         {
                             e.Result = "Open";
                         }
@@ -825,16 +825,16 @@ namespace ZalleDor
         {
             try
             {
-                var d = e.Result as string;
+                var reloadAction = e.Result as string;
 
-                if (d == "None")
+                if (reloadAction == "None")
                 {
                     fileTimer.Enabled = true;
                     accessingDatabase = false;
                     return;
                 }
                 
-                if (d == "Open")
+                if (reloadAction == "Open")
                 {
                     MainWorker.OpenLogFile(MainWorker.userPathFile);
                 }
@@ -986,8 +986,8 @@ namespace ZalleDor
                 // width 640, column width 100 gives screenScale 1.5 and columnScale 0.5, so 100 /
                 // 0.5 * 1.5 = 300 is saved.
                 double screenScale = 1920f / Screen.PrimaryScreen.WorkingArea.Width;
-                float widthScalePercent = Width;
-                double columnScale = widthScalePercent / Screen.PrimaryScreen.WorkingArea.Width;
+                float formWidth = Width;
+                double columnScale = formWidth / Screen.PrimaryScreen.WorkingArea.Width;
 
                 for (var i = 0; i < listView1.Columns.Count; i++)
                 {
