@@ -26,10 +26,10 @@ namespace ZalleDor
                     string myWidth = myUserPreferences.GetUserPerferences(listView1.Columns[i].Text, "");
                     if (myWidth.Length > 0)
                     {
-                        int myResult = 0;
-                        if (int.TryParse(myWidth, out myResult))
+                        int parsedWidth = 0;
+                        if (int.TryParse(myWidth, out parsedWidth))
                         {
-                            listView1.Columns[i].Width = myResult;
+                            listView1.Columns[i].Width = parsedWidth;
                         }
                     }
                 }
@@ -570,14 +570,14 @@ namespace ZalleDor
         {
             // The timer is paused around the modal prompt and restored afterwards.
             this.fileTimer.Enabled = false;
-            string s = Variables.RSTDefaultCW;
+            string rstDefault = Variables.RSTDefaultCW;
             System.Media.SystemSounds.Beep.Play();
-            InputBox.Display("CW RST Default?", "Please enter the RST default you would like to use for CW.", ref s);
+            InputBox.Display("CW RST Default?", "Please enter the RST default you would like to use for CW.", ref rstDefault);
             // An empty reply, including a cancelled box that returns empty, keeps the old default,
             // so a default can never be set to blank here.
-            if (s.Length > 0)
+            if (rstDefault.Length > 0)
             {
-                Variables.RSTDefaultCW = s;
+                Variables.RSTDefaultCW = rstDefault;
             }
             this.fileTimer.Enabled = true;
         }
@@ -585,12 +585,12 @@ namespace ZalleDor
         private void phoneToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.fileTimer.Enabled = false;
-            string s = Variables.RSTDefaultPH;
+            string rstDefault = Variables.RSTDefaultPH;
             System.Media.SystemSounds.Beep.Play();
-            InputBox.Display("Phone RS Default?", "Please enter the RS default you would like to use for Phone.", ref s);
-            if (s.Length > 0)
+            InputBox.Display("Phone RS Default?", "Please enter the RS default you would like to use for Phone.", ref rstDefault);
+            if (rstDefault.Length > 0)
             {
-                Variables.RSTDefaultPH = s;
+                Variables.RSTDefaultPH = rstDefault;
             }
             this.fileTimer.Enabled = true;
         }
@@ -598,12 +598,12 @@ namespace ZalleDor
         private void digitalToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.fileTimer.Enabled = false;
-            string s = Variables.RSTDefaultDIG;
+            string rstDefault = Variables.RSTDefaultDIG;
             System.Media.SystemSounds.Beep.Play();
-            InputBox.Display("Digital RST Default?", "Please enter the RST default you would like to use for Digital.", ref s);
-            if (s.Length > 0)
+            InputBox.Display("Digital RST Default?", "Please enter the RST default you would like to use for Digital.", ref rstDefault);
+            if (rstDefault.Length > 0)
             {
-                Variables.RSTDefaultDIG = s;
+                Variables.RSTDefaultDIG = rstDefault;
             }
             this.fileTimer.Enabled = true;
         }
@@ -757,44 +757,44 @@ namespace ZalleDor
             // single letter would match almost any list.
             if (FormFunctions.ReadControlTextLength(this, this.txtEntryCountryWorked) > 1)
             {
-                int num = -1;
-                bool flag = false;
+                int countryIndex = -1;
+                bool countryEntered = false;
                 if (FormFunctions.ReadControlTextLength(this, this.txtEntryCountryWorked) > 1)
                 {
-                    flag = true;
+                    countryEntered = true;
                     if (Variables.currentBand == "160")
                     {
                         // FindString matches the first item that starts with the typed text,
                         // ignoring case. A partial name that prefixes a worked country counts as
                         // worked.
-                        num = this.lstCountryWorked160.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked160.FindString(this.txtEntryCountryWorked.Text);
                     }
                     if (Variables.currentBand == "80")
                     {
-                        num = this.lstCountryWorked80.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked80.FindString(this.txtEntryCountryWorked.Text);
                     }
                     if (Variables.currentBand == "40")
                     {
-                        num = this.lstCountryWorked40.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked40.FindString(this.txtEntryCountryWorked.Text);
                     }
                     if (Variables.currentBand == "20")
                     {
-                        num = this.lstCountryWorked20.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked20.FindString(this.txtEntryCountryWorked.Text);
                     }
                     if (Variables.currentBand == "15")
                     {
-                        num = this.lstCountryWorked15.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked15.FindString(this.txtEntryCountryWorked.Text);
                     }
                     if (Variables.currentBand == "10")
                     {
-                        num = this.lstCountryWorked10.FindString(this.txtEntryCountryWorked.Text);
+                        countryIndex = this.lstCountryWorked10.FindString(this.txtEntryCountryWorked.Text);
                     }
                 }
-                // num stays -1 when currentBand is none of the six bands. In that case an entered
+                // countryIndex stays -1 when currentBand is none of the six bands. In that case an entered
                 // country is also flagged as new.
-                if (num <= -1)
+                if (countryIndex <= -1)
                 {
-                    if (flag)
+                    if (countryEntered)
                     {
                         FormFunctions.SetControlVisibility(this, this.lblNew, true);
                     }
