@@ -465,17 +465,17 @@ namespace ZalleDor
                 {
                     if (lblFormBearing.Text.Length > 8)
                     {
-                        double bInt = 0;
+                        double bearing = 0;
                         // The text has the form "Bearing: <number>". The prefix is 9 characters,
                         // so the number starts at index 9. For example, "Bearing: 245" gives
                         // "245". If the length is exactly 9, the substring is empty and TryParse
                         // fails.
-                        if (Double.TryParse(lblFormBearing.Text.Substring(9, lblFormBearing.Text.Length - 9), out bInt) == true)
+                        if (Double.TryParse(lblFormBearing.Text.Substring(9, lblFormBearing.Text.Length - 9), out bearing) == true)
                         {
                             // Setting the text raises this handler again. The new tail is compass
                             // letters, so TryParse fails the second time and the handler does not
                             // loop.
-                            FormFunctions.SetTextToControl(this, lblFormBearing, "Bearing: " + MiscellaneousFunctions.ConvertBearingToLetters(bInt), 0, true);
+                            FormFunctions.SetTextToControl(this, lblFormBearing, "Bearing: " + MiscellaneousFunctions.ConvertBearingToLetters(bearing), 0, true);
                         }
                     }
                 }
