@@ -2395,8 +2395,8 @@ namespace ZalleDor
                     {
                         lblDialogue.Text = "Possible Duplicate!";
                     }
-                    string tempstr = txtEntryCall.Text + " ";
-                    if (lblPossibleDuplicates.Text.IndexOf(tempstr) > -1 && txtEntryCall.Text.Length > 1)
+                    string callAndSpace = txtEntryCall.Text + " ";
+                    if (lblPossibleDuplicates.Text.IndexOf(callAndSpace) > -1 && txtEntryCall.Text.Length > 1)
                     {
                         lblDialogue.Text = "Possible Duplicate!";
                     }
@@ -2407,10 +2407,10 @@ namespace ZalleDor
                 }
                 if (txtEntryCall.TextLength == 3)
                 {
-                    int z = 0;
-                    bool isnum = int.TryParse(txtEntryCall.Text.Substring(1, 1), out z);
-                    bool isnum2 = int.TryParse(txtEntryCall.Text.Substring(2, 1), out z);
-                    if (isnum == false && isnum2 == false)
+                    int digit = 0;
+                    bool secondIsDigit = int.TryParse(txtEntryCall.Text.Substring(1, 1), out digit);
+                    bool thirdIsDigit = int.TryParse(txtEntryCall.Text.Substring(2, 1), out digit);
+                    if (secondIsDigit == false && thirdIsDigit == false)
                     {
                         System.Media.SystemSounds.Beep.Play();
                         lblDialogue.Text = "The second or third character isn't numeric!";
