@@ -309,10 +309,9 @@ namespace ZalleDor
         /// </summary>
         public static int TotalMultipliers()
         {
-            int total = OtherMultipliersDX160.Count() + OtherMultipliersDX80.Count() + OtherMultipliersDX40.Count() + OtherMultipliersDX20.Count()
+            return OtherMultipliersDX160.Count() + OtherMultipliersDX80.Count() + OtherMultipliersDX40.Count() + OtherMultipliersDX20.Count()
                         + OtherMultipliersDX15.Count() + OtherMultipliersDX10.Count() + OtherMultipliersSections160.Count() + OtherMultipliersSections80.Count()
                         + OtherMultipliersSections40.Count() + OtherMultipliersSections20.Count() + OtherMultipliersSections15.Count() + OtherMultipliersSections10.Count();
-            return total;
         }
         /// <summary>
         /// Same count for Variables.currentBand only; an unrecognised band gives 0.
@@ -349,18 +348,16 @@ namespace ZalleDor
         /// </summary>
         public static double TotalZones()
         {
-            double total = OtherMultipliersSections160.Count() + OtherMultipliersSections80.Count() + OtherMultipliersSections40.Count()
+            return OtherMultipliersSections160.Count() + OtherMultipliersSections80.Count() + OtherMultipliersSections40.Count()
                            + OtherMultipliersSections20.Count() + OtherMultipliersSections15.Count() + OtherMultipliersSections10.Count();
-            return total;
         }
         /// <summary>
         /// Sum of the DX lists on all bands, returned as double like TotalZones.
         /// </summary>
         public static double TotalCountries()
         {
-            double total = OtherMultipliersDX160.Count() + OtherMultipliersDX80.Count() + OtherMultipliersDX40.Count()
+            return OtherMultipliersDX160.Count() + OtherMultipliersDX80.Count() + OtherMultipliersDX40.Count()
                            + OtherMultipliersDX20.Count() + OtherMultipliersDX15.Count() + OtherMultipliersDX10.Count();
-            return total;
         }
     }
 }
