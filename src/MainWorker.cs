@@ -9,7 +9,7 @@ namespace ZalleDor
     /// <summary>Shared work: start-up, settings, log file, entry rules, lists, score, commands.</summary>
     static class MainWorker
     {
-        #region Start, settings, clocks [start]
+        #region Start, settings, clocks
 
         public static string userPathSettings = "";
         public static string userPathShared = "";
@@ -206,7 +206,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region Log a contact [log]
+        #region Log a contact
 
         public static int CCounter;
         public static int LastLoadedPrimaryKey;
@@ -586,7 +586,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region File menu and upkeep [file]
+        #region File menu and upkeep
 
         /// <summary>UTC time of the last edit/delete made or picked up here; fileTimer_Tick reloads
         /// when the marker beside the log file says otherwise.</summary>
@@ -697,7 +697,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region CW [cw]
+        #region CW
 
         /// <summary>Ctrl+Shift+G: in CW mode Enter in the call box sends F2 instead of logging.</summary>
         public static bool AutoCW;
@@ -732,7 +732,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region Rig [rig]
+        #region Rig
 
         /// <summary>Ctrl+F: one form at a time, focus in its box.</summary>
         public static void DisplayFreqChangeForm(Form f, TextBox call)
@@ -753,7 +753,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region DX spotting [dx]
+        #region DX spotting
 
         private static int dxRecordCounter;
 
@@ -872,7 +872,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region Web [web]
+        #region Web
 
         /// <summary>URL kept in the settings (AD1C's by default). A failed download, or one that does not
         /// read as a country file, is reported and the file in use is kept.</summary>
@@ -914,7 +914,7 @@ namespace ZalleDor
 
         #endregion
 
-        #region View and small commands [view]
+        #region View and small commands
 
         // The keys Form1_KeyPress and Form1_KeyDown handle.
         private static readonly string[] shortcuts =
