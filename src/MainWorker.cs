@@ -165,11 +165,11 @@ namespace ZalleDor
         private static void ReadVariable(string name)
         {
             System.Reflection.FieldInfo field = typeof(Variables).GetField(name);
-            string text = Settings.GetUserPerferences(name, "");
+            string stored = Settings.GetUserPerferences(name, "");
             object value = Variables.Defaults[name];
-            if (text.Length > 0)
+            if (stored.Length > 0)
             {
-                value = field.FieldType == typeof(Color) ? Color.FromArgb(int.Parse(text)) : TypeDescriptor.GetConverter(field.FieldType).ConvertFromInvariantString(text);
+                value = field.FieldType == typeof(Color) ? Color.FromArgb(int.Parse(stored)) : TypeDescriptor.GetConverter(field.FieldType).ConvertFromInvariantString(stored);
             }
             field.SetValue(null, value);
         }
@@ -409,9 +409,9 @@ namespace ZalleDor
 
         public static void SecondFieldEntry(Form f, TextBox call, Label dialogue, Label possibleDupes, Label smallDialogue)
         {
-            string text = FormFunctions.ReadTextBoxTextSafe(f, call);
-            string problem = text.Length == 0 ? "Please type the call sign first." : CallProblem(text);
-            if (text != text.ToUpper()) FormFunctions.SetTextToControl(f, call, text.ToUpper(), 0, true);
+            string typed = FormFunctions.ReadTextBoxTextSafe(f, call);
+            string problem = typed.Length == 0 ? "Please type the call sign first." : CallProblem(typed);
+            if (typed != typed.ToUpper()) FormFunctions.SetTextToControl(f, call, typed.ToUpper(), 0, true);
             if (problem.Length > 0 && dialogue.BackColor != Color.Red) FormFunctions.SetTextToControl(f, dialogue, problem, 0, true);
         }
 
@@ -523,17 +523,17 @@ namespace ZalleDor
         /// <summary>Contacts in a CQ zone per band, for the zone label's hover text.</summary>
         public static string SectionContactTotals(string zone)
         {
-            string text = "Contacts:";
+            string totals = "Contacts:";
             foreach (string band in Constants.ContestBands)
             {
-                int n = 0;
+                int count = 0;
                 foreach (VariablesQSORecord r in QSOList.QSOlist)
                 {
-                    if (r.fldCQZone == zone && r.fldBand == band) n++;
+                    if (r.fldCQZone == zone && r.fldBand == band) count++;
                 }
-                text += "  " + band + ": " + n;
+                totals += "  " + band + ": " + count;
             }
-            return text;
+            return totals;
         }
 
         public static void PlayDuplicateSound()
@@ -998,14 +998,14 @@ namespace ZalleDor
         /// <summary>H:MM or H:MM:SS, hours may pass 24; Cancel or bad text changes nothing.</summary>
         public static void UpdateOpTimeClockToRobotQuestion()
         {
-            string text = StringFunctions.FormatElapsedTime(new TimeSpan(0, 0, ContestSecondsElapsed));
-            if (InputBox.Display("Operating Time", "The operating time so far (H:MM or H:MM:SS):", ref text) != DialogResult.OK) return;
-            string[] parts = text.Trim().Split(':');
+            string opTime = StringFunctions.FormatElapsedTime(new TimeSpan(0, 0, ContestSecondsElapsed));
+            if (InputBox.Display("Operating Time", "The operating time so far (H:MM or H:MM:SS):", ref opTime) != DialogResult.OK) return;
+            string[] parts = opTime.Trim().Split(':');
             int hours, minutes, seconds = 0;
-            System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
             System.Globalization.NumberStyles digits = System.Globalization.NumberStyles.None;
-            if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], digits, c, out hours) || !int.TryParse(parts[1], digits, c, out minutes)
-                || (parts.Length == 3 && !int.TryParse(parts[2], digits, c, out seconds)) || minutes > 59 || seconds > 59) return;
+            if (parts.Length < 2 || parts.Length > 3 || !int.TryParse(parts[0], digits, invariant, out hours) || !int.TryParse(parts[1], digits, invariant, out minutes)
+                || (parts.Length == 3 && !int.TryParse(parts[2], digits, invariant, out seconds)) || minutes > 59 || seconds > 59) return;
             ContestSecondsElapsed = hours * 3600 + minutes * 60 + seconds;
         }
 
