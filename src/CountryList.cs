@@ -80,8 +80,8 @@ namespace ZalleDor
 
         private static string Override(string alias, string pattern, int group, string value)
         {
-            Match m = Regex.Match(alias, pattern);
-            return m.Success ? m.Groups[group].Value : value;
+            Match match = Regex.Match(alias, pattern);
+            return match.Success ? match.Groups[group].Value : value;
         }
 
         private static string Zone(string text)
@@ -107,20 +107,20 @@ namespace ZalleDor
             int longest = 0;
             for (int i = 0; i < counter; i++)
             {
-                string p = prefixes[i];
-                if (p == exact)
+                string prefix = prefixes[i];
+                if (prefix == exact)
                 {
                     index = i;
                     count = 1;
                     found = 1;
                     return;
                 }
-                if (p.Length > 0 && p[0] != '=' && key.StartsWith(p, StringComparison.Ordinal))
+                if (prefix.Length > 0 && prefix[0] != '=' && key.StartsWith(prefix, StringComparison.Ordinal))
                 {
                     count++;
-                    if (p.Length > longest)
+                    if (prefix.Length > longest)
                     {
-                        longest = p.Length;
+                        longest = prefix.Length;
                         index = i;
                         found = 1;
                     }
@@ -163,8 +163,8 @@ namespace ZalleDor
             string main = parts[0];
             if (digit.Length > 0)
             {
-                int d = main.LastIndexOfAny("0123456789".ToCharArray());
-                main = d > -1 ? main.Substring(0, d) + digit + main.Substring(d + 1) : main + digit;
+                int lastDigit = main.LastIndexOfAny("0123456789".ToCharArray());
+                main = lastDigit > -1 ? main.Substring(0, lastDigit) + digit + main.Substring(lastDigit + 1) : main + digit;
             }
             return main;
         }
