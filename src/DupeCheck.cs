@@ -27,10 +27,10 @@ namespace ZalleDor
             List<string> calls = new List<string>();
             for (int i = QSOList.QSOlist.Count - 1; i > -1 && calls.Count < 30; i--)
             {
-                string c = QSOList.QSOlist[i].fldCall;
-                if ((anyPortion ? c.Contains(call) : c.StartsWith(call)) && !calls.Contains(c))
+                string logged = QSOList.QSOlist[i].fldCall;
+                if ((anyPortion ? logged.Contains(call) : logged.StartsWith(call)) && !calls.Contains(logged))
                 {
-                    calls.Add(c);
+                    calls.Add(logged);
                 }
             }
             return string.Concat(calls.Select(c => c + " "));
