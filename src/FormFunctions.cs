@@ -46,10 +46,10 @@ namespace ZalleDor
             OnFormThread(f, () => timer.Enabled = enabled);
         }
 
-        public static string ReadTextBoxTextSafe(Form f, TextBox t)
+        public static string ReadTextBoxTextSafe(Form f, TextBox box)
         {
             string text = "";
-            OnFormThread(f, () => text = t.Text);
+            OnFormThread(f, () => text = box.Text);
             return text;
         }
 
@@ -60,14 +60,14 @@ namespace ZalleDor
             return length;
         }
 
-        public static void SetAddTextListboxItem(Form f, ListBox l, string text)
+        public static void SetAddTextListboxItem(Form f, ListBox listBox, string text)
         {
-            OnFormThread(f, () => l.Items.Add(text));
+            OnFormThread(f, () => listBox.Items.Add(text));
         }
 
-        public static void SetClearAllListboxTextItems(Form f, ListBox l)
+        public static void SetClearAllListboxTextItems(Form f, ListBox listBox)
         {
-            OnFormThread(f, () => l.Items.Clear());
+            OnFormThread(f, () => listBox.Items.Clear());
         }
 
         public static void SetRemoveTextListViewItem(Form f, ListView lv, int index)

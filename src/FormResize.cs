@@ -105,18 +105,18 @@ namespace ZalleDor
             c.Top = anchor.Top + offset + (centerOnAnchor ? (anchor.Height - c.Height) / 2 : 0);
         }
 
-        public static void ScaleDownFontToContrlSize(MenuStrip m)
+        public static void ScaleDownFontToContrlSize(MenuStrip menu)
         {
-            while (m.Font.Size > 6 && ItemsWidth(m) > m.Width)
+            while (menu.Font.Size > 6 && ItemsWidth(menu) > menu.Width)
             {
-                m.Font = new Font(m.Font.FontFamily, m.Font.Size - 0.5f, m.Font.Style);
+                menu.Font = new Font(menu.Font.FontFamily, menu.Font.Size - 0.5f, menu.Font.Style);
             }
         }
 
-        private static int ItemsWidth(MenuStrip m)
+        private static int ItemsWidth(MenuStrip menu)
         {
             int width = 0;
-            foreach (ToolStripItem item in m.Items)
+            foreach (ToolStripItem item in menu.Items)
             {
                 width += item.Width;
             }

@@ -35,17 +35,17 @@ namespace ZalleDor
 
         /// <summary>Completes the text from the first of list's first count entries starting with it,
         /// selecting the added part; a key with no match is left to the box.</summary>
-        public static void InStringKeyPressLookup(KeyPressEventArgs e, TextBox t, string[] list, int count)
+        public static void InStringKeyPressLookup(KeyPressEventArgs e, TextBox box, string[] list, int count)
         {
             if (char.IsControl(e.KeyChar) || list == null) return;
-            string typed = t.Text.Substring(0, t.SelectionStart) + e.KeyChar;
+            string typed = box.Text.Substring(0, box.SelectionStart) + e.KeyChar;
             for (int i = 0; i < count && i < list.Length; i++)
             {
                 if (list[i] != null && list[i].StartsWith(typed, StringComparison.OrdinalIgnoreCase))
                 {
-                    t.Text = list[i];
-                    t.SelectionStart = typed.Length;
-                    t.SelectionLength = list[i].Length - typed.Length;
+                    box.Text = list[i];
+                    box.SelectionStart = typed.Length;
+                    box.SelectionLength = list[i].Length - typed.Length;
                     e.KeyChar = (char)0;
                     e.Handled = true;
                     return;
