@@ -45,10 +45,10 @@ namespace ZalleDor
             Array.Clear(counts[1], 0, 6);
             foreach (VariablesDXSpotRecord spot in DXSpotsList.DXSpotslist)
             {
-                int b = Array.IndexOf(Labels[0], BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
-                if (b > -1) counts[0][b]++;
-                int c = Array.IndexOf(Labels[1], spot.dxContinent);
-                if (c > -1) counts[1][c]++;
+                int band = Array.IndexOf(Labels[0], BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
+                if (band > -1) counts[0][band]++;
+                int continent = Array.IndexOf(Labels[1], spot.dxContinent);
+                if (continent > -1) counts[1][continent]++;
             }
             if (chart == null)
             {
