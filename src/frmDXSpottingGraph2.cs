@@ -10,7 +10,7 @@ namespace ZalleDor
     {
         private static readonly string[][] Labels = { Constants.ContestBands, Constants.Continents };
         private static readonly string[] Titles = { "Spots per band (m)", "Spots per continent" };
-        private readonly int[][] counts = { new int[6], new int[6] };
+        private readonly int[][] counts = { new int[Constants.ContestBands.Length], new int[Constants.Continents.Length] };
         private Chart chart;
         private Panel pnlGraph;
         private Timer tmrRefresh;
@@ -41,8 +41,8 @@ namespace ZalleDor
 
         private void RefreshCounts()
         {
-            Array.Clear(counts[0], 0, 6);
-            Array.Clear(counts[1], 0, 6);
+            Array.Clear(counts[0], 0, counts[0].Length);
+            Array.Clear(counts[1], 0, counts[1].Length);
             foreach (VariablesDXSpotRecord spot in DXSpotsList.DXSpotslist)
             {
                 int band = Array.IndexOf(Labels[0], BandSectionStateLookup.BandFromFrequency(spot.dxFrequency));
@@ -67,10 +67,10 @@ namespace ZalleDor
             int half = pnlGraph.Width / 2, top = 30, bottom = pnlGraph.Height - 25;
             for (int i = 0; i < 2; i++)
             {
-                int left = i * half, step = (half - 20) / 6, max = Math.Max(1, System.Linq.Enumerable.Max(counts[i]));
+                int left = i * half, step = (half - 20) / Labels[i].Length, max = Math.Max(1, System.Linq.Enumerable.Max(counts[i]));
                 g.DrawString(Titles[i], Font, Brushes.Black, left + 10, 5);
                 g.DrawLine(Pens.Gray, left + 10, bottom, left + half - 10, bottom);
-                for (int k = 0; k < 6; k++)
+                for (int k = 0; k < Labels[i].Length; k++)
                 {
                     int x = left + 10 + k * step, height = (bottom - top - 20) * counts[i][k] / max;
                     g.FillRectangle(i == 0 ? Brushes.SteelBlue : Brushes.DarkOrange, x + step / 5, bottom - height, step * 3 / 5, height);
