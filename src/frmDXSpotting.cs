@@ -44,7 +44,7 @@ namespace ZalleDor
             chkKeepAlive.Checked = telnet.KeepAlive;
             numKeepAliveMinutes.Value = Math.Max(1, Math.Min(60, telnet.KeepAliveMinutes));
             bool[] shown = { telnet.ShowAF, telnet.ShowAS, telnet.ShowEU, telnet.ShowNA, telnet.ShowOC, telnet.ShowSA };
-            for (int i = 0; i < 6; i++) chkContinents[i].Checked = shown[i];
+            for (int i = 0; i < chkContinents.Length; i++) chkContinents[i].Checked = shown[i];
             chkSpeak.Checked = telnet.SpeakSpots;
             chkDXSound.Checked = telnet.DXSound;
             chkNeededSound.Checked = telnet.NeededSpotSound;
@@ -165,8 +165,8 @@ namespace ZalleDor
             numKeepAliveMinutes.Size = new Size(50, 20);
             Controls.Add(new Label { Text = "minutes", Location = new Point(220, 193), Size = new Size(90, 20) });
             Controls.Add(new Label { Text = "Show spots from:", Location = new Point(12, 222), Size = new Size(200, 20) });
-            chkContinents = new CheckBox[6];
-            for (int i = 0; i < 6; i++)
+            chkContinents = new CheckBox[Constants.Continents.Length];
+            for (int i = 0; i < Constants.Continents.Length; i++)
             {
                 chkContinents[i] = new CheckBox { Name = "chk" + Constants.Continents[i], Text = Constants.Continents[i], Location = new Point(12 + 52 * i, 244), Size = new Size(50, 22) };
                 Controls.Add(chkContinents[i]);
