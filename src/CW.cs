@@ -68,10 +68,10 @@ namespace ZalleDor
             get { return new[] { F1String, F2String, F3String, F4String, F5String, F6String, F7String, F8String, F9String, F10String, F11String }; }
         }
 
-        public static void SetMessages(string[] m)
+        public static void SetMessages(string[] messages)
         {
-            F1String = m[0]; F2String = m[1]; F3String = m[2]; F4String = m[3]; F5String = m[4]; F6String = m[5];
-            F7String = m[6]; F8String = m[7]; F9String = m[8]; F10String = m[9]; F11String = m[10];
+            F1String = messages[0]; F2String = messages[1]; F3String = messages[2]; F4String = messages[3]; F5String = messages[4]; F6String = messages[5];
+            F7String = messages[6]; F8String = messages[7]; F9String = messages[8]; F10String = messages[9]; F11String = messages[10];
         }
 
         public static void LoadSettings()
@@ -82,12 +82,12 @@ namespace ZalleDor
             WordsPerMinute = MainWorker.ReadInt(p, "CWWordsPerMinute", 25);
             RepeatDelay = MainWorker.ReadDouble(p, "CWRepeatDelay", 3);
             ShowMiniOnStartup = MainWorker.ReadBool(p, "CWShowMiniOnStartup", false);
-            string[] m = new string[11];
+            string[] messages = new string[11];
             for (int i = 0; i < 11; i++)
             {
-                m[i] = p.GetUserPerferences("CWF" + (i + 1) + "String", defaultMessages[i]);
+                messages[i] = p.GetUserPerferences("CWF" + (i + 1) + "String", defaultMessages[i]);
             }
-            SetMessages(m);
+            SetMessages(messages);
         }
 
         public static void SaveSettings()
@@ -98,10 +98,10 @@ namespace ZalleDor
             p.UpdateUserPreferences("CWWordsPerMinute", WordsPerMinute.ToString());
             p.UpdateUserPreferences("CWRepeatDelay", RepeatDelay.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
             p.UpdateUserPreferences("CWShowMiniOnStartup", ShowMiniOnStartup.ToString());
-            string[] m = Messages;
+            string[] messages = Messages;
             for (int i = 0; i < 11; i++)
             {
-                p.UpdateUserPreferences("CWF" + (i + 1) + "String", m[i]);
+                p.UpdateUserPreferences("CWF" + (i + 1) + "String", messages[i]);
             }
         }
 
