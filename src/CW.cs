@@ -218,18 +218,18 @@ namespace ZalleDor
             if (option == 1 && Winkey.WinkeyOpen) Winkey.SetSpeed(WordsPerMinute);
         }
 
-        public static void DisplayWinkeyText(byte letter, Form f, Label smallDialogue)
+        public static void DisplayWinkeyText(byte letter, Form form, Label smallDialogue)
         {
-            string text = "";
-            f.Invoke((Action)(() => text = smallDialogue.Text));
-            FormFunctions.SetTextToControl(f, smallDialogue, text + (char)letter, 0, true);
-            FormFunctions.SetControlVisibility(f, smallDialogue, true);
+            string shown = "";
+            form.Invoke((Action)(() => shown = smallDialogue.Text));
+            FormFunctions.SetTextToControl(form, smallDialogue, shown + (char)letter, 0, true);
+            FormFunctions.SetControlVisibility(form, smallDialogue, true);
         }
 
         /// <summary>"RI:" then CAT commands, each ending in ";".</summary>
-        public static void APIProcessCWCommands(string text)
+        public static void APIProcessCWCommands(string message)
         {
-            foreach (string command in text.Substring(3).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string command in message.Substring(3).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 RigInterface.SendRigCommand(command.Trim() + ";");
             }
@@ -237,15 +237,15 @@ namespace ZalleDor
 
         /// <summary>In CW mode an F-key message beginning "RI:" goes to the rig as CAT commands. F1
         /// repeats through the loop timer when a rig is polled (CWtimerDelay_Tick sends it again).</summary>
-        public static bool CWFKeyRigMessages(KeyEventArgs e, Label smallDialogue, System.Windows.Forms.Timer loopTimer, Form f)
+        public static bool CWFKeyRigMessages(KeyEventArgs e, Label smallDialogue, System.Windows.Forms.Timer loopTimer, Form form)
         {
             int index = e.KeyCode - Keys.F1;
             if (Variables.currentMode != "CW" || e.Modifiers != Keys.None || index < 0 || index > 10) return false;
             string message = Messages[index];
             if (!message.StartsWith("RI:")) return false;
             APIProcessCWCommands(message);
-            FormFunctions.SetTextToControl(f, smallDialogue, "Rig: " + message.Substring(3), 0, true);
-            FormFunctions.SetControlVisibility(f, smallDialogue, true);
+            FormFunctions.SetTextToControl(form, smallDialogue, "Rig: " + message.Substring(3), 0, true);
+            FormFunctions.SetControlVisibility(form, smallDialogue, true);
             if (index == 0 && RepeatDelay > 0 && RigInterface.RigName != "None" && RigInterface.PollingRig)
             {
                 loopTimer.Interval = Convert.ToInt32(RepeatDelay * 1000);
@@ -291,7 +291,7 @@ namespace ZalleDor
             int gap = 0;
             while (true)
             {
-                string text;
+                string message;
                 lock (sync)
                 {
                     if (gen != generation) return;
@@ -301,9 +301,9 @@ namespace ZalleDor
                         processingCWBuffer = false;
                         break;
                     }
-                    text = toKey.Dequeue();
+                    message = toKey.Dequeue();
                 }
-                foreach (char c in text)
+                foreach (char c in message)
                 {
                     string code;
                     if (c == ' ')
