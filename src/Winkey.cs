@@ -110,15 +110,15 @@ namespace ZalleDor
         {
             byte[] bytes = new byte[port.BytesToRead];
             port.Read(bytes, 0, bytes.Length);
-            foreach (byte b in bytes)
+            foreach (byte received in bytes)
             {
-                if (b < 0x20)
+                if (received < 0x20)
                 {
-                    version = b;
+                    version = received;
                 }
-                else if ((b & 0xC0) == 0xC0)
+                else if ((received & 0xC0) == 0xC0)
                 {
-                    WKStatus = (b & 0x04) != 0 ? 1 : 0;
+                    WKStatus = (received & 0x04) != 0 ? 1 : 0;
                     if (WKStatus == 1) sawBusy = true;
                     if (WKStatus == 0 && sawBusy && notifyWhenIdle)
                     {
@@ -127,15 +127,15 @@ namespace ZalleDor
                     }
                     if (WKStatus == 0) sawBusy = false;
                 }
-                else if ((b & 0xC0) == 0x80)
+                else if ((received & 0xC0) == 0x80)
                 {
-                    byte wpm = (byte)((b & 0x3F) + PotMinimumWPM);
+                    byte wpm = (byte)((received & 0x3F) + PotMinimumWPM);
                     CW.WordsPerMinute = wpm;
                     Raise(() => { if (WKNewSpeedPot != null) WKNewSpeedPot(wpm); });
                 }
                 else
                 {
-                    byte letter = b;
+                    byte letter = received;
                     Raise(() => { if (WKEcho != null) WKEcho(letter); });
                 }
             }
