@@ -131,11 +131,11 @@ namespace ZalleDor
         private void pollTimer_Tick(object sender, EventArgs e)
         {
             answers += port.ReadExisting();
-            string f = frequency, m = mode;
-            if (Decode(ref answers, ref f, ref m))
+            string newFrequency = frequency, newMode = mode;
+            if (Decode(ref answers, ref newFrequency, ref newMode))
             {
-                strFrequency = frequency = f;
-                mode = m;
+                strFrequency = frequency = newFrequency;
+                mode = newMode;
                 FrequencyUpdate handler = FrequencyData;
                 reporting = true;
                 try
@@ -231,12 +231,12 @@ namespace ZalleDor
         /// <summary>"CW", "PH" (voice), "DIG" (data) or "".</summary>
         public static string PH_CWorDig(string mode)
         {
-            string m = mode.Trim().ToUpper();
-            if (m == "CW" || m == "CW-R" || m == "CWR") return "CW";
-            if (System.Array.IndexOf(new[] { "PH", "SSB", "USB", "LSB", "AM", "FM", "PHONE" }, m) > -1) return "PH";
+            string normalised = mode.Trim().ToUpper();
+            if (normalised == "CW" || normalised == "CW-R" || normalised == "CWR") return "CW";
+            if (System.Array.IndexOf(new[] { "PH", "SSB", "USB", "LSB", "AM", "FM", "PHONE" }, normalised) > -1) return "PH";
             foreach (string data in new[] { "DIG", "RTTY", "FT", "PSK", "JT", "DATA", "PKT", "MFSK", "OLIVIA", "HELL", "SSTV" })
             {
-                if (m.StartsWith(data)) return "DIG";
+                if (normalised.StartsWith(data)) return "DIG";
             }
             return "";
         }
