@@ -72,12 +72,12 @@ namespace ZalleDor
             CW.WordsPerMinute = (int)nudWPM.Value;
             CW.RepeatDelay = (double)nudRepeat.Value;
             CW.ShowMiniOnStartup = chkShowMini.Checked;
-            string[] m = new string[11];
+            string[] messages = new string[11];
             for (int i = 0; i < 11; i++)
             {
-                m[i] = txtMessages[i].Text;
+                messages[i] = txtMessages[i].Text;
             }
-            CW.SetMessages(m);
+            CW.SetMessages(messages);
             MainWorker.SaveSettings();
             Close();
         }
