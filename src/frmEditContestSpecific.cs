@@ -44,15 +44,15 @@ namespace ZalleDor
             for (int i = 0; i < EditedFields.GetLength(0); i++)
             {
                 FieldInfo field = typeof(VariablesQSORecord).GetField(EditedFields[i, 0]);
-                string text = Controls["txt" + EditedFields[i, 0].Substring(3)].Text;
+                string entered = Controls["txt" + EditedFields[i, 0].Substring(3)].Text;
                 if (field.FieldType == typeof(double))
                 {
                     double value;
-                    field.SetValue(edited, double.TryParse(text, out value) ? value : 0);
+                    field.SetValue(edited, double.TryParse(entered, out value) ? value : 0);
                 }
                 else
                 {
-                    field.SetValue(edited, text);
+                    field.SetValue(edited, entered);
                 }
             }
             if (NetworkLogging.TCPNetworkLogging && NetworkLogging.TCPNetworkClient)
