@@ -76,11 +76,11 @@ namespace ZalleDor
 
         private void txtFind_TextChanged(object sender, EventArgs e)
         {
-            string text = txtFind.Text.Trim();
-            if (text.Length == 0) return;
+            string typed = txtFind.Text.Trim();
+            if (typed.Length == 0) return;
             foreach (ListViewItem item in lvCountries.Items)
             {
-                if (item.Text.StartsWith(text, StringComparison.OrdinalIgnoreCase) || item.SubItems[1].Text.StartsWith(text, StringComparison.OrdinalIgnoreCase))
+                if (item.Text.StartsWith(typed, StringComparison.OrdinalIgnoreCase) || item.SubItems[1].Text.StartsWith(typed, StringComparison.OrdinalIgnoreCase))
                 {
                     lvCountries.SelectedItems.Clear();
                     item.Selected = true;
