@@ -42,8 +42,8 @@ namespace ZalleDor
             {
                 string name = CountryList.countryName[k], main;
                 mainPrefix.TryGetValue(name, out main);
-                int s;
-                if (!slot.TryGetValue(name, out s) || Rank(k, main) > Rank(s, main))
+                int kept;
+                if (!slot.TryGetValue(name, out kept) || Rank(k, main) > Rank(kept, main))
                 {
                     slot[name] = k;
                 }
@@ -52,9 +52,9 @@ namespace ZalleDor
             for (int u = 0; u < CountryList.countryCounterUnique; u++)
             {
                 string name = CountryList.countryNameUnique[u];
-                int p;
-                if (!slot.TryGetValue(name, out p)) continue;
-                List<string> row = new List<string> { name, CountryList.countryPrefix[p].TrimStart('='), CountryList.countryContinent[p], CountryList.countryCQZone[p], CountryList.countryITUZone[p] };
+                int shown;
+                if (!slot.TryGetValue(name, out shown)) continue;
+                List<string> row = new List<string> { name, CountryList.countryPrefix[shown].TrimStart('='), CountryList.countryContinent[shown], CountryList.countryCQZone[shown], CountryList.countryITUZone[shown] };
                 bool any = false;
                 foreach (string band in Constants.ContestBands)
                 {
