@@ -88,17 +88,17 @@ namespace ZalleDor
 
             double sunLatitude, sunLongitude;
             SunPosition(DateTime.UtcNow, out sunLatitude, out sunLongitude);
-            double d = (Math.Abs(sunLatitude) < 0.01 ? 0.01 : sunLatitude) * Math.PI / 180;
+            double declination = (Math.Abs(sunLatitude) < 0.01 ? 0.01 : sunLatitude) * Math.PI / 180;
             // One cell a degree: night below -6 degrees sun altitude, gray line (civil twilight) -6 to 0.
             using (Bitmap shade = new Bitmap(360, 180))
             {
                 for (int x = 0; x < 360; x++)
                 {
-                    double h = (x - 179.5 - sunLongitude) * Math.PI / 180;
+                    double hourAngle = (x - 179.5 - sunLongitude) * Math.PI / 180;
                     for (int y = 0; y < 180; y++)
                     {
-                        double p = (89.5 - y) * Math.PI / 180;
-                        double altitude = Math.Asin(Math.Sin(p) * Math.Sin(d) + Math.Cos(p) * Math.Cos(d) * Math.Cos(h)) * 180 / Math.PI;
+                        double latitude = (89.5 - y) * Math.PI / 180;
+                        double altitude = Math.Asin(Math.Sin(latitude) * Math.Sin(declination) + Math.Cos(latitude) * Math.Cos(declination) * Math.Cos(hourAngle)) * 180 / Math.PI;
                         if (altitude < -6) shade.SetPixel(x, y, Color.FromArgb(150, 0, 0, 30));
                         else if (altitude < 0) shade.SetPixel(x, y, Color.FromArgb(90, 40, 40, 40));
                     }
@@ -110,8 +110,8 @@ namespace ZalleDor
             PointF[] line = new PointF[361];
             for (int i = 0; i <= 360; i++)
             {
-                double h = (i - 180 - sunLongitude) * Math.PI / 180;
-                line[i] = ToPoint(i - 180, Math.Atan(-Math.Cos(h) / Math.Tan(d)) * 180 / Math.PI, map);
+                double hourAngle = (i - 180 - sunLongitude) * Math.PI / 180;
+                line[i] = ToPoint(i - 180, Math.Atan(-Math.Cos(hourAngle) / Math.Tan(declination)) * 180 / Math.PI, map);
             }
             using (Pen terminator = new Pen(Color.LightGray, 2))
             {
