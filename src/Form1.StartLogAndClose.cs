@@ -201,8 +201,8 @@ namespace ZalleDor
                 FormResize.CheckForValidManualLocationAndSizeAndShow(this, Variables.FormLocationX, Variables.FormLocationY, Variables.FormHeight, Variables.FormWidth, false, true, true, "", false);
             }
 
-            ResizeDXSpotting.f = this;
-            ResizeDXSpotting.c = lvDXSpot;
+            ResizeDXSpotting.mainForm = this;
+            ResizeDXSpotting.spotList = lvDXSpot;
 
             // The main window is resized for DX spotting only when telnet spotting is on.
             if (MainWorker.telnetWorker.TelnetEnabled())

@@ -845,7 +845,7 @@ namespace ZalleDor
         /// <summary>After a spot was removed: relists DXSpotsList.</summary>
         public static void OnCompletedEnter()
         {
-            ListView lv = ResizeDXSpotting.c;
+            ListView lv = ResizeDXSpotting.spotList;
             lv.BeginUpdate();
             lv.Items.Clear();
             for (int i = DXSpotsList.DXSpotslist.Count - 1; i > -1; i--)

@@ -78,7 +78,7 @@ namespace ZalleDor
             telnet.NeededSpotSound = chkNeededSound.Checked;
             MainWorker.SaveSettings();
             telnet.OpenTelnet();
-            if (ResizeDXSpotting.f != null) ResizeDXSpotting.ResizeForDXSpotting();
+            if (ResizeDXSpotting.mainForm != null) ResizeDXSpotting.ResizeForDXSpotting();
             Hide();
         }
 
